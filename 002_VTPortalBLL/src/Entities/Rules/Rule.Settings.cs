@@ -1,0 +1,6 @@
+using System.Xml.XPath;
+using VTPortal.Common.Extensions; 
+
+namespace VTPortal.BLL.Entities.Zalrefen
+{
+}

@@ -1,0 +1,9 @@
+namespace VTPortal.BLL.Entities.Zalrefen.Attendance
+{
+    public enum AllowancePeriodType
+    {
+        DownTime = 0,
+        OverTime = 1,
+        Allowance = 2
+    }
+}

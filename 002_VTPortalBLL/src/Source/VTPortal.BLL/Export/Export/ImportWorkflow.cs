@@ -1,0 +1,39 @@
+using VTPortal.BLL.Entities;
+using VTPortal.BLL.Upload;
+using VTPortal.Enums;
+using VTPortal.DAL;
+
+using NHibernate;
+using VTPortal.BLL.Exceptions;
+using VTPortal.DAL.Entities;
+
+using VTPortal.BLL.Attendance;
+using Excel = VTPortalHelper.ExcelAccess;
+using VTPortalHelper;
+
+namespace VTPortal.BLL.Export
+{
+    public enum ErrorCode
+    {
+        None,
+        InvalidExcelFile,
+        MissingSheet,
+        EmptySheet,
+        MissingHeaders,
+        MissingDay,
+        EmtpyFile
+    }
+
+    public enum ErrorColumnCode
+    {
+        None,
+        MissingDate,
+        WrongDate,
+        WrongDistribution,
+        MissingSalaryFlag,
+        MissingActionFlag,
+        MissingCampaignFlag,
+        MissingHolidaysFlag,
+        DuplicatedDate
+    }
+}

@@ -1,0 +1,19 @@
+#region using directives
+
+using System;
+
+#endregion
+
+namespace ZENDERO.DAL.DataAccessEntities.WpPlanEmployee
+{
+    [Serializable]
+    public class DAEWpPlanLegalRelationship
+    {
+        public virtual int PlanLegalRelationshipId { get; set; }
+        public virtual int PlanId { get; set; }
+        public virtual int LegalRelationshipId { get; set; }
+        public virtual int ModUserId { get; set; }
+        public virtual int? Version { get; set; }
+
+    }
+}

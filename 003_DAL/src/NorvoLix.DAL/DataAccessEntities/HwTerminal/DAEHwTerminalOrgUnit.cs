@@ -1,0 +1,13 @@
+using System;
+
+namespace ZENDERO.DAL.DataAccessEntities.HwTerminal
+{
+    public class DAEHwTerminalOrgUnit
+    {
+        public virtual Double TerminalOrgUnitId { get; set; }
+        public virtual Double TerminalId { get; set; }
+        public virtual String EgysegKod { get; set; }
+        public virtual DateTime ValidFrom { get; set; }
+        public virtual DateTime? ValidTo { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+using VTPortal.DAL.Entities;
+
+namespace VTPortal.DAL.DAO
+{
+    public abstract class PortalAssetManagerManager
+    {
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+
+namespace VTP.DAL.DataAccessEntities
+{
+    [Serializable]
+    public class DAEWpPlanBreakBlockDetails : DAEObject
+    {
+        #region Constructors
+
+        public DAEWpPlanBreakBlockDetails()
+        {
+        }
+        #endregion
+        #region Properties
+        public virtual int Id { get; set; }
+
+        public virtual int HeadId { get; set; }
+
+        public virtual int Order { get; set; }
+
+        public virtual string BreakType { get; set; }
+        
+        public virtual string BreakPaymentType { get; set; }
+        
+        public virtual string BreakFrom { get; set; }
+        
+        public virtual string BreakTo { get; set; }
+        
+        public virtual char Deleted { get; set; }
+        
+        public virtual int CreatedBy { get; set; }
+        
+        public virtual string CreatedDate { get; set; }
+        
+        public virtual int? ModifiedBy { get; set; }
+        
+        public virtual string ModifiedDate { get; set; }
+        
+        public virtual int? DeletedBy { get; set; }
+        
+        public virtual string DeletedDate { get; set; }
+
+        #endregion
+    }
+}

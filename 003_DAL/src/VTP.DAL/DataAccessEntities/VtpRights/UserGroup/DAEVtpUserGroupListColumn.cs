@@ -1,0 +1,13 @@
+using VTP.DAL.DataAccessEntities;
+using VTP.DAL.DataAccessEntities.VtpRights.UserColumn;
+
+namespace VTP.DAL.DataAccessEntities.VtpRights.UserGroup
+{
+    public class DAEVtpUserGroupListColumn
+    {
+        public virtual double UserGroupListColumnId { get; set; }
+        public virtual double UserGroupId { get; set; }
+        public virtual string ListTitle { get; set; }
+        public virtual string ListColumns { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+using FluentNHibernate.Mapping;
+using ZENDERO.DAL.DataAccessEntities.ZenderoRights.UserRight;
+
+namespace ZENDERO.DAL.DataAccessMappings.ZenderoRights.UserRight
+{
+    public class DAEZenderoJogUtkMap : ClassMap<DAEZenderoJogUtk>
+    {
+        public DAEZenderoJogUtkMap()
+        {           
+            Table("ZENDERO_JOG_UTK");
+            LazyLoad();
+            Id(x => x.JogUtkId).GeneratedBy.Assigned().Column("JOG_UTK_ID");
+            Map(x => x.UtkKod).Column("UTK_KOD").Not.Nullable().Length(10);
+            Map(x => x.UserId).Column("USER_ID").Not.Nullable().Precision(15);
+            Map(x => x.JogKezd).Column("JOG_KEZD").Not.Nullable().Length(8);
+            Map(x => x.JogVege).Column("JOG_VEGE").Not.Nullable().Length(8);
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using FluentNHibernate.Mapping;
+using VTP.DAL.DataAccessEntities.WpPlan;
+
+namespace VTP.DAL.DataAccessMappings.WpPlan
+{
+    public class DAEWpPlanListSummaryColumnMap : ClassMap<DAEWpPlanListSummaryColumn>
+	{
+        public DAEWpPlanListSummaryColumnMap()
+		{
+            Table("WP_PLAN_LIST_SUMMARY_COLUMN");
+            LazyLoad();
+            Id(x => x.WpPlanListSummaryColumnId).Column("WP_PLAN_LIST_SUMMARY_COLUMN_ID").Not.Nullable().Precision(10);
+            Map(x => x.PlanId).Column("PLAN_ID").Not.Nullable().Precision(10);
+            Map(x => x.ListTitle).Column("LIST_TITLE").Not.Nullable().Length(100);
+            Map(x => x.ListColumns).Column("LIST_COLUMNS").Not.Nullable().Length(4000);					
+		}
+	}
+}

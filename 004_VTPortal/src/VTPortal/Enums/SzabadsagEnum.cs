@@ -1,0 +1,9 @@
+namespace VTPortal.Enums
+{
+    public enum SzabadsagEnum
+    {
+        SZABADSAG_TERVEZETT = 0,
+        SZABADSAG_KIIRT = 1,
+        SZABADSAG_MINDKETTO = 2
+    }
+}

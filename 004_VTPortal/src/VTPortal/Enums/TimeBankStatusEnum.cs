@@ -1,0 +1,8 @@
+namespace VTPortal.Enums
+{
+    public enum TimeBankStatusEnum
+    {
+        CARRY = 0,
+        ACCOUNTING = 1,
+    }
+}

@@ -1,0 +1,9 @@
+namespace VTPortal.Enums
+{
+    public enum UserDeleted
+    {
+        DONTCARE = -1,
+        NO = 0,
+        YES = 1
+    }
+}

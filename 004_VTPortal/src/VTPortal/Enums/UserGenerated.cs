@@ -1,0 +1,9 @@
+namespace VTPortal.Enums
+{
+    public enum UserGenerated
+    {
+        DONTCARE = -1,
+        NO,
+        YES
+    }
+}

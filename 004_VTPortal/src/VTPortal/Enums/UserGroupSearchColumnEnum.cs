@@ -1,0 +1,37 @@
+namespace VTPortal.Enums
+{
+    public enum UserGroupSearchColumnEnum
+    {
+        m_isSzemelyreKeresoEnabled = 0,
+        m_isNevEnabled = 1,
+        m_isTajEnabled = 2,
+        m_isTorzsSzamEnabled = 3,
+        m_isSzuletesiIdoEnabled = 4,
+        m_isBelepesDatumaEnabled = 5,
+        m_isEvEnabled = 6,
+        m_isTargyhonaptolEnabled = 7,
+        m_isTargyhonapigEnabled = 8,
+        m_isTavolletJellegEnabled = 9,
+        m_isSzabadsagEnabled = 10,
+        m_isAdottNapigKilepettekEnabled = 11,
+        m_isSzervezetiEgysegEnabled = 12,
+        m_isMunkakorEnabled = 13,
+        m_isMunkaviszonyAllapotEnabled = 14,
+        m_isDocumentsDownloadStatusEnabled = 15,
+        m_isUserGroupEnabled = 16,
+        m_isMunkaszamEnabled = 17,
+        m_isJovahagyasEnabled = 18,
+        m_isKitoltesEnabled = 19,
+        m_isSignedEnabled = 20,
+        m_isCorrectionListEnabled = 21,
+        m_isTransmittedEnabled = 22,
+        m_isSearchFirstLevel = 23,
+        m_isLeadersEnabled = 24,
+        m_isDatumtolEnabled = 25,
+        m_isDatumigEnabled = 26,
+        m_isDifferenceEnabled = 27,
+        m_isDelegationEnabled = 28,
+        m_isAbsenceEnabled = 29,
+        m_isKompetenciaEnabled =30,
+    }
+}

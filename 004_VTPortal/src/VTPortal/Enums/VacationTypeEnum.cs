@@ -1,0 +1,8 @@
+namespace VTPortal.Enums
+{
+    public enum VacationTypeEnum
+    {
+        REST_DAY = 1,
+        REST_TIME = 2,
+    }
+}

@@ -1,0 +1,8 @@
+namespace VTPortal.Enums
+{
+    public enum WorkingDayDefinitionEnum
+    {
+        DAY_CALENDAR = 1,
+        WITHOUT_BREAK_24 = 2
+    }
+}
