@@ -1,4 +1,4 @@
-using Helper = VTPortal.Common.Helper;
+using Helper = VTPortal.Helper;
 namespace VTPortal.Common.DataTypes
 {
     using System;

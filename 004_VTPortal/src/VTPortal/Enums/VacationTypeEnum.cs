@@ -4,5 +4,7 @@ namespace VTPortal.Enums
     {
         REST_DAY = 1,
         REST_TIME = 2,
+        COMPENSATORY = 3,
+        EXTRA = 4,
     }
 }

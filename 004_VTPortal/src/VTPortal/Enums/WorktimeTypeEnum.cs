@@ -5,6 +5,8 @@ namespace VTPortal.Enums
         FULL_TIME = 1,
         PART_TIME = 2,
         SHARED_TIME = 3,
-        SHARED_PART_TIME = 4
+        SHARED_PART_TIME = 4,
+        PART_TIME_2013 = 5,
+        TRAVELER = 6,
     }
 }

@@ -80,6 +80,8 @@ namespace VTPortal.Enums
         SF = 3,
         PF = 4,
         FI = 5,
+        NON_WORKING_DAY = 6,
+        WORK = 7,
     }
 
     public enum DelegationEnum
@@ -666,6 +668,7 @@ namespace VTPortal.Enums
         WORKING_OFF = 4,
         ABSENCE_HOUR = 5,
         SHARED = 6,
+        STANDBY_2 = 7,
     }
 
     public enum PlannedHourDbStatusEnum
@@ -690,6 +693,8 @@ namespace VTPortal.Enums
         ONE_MONTH_BY_CONTRACT = 3,
         TWO_MONTH_SEASONAL = 4,
         COLLECTIVE_AGREEMENT = 5,
+        FOUR_WEEKS = 6,
+        TWO_TO_FOUR_WEEKS = 7,
     }
 
     public enum RestingTimeTypeEnum
@@ -697,6 +702,9 @@ namespace VTPortal.Enums
         MONTHLY48_WEEK = 1,
         MONTHLY48_MONTH = 2,
         MONTHLY40 = 3,
+        RESW = 4,
+        TD = 5,
+        ZW = 6,
     }
 
     public enum RoleTypeEnum
@@ -725,7 +733,11 @@ namespace VTPortal.Enums
         LEADER = 4,
         NIGH_SHIFT_WORK = 5,
         SUNDAY_WORK = 6,
-        PUBLIC_HOLIDAY_WORK = 7
+        PUBLIC_HOLIDAY_WORK = 7,
+        CARE_WITHOUTNIGHT = 8,
+        NIGHT_SENIOR = 9,
+        NIGHT_WORKER = 10,
+        TRAINING = 11,
     }
 
     public enum SearchModeEnum
@@ -820,7 +832,10 @@ namespace VTPortal.Enums
         NORMAL = 1,
         TWO_SHIFT = 2,
         THREE_SHIFT = 3,
-        CONTINUOUS_SHIFT = 4
+        CONTINUOUS_SHIFT = 4,
+        BAKERY_SHIFT = 5,
+        ON_CALL = 6,
+        ON_CALL_ALTERNATING = 7,
     }
 
     public enum ShiftTypeEnum
@@ -828,6 +843,7 @@ namespace VTPortal.Enums
         DE = 0,
         DU = 1,
         EJ = 2,
+        ALTERNATING_SHIFTS = 3,
     }
 
     public enum ShopEventType
