@@ -1,6 +1,5 @@
 using System;
 using System.Web;
-using VTPortal.BLL.BaseClasses;
 using VTPortal.BLL.Entities;
 using VTPortal.BLL.Exceptions;
 using VTPortal.DAL.Entities;

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using VTPortal.BLL.BaseClasses;
 using VTPortal.BLL.Exceptions;
 using VTPortal.DAL.Entities;
 using VTPortal.DAL.DAO;

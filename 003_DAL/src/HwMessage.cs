@@ -1,5 +1,4 @@
 using System;
-using VTPortal.DAL.Entities.DataSerializers;
 
 namespace VTPortal.DAL.Entities
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using VTPortal.BLL.Entities;
 using VTPortal.DAL.DAO;
 using VTPortal.DAL.Entities;
-using VTPortal.Parameters;
 using System.Web;
 using System.Web.UI.WebControls;
 using VTPortal.Enums;
@@ -17,10 +16,6 @@ using VTPortal.BLL.Entities.Zalrefen;
 using Telerik.Web.UI;
 using System.Linq.Expressions;
 
-using VTPortal.DAL.Entities.dm;
-using VTPortal.BLL.Hasonlo;
-using VTPortal.BLL.Omsz156;
-using VTPortal.BLL.Common.Extensions;
 
 namespace VTPortal.BLL.Management
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using VTPortal.BLL.Helpers;
 using VTPortal.BLL.Localization;
 using VTPortal.BLL.Exceptions;
 using VTPortal.DAL.DAO;

@@ -1,6 +1,5 @@
 using System.Resources;
 using System.Web;
-using VTPortal.BLL.Utils;
 using VTPortal.BLL.Exceptions;
 using Telerik.Web.UI;
 using NHibernate;

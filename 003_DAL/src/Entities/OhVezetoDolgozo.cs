@@ -1,10 +1,7 @@
 using System;
 using VTPortal.DAL.DAO;
-using VTPortal.DAL.Constants;
 using NHibernate;
 using NHibernate.Criterion;
-using Framework.Util;
-using Framework.Constants;
 
 namespace VTPortal.DAL.Entities
 {

@@ -4,11 +4,9 @@ using System.Collections.Generic;
 using System.Linq;
 using NHibernate;
 using VTPortal.BLL.Localization;
-using VTPortal.BLL.UserManagement;
 using VTPortal.DAL.DAO;
 using VTPortal.DAL.Entities;
 using VTPortal.Enums;
-using VTPortalHelper;
 
 namespace VTPortal.BLL.Entities
 {

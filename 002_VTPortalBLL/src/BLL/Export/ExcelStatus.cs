@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace NorvoLix.BLL.Export
+namespace VTPortal.BLL.Export
 {
     public class ExcelStatus
     {

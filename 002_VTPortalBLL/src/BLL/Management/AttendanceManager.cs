@@ -3,21 +3,14 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using VTPortal.BLL.Entities;
-using VTPortal.BLL.Entities.Constellation;
-using VTPortal.BLL.Entities.Propagation;
 using VTPortal.BLL.Entities.Zalrefen;
 using VTPortal.BLL.Entities.Zalrefen.Attendance;
 using VTPortal.BLL.Entities.Zalrefen.LostTime;
 using VTPortal.BLL.Entities.Zalrefen.PlanGeneration;
-using VTPortal.BLL.Entities.Zalrefen.PlanSearch;
 using VTPortal.BLL.Entities.Zalrefen.ShiftDetection;
-using VTPortal.BLL.Entities.Zalrefen.Summary;
 using VTPortal.DAL.DAO;
 using VTPortal.DAL.Entities;
 using VTPortal.Enums;
-using VTPortalHelper;
-using VTPortal.BLL.Management.Constellation;
-using VTPortal.BLL.Entities.Zalrefen.HwPlan;
 using VTPortal.BLL.Entities.Parameters;
 
 namespace VTPortal.BLL.Management

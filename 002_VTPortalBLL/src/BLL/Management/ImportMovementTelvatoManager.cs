@@ -14,7 +14,6 @@ using VTPortal.BLL.Entities.Zalrefen.Movement;
 using VTPortal.DAL.DAO;
 using VTPortal.DAL.Entities;
 using VTPortal.Enums;
-using VTPortal.DAL.Entities.Zalrefen;
 
 namespace VTPortal.BLL.Management
 {

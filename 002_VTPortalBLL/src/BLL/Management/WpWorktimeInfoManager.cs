@@ -4,16 +4,16 @@ using System.Collections;
 using System.Linq;
 using NHibernate;
 using NHibernate.Criterion;
-using NorvoLix.BLL.Entities.Zalrefen;
-using NorvoLix.BLL.Entities.Zalrefen.RuleControl;
-using NorvoLix.BLL.Entities.Zalrefen.TimeBank;
-using NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo;
-using NorvoLix.DAL.DAO;
-using NorvoLix;
-using NorvoLix.Enums;
-using NorvoLix.DAL.Entities;
+using VTPortal.BLL.Entities.Zalrefen;
+using VTPortal.BLL.Entities.Zalrefen.RuleControl;
+using VTPortal.BLL.Entities.Zalrefen.TimeBank;
+using VTPortal.BLL.Entities.Zalrefen.WorktimeInfo;
+using VTPortal.DAL.DAO;
+using VTPortal;
+using VTPortal.Enums;
+using VTPortal.DAL.Entities;
 
-namespace NorvoLix.BLL.Management
+namespace VTPortal.BLL.Management
 {
     public class WpWorktimeInfoManager : ManagerBase
     {
@@ -70,7 +70,7 @@ namespace NorvoLix.BLL.Management
             WorktimeInfoProperties worktimeInfoProp;
             double hourSum, asd, compensate;
 
-            foreach (NorvoLix.BLL.Entities.User u in userList)
+            foreach (VTPortal.BLL.Entities.User u in userList)
             {
                 is_timebank = false;
                 is_account_period = false;
@@ -182,7 +182,7 @@ namespace NorvoLix.BLL.Management
         /// <param name="accountRestDay100Entitlement">Kiadás bankszámlák pihenőnapjai 100%-kal kiadva (azonosító).</param>
         /// <param name="accountWorkDay50Entitlement">Kiadás bankszámlák ledolgozott munkaidő 50%-kal kiadva (azonosító).</param>
         /// <returns></returns>
-        public static IList<AccountCompRow> GetAccountCompRowByUserList(ISession session, VTPCultureInfo culture, List<NorvoLix.BLL.Entities.User> userList, DateTime dt, string accountRestDay50Entitlement, string accountRestDay100Entitlement, string accountWorkDay50Entitlement, IList<string> csusztatasJogcimList, PortalManager pm, bool compClosedPeriod)
+        public static IList<AccountCompRow> GetAccountCompRowByUserList(ISession session, VTPCultureInfo culture, List<VTPortal.BLL.Entities.User> userList, DateTime dt, string accountRestDay50Entitlement, string accountRestDay100Entitlement, string accountWorkDay50Entitlement, IList<string> csusztatasJogcimList, PortalManager pm, bool compClosedPeriod)
         {
             IList<AccountCompRow> rtnValue = new List<AccountCompRow>();
 
@@ -192,12 +192,12 @@ namespace NorvoLix.BLL.Management
             IDictionary<int, IDictionary<DateTime, int>> templatePlanIdList = new Dictionary<int, IDictionary<DateTime, int>>();
             WpRuleManager.GetFactPlanValueList(session, culture, userList, dtStart, dtEnd, false, ref templatePlanIdList, false, true, true, pm.Parameters.GetHolidayEntitlement());
 
-            foreach (NorvoLix.BLL.Entities.User u in userList)
+            foreach (VTPortal.BLL.Entities.User u in userList)
             {
-                List<NorvoLix.BLL.Entities.User> l = new List<NorvoLix.BLL.Entities.User>();
+                List<VTPortal.BLL.Entities.User> l = new List<VTPortal.BLL.Entities.User>();
                 l.Add(u);
 
-                IList<WorktimeInfoProperties> userWorktimeInfoList = GetWorktimeInfoByUserListExt(session, culture, l, Helper.DateToString(dtStart), Helper.DateToString(dtEnd), templatePlanIdList, new Dictionary<NorvoLix.BLL.Entities.User,string>(), true, csusztatasJogcimList, true, compClosedPeriod);
+                IList<WorktimeInfoProperties> userWorktimeInfoList = GetWorktimeInfoByUserListExt(session, culture, l, Helper.DateToString(dtStart), Helper.DateToString(dtEnd), templatePlanIdList, new Dictionary<VTPortal.BLL.Entities.User,string>(), true, csusztatasJogcimList, true, compClosedPeriod);
                 if(userWorktimeInfoList != null && userWorktimeInfoList.Count > 0 && userWorktimeInfoList[0].AccountingPeriod != null && userWorktimeInfoList[0].AccountingPeriod.Count > 0)
                 {
                     foreach(AccountingPeriodInfoProperties ap in userWorktimeInfoList[0].AccountingPeriod)
@@ -222,12 +222,12 @@ namespace NorvoLix.BLL.Management
         /// <param name="templatePlanIdList">Felhasználó azonosító - ütemterv azonosító kulcs, érték párosok listája. 
         /// Itt maximum egy nyilvántartó sora lesz mindegyik felhasználónak.</param>
         /// <returns></returns>
-        public static List<WorktimeInfoProperties> GetWorktimeInfoByUserList(ISession session, VTPCultureInfo culture, IList userList, string period_start, string period_end, IDictionary<int, IDictionary<DateTime, int>> templatePlanIdList, IDictionary<NorvoLix.BLL.Entities.User, string> errorList, bool isAlwaysWeeklyDifferenceZero, IList<string> csusztatasJogcimList)
+        public static List<WorktimeInfoProperties> GetWorktimeInfoByUserList(ISession session, VTPCultureInfo culture, IList userList, string period_start, string period_end, IDictionary<int, IDictionary<DateTime, int>> templatePlanIdList, IDictionary<VTPortal.BLL.Entities.User, string> errorList, bool isAlwaysWeeklyDifferenceZero, IList<string> csusztatasJogcimList)
         {
             return GetWorktimeInfoByUserListExt(session, culture, userList, period_start, period_end, templatePlanIdList, errorList, isAlwaysWeeklyDifferenceZero, csusztatasJogcimList, false, false);
         }
 
-        public static List<WorktimeInfoProperties> GetWorktimeInfoByUserListExt(ISession session, VTPCultureInfo culture, IList userList, string period_start, string period_end, IDictionary<int,IDictionary<DateTime,int>> templatePlanIdList, IDictionary<NorvoLix.BLL.Entities.User, string> errorList, bool isAlwaysWeeklyDifferenceZero, IList<string> csusztatasJogcimList, bool is_acc_period_limit, bool compClosedPeriod)
+        public static List<WorktimeInfoProperties> GetWorktimeInfoByUserListExt(ISession session, VTPCultureInfo culture, IList userList, string period_start, string period_end, IDictionary<int,IDictionary<DateTime,int>> templatePlanIdList, IDictionary<VTPortal.BLL.Entities.User, string> errorList, bool isAlwaysWeeklyDifferenceZero, IList<string> csusztatasJogcimList, bool is_acc_period_limit, bool compClosedPeriod)
         {
             restday_bylaw = 0;
             restday_assignment = 0;
@@ -261,7 +261,7 @@ namespace NorvoLix.BLL.Management
             
             if (is_acc_period_limit)
             {
-                foreach (OpusKodoloJ k in NorvoLix.DAL.DAO.PortalWorkTimeManager.GetAccountPeriodCompJogcimek())
+                foreach (OpusKodoloJ k in VTPortal.DAL.DAO.PortalWorkTimeManager.GetAccountPeriodCompJogcimek())
                 {
                     if (k != null)
                     {
@@ -276,7 +276,7 @@ namespace NorvoLix.BLL.Management
 
             IDictionary<int, double> accountingPeriodCompValueList = new Dictionary<int, double>();
 
-            foreach(NorvoLix.BLL.Entities.User usr in userList)
+            foreach(VTPortal.BLL.Entities.User usr in userList)
             {
                 is_worktime_frame = false;
                 is_account_period = false;
@@ -298,7 +298,7 @@ namespace NorvoLix.BLL.Management
                 }
 
                 DateTime period_start_date = Helper.StringToDate(period_start);
-                double compValue = is_acc_period_limit ? NorvoLix.DAL.DAO.PortalWorkTimeManager.GetAccountPeriodCompLimit(ber_plan_id) : 0;
+                double compValue = is_acc_period_limit ? VTPortal.DAL.DAO.PortalWorkTimeManager.GetAccountPeriodCompLimit(ber_plan_id) : 0;
                 accountingPeriodCompValueList.Add(usr.BerAzon, compValue);
 
                 DateTime period_end_date = Helper.StringToDate(period_end);
@@ -378,7 +378,7 @@ namespace NorvoLix.BLL.Management
                 IList<OpusElofeldExt> tmp = null;
                 if (is_worktime_frame)
                 {
-                    tmp = NorvoLix.DAL.DAO.PortalWorkTimeManager.GetElofeldFrameAbsenceHours(session, period_start_work, period_end_work, usr.BerAzonList[usr.BerazonIndex]); 
+                    tmp = VTPortal.DAL.DAO.PortalWorkTimeManager.GetElofeldFrameAbsenceHours(session, period_start_work, period_end_work, usr.BerAzonList[usr.BerazonIndex]); 
                 }
                 WorktimeInfoProperties worktimeInfoProp = 
                     GetWorktimeInfoByUser(session, culture, usr, period_start_work, period_end_work, ber_plan_id, plan_term_id, csusztatasJogcimList, csoport2_compensation_jcklj, csoport3_compensation_jcklj, jogcimkod_compensation_jcklj, is_acc_period_limit, accountingPeriodCompValueList[usr.BerAzon], compClosedPeriod, tmp);
@@ -407,7 +407,7 @@ namespace NorvoLix.BLL.Management
         /// <param name="period_term_weeks">Hány hetes a munkaidőszámla periódus.</param>
         /// <param name="frameAbsenceHoursList">A keret napi távolléti órái.</param>
         /// <returns></returns>
-        public static WorktimeInfoProperties GetWorktimeInfoByUser(ISession session, VTPCultureInfo culture, NorvoLix.BLL.Entities.User user, string info_start, string info_end, int plan_id, int period_term_weeks, IList<string>csusztatasJogcimList, string accountRestDay50Entitlement, string accountRestDay100Entitlement, string accountWorkDay50Entitlement, bool is_acc_period_limit, double acc_period_limit, bool is_comp_closed_period, IList<OpusElofeldExt> frameAbsenceHoursList)
+        public static WorktimeInfoProperties GetWorktimeInfoByUser(ISession session, VTPCultureInfo culture, VTPortal.BLL.Entities.User user, string info_start, string info_end, int plan_id, int period_term_weeks, IList<string>csusztatasJogcimList, string accountRestDay50Entitlement, string accountRestDay100Entitlement, string accountWorkDay50Entitlement, bool is_acc_period_limit, double acc_period_limit, bool is_comp_closed_period, IList<OpusElofeldExt> frameAbsenceHoursList)
         {
             restday_bylaw = 0;
             restday_assignment = 0;
@@ -563,7 +563,7 @@ namespace NorvoLix.BLL.Management
 
                 foreach (TimeBankRow r in list)
                 {
-                    OpusJogviszonyber jogviszonyber = NorvoLix.DAL.DAO.PortalDataManager.GetOpusJogviszonyberByBerazon(session, r.Usr.BerAzon);
+                    OpusJogviszonyber jogviszonyber = VTPortal.DAL.DAO.PortalDataManager.GetOpusJogviszonyberByBerazon(session, r.Usr.BerAzon);
                     HwTimebank row = new HwTimebank(jogviszonyber, r.Legal_hours_digit, r.Assignment_hours_digit, r.Working_hours_digit, r.Absence_hours_digit, r.Compensation_hours_digit, r.Carried_hours_digit, r.Balance_digit, r.Transferable_digit, r.Balance_period, 0, Helper.DateToString(DateTime.Now), Helper.TimeToString6(DateTime.Now), modUserId, 0);
                     session.SaveOrUpdate(row);
                 }
@@ -618,7 +618,7 @@ namespace NorvoLix.BLL.Management
         /// <param name="plan_rules">Ütemterv szabálycsoportjai</param>
         private static void GetInfoByLaw(ISession session, string bylaw_start, string bylaw_end, IList<RuleGroup> plan_rules)
         {
-            IList<OpusNaptar> naptarList = NorvoLix.DAL.DAO.PortalHolidayManager.GetNaptarList(session, bylaw_start, bylaw_end);
+            IList<OpusNaptar> naptarList = VTPortal.DAL.DAO.PortalHolidayManager.GetNaptarList(session, bylaw_start, bylaw_end);
 
             m_workingHousrsLisByLawtByDay = new Dictionary<string, double>();
 
@@ -730,7 +730,7 @@ namespace NorvoLix.BLL.Management
 
                     if (!is_absence_from_assignement)
                     {
-                        IList<OpusFolyJar> tmp = midoList.Where<NorvoLix.DAL.Entities.OpusFolyJar>(
+                        IList<OpusFolyJar> tmp = midoList.Where<VTPortal.DAL.Entities.OpusFolyJar>(
                             delegate(OpusFolyJar i)
                             {
                                 return Helper.StringToDate(i.JogcimKezdete) <= plan_value.PlanDate && Helper.StringToDate(i.JogcimVege.Trim() == "" ? "39991231" : i.JogcimVege) >= plan_value.PlanDate;
@@ -834,7 +834,7 @@ namespace NorvoLix.BLL.Management
             }
         }
 
-        private static void GetInfoAttendance(ISession session, string assignment_start, string assignment_end, NorvoLix.BLL.Entities.User usr,
+        private static void GetInfoAttendance(ISession session, string assignment_start, string assignment_end, VTPortal.BLL.Entities.User usr,
             IList<RuleGroup> plan_rules, IList<string> csusztatasJogcimList, IList<OpusElofeldExt> frameAbseneceHoursList, IList<OpusFolyJar> midoList)
         {
             string temp_assignment_start = assignment_start;
@@ -857,7 +857,7 @@ namespace NorvoLix.BLL.Management
             }
 
             session = Configurator.CreateSession();
-            IList<HwAttendance> attendanceList = NorvoLix.DAL.DAO.PortalHolidayManager.GetAttendanceListByJogviszonyber(session, NorvoLix.DAL.DAO.PortalDataManager.GetOpusJogviszonyberByBerazon(session, usr.BerAzon), usr.BerAzon, temp_assignment_start, assignment_end, false);
+            IList<HwAttendance> attendanceList = VTPortal.DAL.DAO.PortalHolidayManager.GetAttendanceListByJogviszonyber(session, VTPortal.DAL.DAO.PortalDataManager.GetOpusJogviszonyberByBerazon(session, usr.BerAzon), usr.BerAzon, temp_assignment_start, assignment_end, false);
 
             DateTime act_day_begin = Helper.StringToDate(assignment_start);
 
@@ -913,7 +913,7 @@ namespace NorvoLix.BLL.Management
 
                 if (!is_absence_from_assignement)
                 {
-                    IList<OpusFolyJar> tmp = midoList.Where<NorvoLix.DAL.Entities.OpusFolyJar>(
+                    IList<OpusFolyJar> tmp = midoList.Where<VTPortal.DAL.Entities.OpusFolyJar>(
                     delegate(OpusFolyJar i)
                     {
                         return Helper.StringToDate(i.JogcimKezdete) <= actual_day && Helper.StringToDate(i.JogcimVege.Trim() == "" ? "39991231" : i.JogcimVege) >= actual_day;
@@ -1024,7 +1024,7 @@ namespace NorvoLix.BLL.Management
         }
 
         public static IList<AccountingPeriodInfoProperties> GetInfoAccountingPeriod(ISession session, VTPCultureInfo culture, string account_start, 
-                                                                                    string account_end, NorvoLix.BLL.Entities.User usr, IList<RuleGroup> plan_rules, 
+                                                                                    string account_end, VTPortal.BLL.Entities.User usr, IList<RuleGroup> plan_rules, 
                                                                                     int period_term_weeks, string accountRestDay50Entitlement, 
                                                                                     string accountRestDay100Entitlement, string accountWorkDay50Entitlement, 
                                                                                     bool is_acc_period_limit, double acc_period_limit, bool is_comp_closed_period, IList<OpusFolyJar> midoList)
@@ -1044,7 +1044,7 @@ namespace NorvoLix.BLL.Management
 
             m_workingHousrsLisByLawtByDay = new Dictionary<string, double>();
 
-            IList<OpusNaptar> naptarList = NorvoLix.DAL.DAO.PortalHolidayManager.GetNaptarList(session, account_start, account_end);
+            IList<OpusNaptar> naptarList = VTPortal.DAL.DAO.PortalHolidayManager.GetNaptarList(session, account_start, account_end);
             foreach (OpusNaptar n in naptarList)
             {
                 DateTime actual_day = Helper.StringToDate(n.Datum);
@@ -1073,7 +1073,7 @@ namespace NorvoLix.BLL.Management
 
                     if (!is_absence_from_assignement)
                     {
-                        IList<OpusFolyJar> tmp = midoList.Where<NorvoLix.DAL.Entities.OpusFolyJar>(
+                        IList<OpusFolyJar> tmp = midoList.Where<VTPortal.DAL.Entities.OpusFolyJar>(
                         delegate(OpusFolyJar i)
                         {
                             return Helper.StringToDate(i.JogcimKezdete) <= actual_day && Helper.StringToDate(i.JogcimVege.Trim() == "" ? "39991231" : i.JogcimVege) >= actual_day;
@@ -1111,14 +1111,14 @@ namespace NorvoLix.BLL.Management
 
             session = Configurator.CreateSession();
 
-            OpusJogviszonyber jogviszonyber = NorvoLix.DAL.DAO.PortalDataManager.GetOpusJogviszonyberByBerazon(session, usr.BerAzon);
+            OpusJogviszonyber jogviszonyber = VTPortal.DAL.DAO.PortalDataManager.GetOpusJogviszonyberByBerazon(session, usr.BerAzon);
             if (!String.IsNullOrEmpty(period_temp_start))
             {
                 DateTime tmp_period_temp_start = Helper.StringToDate(account_start);
                 period_temp_start = Helper.DateToString(tmp_period_temp_start.AddDays(-1));
             }
 
-            IList<HwAttendance> attendanceList = NorvoLix.DAL.DAO.PortalHolidayManager.GetAttendanceListByJogviszonyber(session, jogviszonyber,
+            IList<HwAttendance> attendanceList = VTPortal.DAL.DAO.PortalHolidayManager.GetAttendanceListByJogviszonyber(session, jogviszonyber,
                                                                                         usr.BerAzon, period_temp_start, account_end, false);
 
             List<HwAttendance> sortedAttendanceList = new List<HwAttendance>();
@@ -1171,7 +1171,7 @@ namespace NorvoLix.BLL.Management
                     }
                 }
 
-                foreach (NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo.AccountingPeriodInfoProperties accountingPeriodInfoProperties_temp in accountingPeriodPropertiesList)
+                foreach (VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingPeriodInfoProperties accountingPeriodInfoProperties_temp in accountingPeriodPropertiesList)
                 {
                     if (pszDate <= accountingPeriodInfoProperties_temp.WeekEndDate && pszDate >= accountingPeriodInfoProperties_temp.WeekStartDate)
                     {
@@ -1186,7 +1186,7 @@ namespace NorvoLix.BLL.Management
                         {
                             if (!is_absence_from_assignement)
                             {
-                                IList<OpusFolyJar> tmp = midoList.Where<NorvoLix.DAL.Entities.OpusFolyJar>(
+                                IList<OpusFolyJar> tmp = midoList.Where<VTPortal.DAL.Entities.OpusFolyJar>(
                                     delegate(OpusFolyJar i)
                                     {
                                         return Helper.StringToDate(i.JogcimKezdete) <= actual_day && Helper.StringToDate(i.JogcimVege.Trim() == "" ? "39991231" : i.JogcimVege) >= actual_day;
@@ -1223,7 +1223,7 @@ namespace NorvoLix.BLL.Management
 
             foreach (AccountCompRow rd in accountCompRowList)
             {
-                foreach (NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo.AccountingPeriodInfoProperties accountingPeriodInfoProperties_temp in accountingPeriodPropertiesList)
+                foreach (VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingPeriodInfoProperties accountingPeriodInfoProperties_temp in accountingPeriodPropertiesList)
                 {
                     if (accountingPeriodInfoProperties_temp.WeekStartDate == Helper.StringToDate(rd.AccountOpenWeek))
                     {
@@ -1238,9 +1238,9 @@ namespace NorvoLix.BLL.Management
 
                         ddd = rd.AccountRestDay100 + rd.AccountRestDay50 + rd.AccountWorkDay50;
 
-                        NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties accountingCompensatePeriodProperties_temp = null; 
+                        VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties accountingCompensatePeriodProperties_temp = null; 
                                 
-                        accountingCompensatePeriodProperties_temp = new NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties();
+                        accountingCompensatePeriodProperties_temp = new VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties();
                         accountingCompensatePeriodProperties_temp.CompensateWeekNumber = 0;
                         accountingCompensatePeriodProperties_temp.CompensateWeekHours = -ddd;
                         accountingCompensatePeriodProperties_temp.CompensateWeekStartDate = ddd_Date;
@@ -1248,7 +1248,7 @@ namespace NorvoLix.BLL.Management
 
                         if (accountingPeriodInfoProperties_temp.CompensatePeriod == null)
                         {
-                            accountingPeriodInfoProperties_temp.CompensatePeriod = new List<NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties>();
+                            accountingPeriodInfoProperties_temp.CompensatePeriod = new List<VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties>();
                         }
 
                         accountingPeriodInfoProperties_temp.CompensatePeriod.Add(accountingCompensatePeriodProperties_temp);
@@ -1270,10 +1270,10 @@ namespace NorvoLix.BLL.Management
             
             working_hours_accounting_balance = 0;
 
-            foreach (NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo.AccountingPeriodInfoProperties accountingPeriodInfoProperties_temp in accountingPeriodPropertiesList)
+            foreach (VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingPeriodInfoProperties accountingPeriodInfoProperties_temp in accountingPeriodPropertiesList)
             {
 
-                foreach (NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo.AccountingPeriodInfoProperties accountingPeriodInfoProperties_temp2 in accountingPeriodPropertiesList)
+                foreach (VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingPeriodInfoProperties accountingPeriodInfoProperties_temp2 in accountingPeriodPropertiesList)
                 {
                     
                     if (accountingPeriodInfoProperties_temp2.WeekNumber == accountingPeriodInfoProperties_temp.WeekNumber)
@@ -1310,9 +1310,9 @@ namespace NorvoLix.BLL.Management
                         {
                             accountingPeriodInfoProperties_temp.WeeklyBalance += accountingPeriodInfoProperties_temp2.WeeklyBalance;
 
-                            NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties accountingCompensatePeriodProperties_temp = null;
+                            VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties accountingCompensatePeriodProperties_temp = null;
                                 
-                            accountingCompensatePeriodProperties_temp = new NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties();
+                            accountingCompensatePeriodProperties_temp = new VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties();
                             accountingCompensatePeriodProperties_temp.CompensateWeekNumber = accountingPeriodInfoProperties_temp2.WeekNumber;
                             accountingCompensatePeriodProperties_temp.CompensateWeekHours = accountingPeriodInfoProperties_temp2.WeeklyBalance;
                             accountingCompensatePeriodProperties_temp.CompensateWeekStartDate = accountingPeriodInfoProperties_temp2.WeekStartDate;
@@ -1320,13 +1320,13 @@ namespace NorvoLix.BLL.Management
 
                             if (accountingPeriodInfoProperties_temp.CompensatePeriod == null)
                             {
-                                accountingPeriodInfoProperties_temp.CompensatePeriod = new List<NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties>();
+                                accountingPeriodInfoProperties_temp.CompensatePeriod = new List<VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties>();
                             }
 
                             accountingPeriodInfoProperties_temp.CompensatePeriod.Add(accountingCompensatePeriodProperties_temp);
 
                             
-                            accountingCompensatePeriodProperties_temp = new NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties();
+                            accountingCompensatePeriodProperties_temp = new VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties();
                             accountingCompensatePeriodProperties_temp.CompensateWeekNumber = accountingPeriodInfoProperties_temp.WeekNumber;
                             accountingCompensatePeriodProperties_temp.CompensateWeekHours = -accountingPeriodInfoProperties_temp2.WeeklyBalance;
                             accountingCompensatePeriodProperties_temp.CompensateWeekStartDate = accountingPeriodInfoProperties_temp.WeekStartDate;
@@ -1334,7 +1334,7 @@ namespace NorvoLix.BLL.Management
 
                             if (accountingPeriodInfoProperties_temp2.CompensatePeriod == null)
                             {
-                                accountingPeriodInfoProperties_temp2.CompensatePeriod = new List<NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties>();
+                                accountingPeriodInfoProperties_temp2.CompensatePeriod = new List<VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties>();
                             }
 
                             accountingPeriodInfoProperties_temp2.CompensatePeriod.Add(accountingCompensatePeriodProperties_temp);
@@ -1348,9 +1348,9 @@ namespace NorvoLix.BLL.Management
                         {
                             accountingPeriodInfoProperties_temp2.WeeklyBalance += accountingPeriodInfoProperties_temp.WeeklyBalance;
 
-                            NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties accountingCompensatePeriodProperties_temp = null;
+                            VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties accountingCompensatePeriodProperties_temp = null;
 
-                            accountingCompensatePeriodProperties_temp = new NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties();
+                            accountingCompensatePeriodProperties_temp = new VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties();
                             accountingCompensatePeriodProperties_temp.CompensateWeekNumber = accountingPeriodInfoProperties_temp.WeekNumber;
                             accountingCompensatePeriodProperties_temp.CompensateWeekHours = accountingPeriodInfoProperties_temp.WeeklyBalance;
                             accountingCompensatePeriodProperties_temp.CompensateWeekStartDate = accountingPeriodInfoProperties_temp.WeekStartDate;
@@ -1358,12 +1358,12 @@ namespace NorvoLix.BLL.Management
 
                             if (accountingPeriodInfoProperties_temp2.CompensatePeriod == null)
                             {
-                                accountingPeriodInfoProperties_temp2.CompensatePeriod = new List<NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties>();
+                                accountingPeriodInfoProperties_temp2.CompensatePeriod = new List<VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties>();
                             }
 
                             accountingPeriodInfoProperties_temp2.CompensatePeriod.Add(accountingCompensatePeriodProperties_temp);                            
 
-                            accountingCompensatePeriodProperties_temp = new NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties();
+                            accountingCompensatePeriodProperties_temp = new VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties();
                             accountingCompensatePeriodProperties_temp.CompensateWeekNumber = accountingPeriodInfoProperties_temp2.WeekNumber;
                             accountingCompensatePeriodProperties_temp.CompensateWeekHours = -accountingPeriodInfoProperties_temp.WeeklyBalance;
                             accountingCompensatePeriodProperties_temp.CompensateWeekStartDate = accountingPeriodInfoProperties_temp2.WeekStartDate;
@@ -1371,7 +1371,7 @@ namespace NorvoLix.BLL.Management
 
                             if (accountingPeriodInfoProperties_temp.CompensatePeriod == null)
                             {
-                                accountingPeriodInfoProperties_temp.CompensatePeriod = new List<NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties>();
+                                accountingPeriodInfoProperties_temp.CompensatePeriod = new List<VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties>();
                             }
 
                             accountingPeriodInfoProperties_temp.CompensatePeriod.Add(accountingCompensatePeriodProperties_temp);
@@ -1387,7 +1387,7 @@ namespace NorvoLix.BLL.Management
                 working_hours_accounting_weekly_balance = accountingPeriodInfoProperties_temp.WeeklyBalance;
             }
 
-            foreach (NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo.AccountingPeriodInfoProperties accountingPeriodInfoProperties_temp in accountingPeriodPropertiesList)
+            foreach (VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingPeriodInfoProperties accountingPeriodInfoProperties_temp in accountingPeriodPropertiesList)
             {
                 //Adott hétről hány óra maradt meg
                 working_hours_accounting_balance += accountingPeriodInfoProperties_temp.WeeklyBalance;
@@ -1402,7 +1402,7 @@ namespace NorvoLix.BLL.Management
 
                 if (is_comp_closed_period)
                 {
-                    foreach (NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo.AccountingPeriodInfoProperties rd_new in accountingPeriodPropertiesList)
+                    foreach (VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingPeriodInfoProperties rd_new in accountingPeriodPropertiesList)
                     {
                         if (rd_new.WeeklyBalance > 0 && rd_new.IsPeriodFinished && !rd_new.IsPeriodRunOut)
                         {
@@ -1469,7 +1469,7 @@ namespace NorvoLix.BLL.Management
 
                             if (rd_new.CompensatePeriod == null)
                             {
-                                rd_new.CompensatePeriod = new List<NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties>();
+                                rd_new.CompensatePeriod = new List<VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties>();
                             }
                             rd_new.CompensatePeriod.Add(t);
 
@@ -1504,7 +1504,7 @@ namespace NorvoLix.BLL.Management
                 }
                 else
                 {
-                    foreach (NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo.AccountingPeriodInfoProperties rd_new in accountingPeriodPropertiesList)
+                    foreach (VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingPeriodInfoProperties rd_new in accountingPeriodPropertiesList)
 	                {
                         if (rd_new.WeeklyBalance > 0 && working_hours_accounting_balance_temp <= 0 && !is_comp_closed_period)
                         {
@@ -1581,7 +1581,7 @@ namespace NorvoLix.BLL.Management
 
                             if (rd_new.CompensatePeriod == null)
                             {
-                                rd_new.CompensatePeriod = new List<NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties>();
+                                rd_new.CompensatePeriod = new List<VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties>();
                             }
                             rd_new.CompensatePeriod.Add(t);
 
@@ -1883,9 +1883,9 @@ namespace NorvoLix.BLL.Management
             is_timebank = GetTimeBankTemplateFromKodoloJ(temp_plan_id, ref transfer_max, ref transfer_min, ref yearly_max);
         }
 
-        private static IList<TimeBankRow> GetTimeBankList(ISession session, VTPCultureInfo culture, string actMonth, NorvoLix.BLL.Entities.User usr)
+        private static IList<TimeBankRow> GetTimeBankList(ISession session, VTPCultureInfo culture, string actMonth, VTPortal.BLL.Entities.User usr)
         {
-            IList<HwTimebank> list = NorvoLix.DAL.DAO.PortalWorkTimeManager.GetTimeBankList(session, actMonth, usr.BerAzon);
+            IList<HwTimebank> list = VTPortal.DAL.DAO.PortalWorkTimeManager.GetTimeBankList(session, actMonth, usr.BerAzon);
             IList<TimeBankRow> rtnValue = new List<TimeBankRow>();
             foreach (HwTimebank rd in list)
             {
@@ -1898,9 +1898,9 @@ namespace NorvoLix.BLL.Management
             return rtnValue;
         }
 
-        private static IList<TimeBankRow> GetTimeBankYearlyList(ISession session, VTPCultureInfo culture, string actMonth, NorvoLix.BLL.Entities.User usr)
+        private static IList<TimeBankRow> GetTimeBankYearlyList(ISession session, VTPCultureInfo culture, string actMonth, VTPortal.BLL.Entities.User usr)
         {
-            IList<HwTimebank> list = NorvoLix.DAL.DAO.PortalWorkTimeManager.GetTimeBankYearlyList(session, actMonth.Substring(0, 4) + "01", actMonth, usr.BerAzon);
+            IList<HwTimebank> list = VTPortal.DAL.DAO.PortalWorkTimeManager.GetTimeBankYearlyList(session, actMonth.Substring(0, 4) + "01", actMonth, usr.BerAzon);
             IList<TimeBankRow> rtnValue = new List<TimeBankRow>();
             foreach (HwTimebank rd in list)
             {
@@ -1916,13 +1916,13 @@ namespace NorvoLix.BLL.Management
             return rtnValue;
         }
 
-        private static IList<AccountCompRow> GetAccountCompRowList(ISession session, VTPCultureInfo culture, string actMonth, NorvoLix.BLL.Entities.User usr, string accountRestDay50Entitlement, string accountRestDay100Entitlement, string accountWorkDay50Entitlement)
+        private static IList<AccountCompRow> GetAccountCompRowList(ISession session, VTPCultureInfo culture, string actMonth, VTPortal.BLL.Entities.User usr, string accountRestDay50Entitlement, string accountRestDay100Entitlement, string accountWorkDay50Entitlement)
         {
             string period_temp_start = actMonth + "01";
             DateTime tmp_from_date = Helper.StringToDate(period_temp_start);
             string tmp_to_date = Helper.DateToString(tmp_from_date.AddMonths(1).AddDays(-1));
 
-            IList<HwAccountComp> accountCompList = NorvoLix.DAL.DAO.PortalWorkTimeManager.GetAccountCompList(session, period_temp_start, tmp_to_date, usr.BerAzon);
+            IList<HwAccountComp> accountCompList = VTPortal.DAL.DAO.PortalWorkTimeManager.GetAccountCompList(session, period_temp_start, tmp_to_date, usr.BerAzon);
             IList<AccountCompRow> rtnValue = new List<AccountCompRow>();
 
 
@@ -1939,9 +1939,9 @@ namespace NorvoLix.BLL.Management
             return rtnValue;
         }
 
-        private static IList<AccountCompRow> GetAccountCompRowListByUser(ISession session, VTPCultureInfo culture, string fromDate, string toDate, NorvoLix.BLL.Entities.User usr, string accountRestDay50Entitlement, string accountRestDay100Entitlement, string accountWorkDay50Entitlement)
+        private static IList<AccountCompRow> GetAccountCompRowListByUser(ISession session, VTPCultureInfo culture, string fromDate, string toDate, VTPortal.BLL.Entities.User usr, string accountRestDay50Entitlement, string accountRestDay100Entitlement, string accountWorkDay50Entitlement)
         {
-            IList<HwAccountComp> accountCompList = NorvoLix.DAL.DAO.PortalWorkTimeManager.GetAccountCompList(session, fromDate, toDate, usr.BerAzon);
+            IList<HwAccountComp> accountCompList = VTPortal.DAL.DAO.PortalWorkTimeManager.GetAccountCompList(session, fromDate, toDate, usr.BerAzon);
             IList<AccountCompRow> rtnValue = new List<AccountCompRow>();
 
             foreach (HwAccountComp rd in accountCompList)
@@ -1957,9 +1957,9 @@ namespace NorvoLix.BLL.Management
             return rtnValue;
         }
 
-        private static IList<OpusElofeldExt> GetElofeldWeekendAllowanceListByUser(ISession session, VTPCultureInfo culture, string fromDate, string toDate, NorvoLix.BLL.Entities.User usr)
+        private static IList<OpusElofeldExt> GetElofeldWeekendAllowanceListByUser(ISession session, VTPCultureInfo culture, string fromDate, string toDate, VTPortal.BLL.Entities.User usr)
         {
-            IList<OpusElofeldExt> weekEndAllowenceList = NorvoLix.DAL.DAO.PortalWorkTimeManager.GetElofeldWeekendAllowanceList(session, fromDate, toDate, usr.BerAzon, "1624");
+            IList<OpusElofeldExt> weekEndAllowenceList = VTPortal.DAL.DAO.PortalWorkTimeManager.GetElofeldWeekendAllowanceList(session, fromDate, toDate, usr.BerAzon, "1624");
             return weekEndAllowenceList; 
         }
 
@@ -2002,7 +2002,7 @@ namespace NorvoLix.BLL.Management
             return withoutBreak24;
         }
 
-        private static IList<OpusFolyJar> GetOpusFolyJarByUser(ISession session, NorvoLix.BLL.Entities.User user, string kezd, string vege)
+        private static IList<OpusFolyJar> GetOpusFolyJarByUser(ISession session, VTPortal.BLL.Entities.User user, string kezd, string vege)
         {
             IList<OpusFolyJar> ret;
             ICriteria crit = null;
@@ -2014,7 +2014,7 @@ namespace NorvoLix.BLL.Management
                 .Add(Restrictions.Eq("JogcimKod", "401"))
                 .Add(Restrictions.Eq("OpusJogviszonyber", user.OpusJogviszonyber));
 
-            crit = NorvoLix.DAL.DALHelper.CriteriaHelper.GenerateOverlappingCriteria(crit, typeof(OpusFolyJar), session, "JogcimKezdete", "JogcimVege", kezd, vege);
+            crit = VTPortal.DAL.DALHelper.CriteriaHelper.GenerateOverlappingCriteria(crit, typeof(OpusFolyJar), session, "JogcimKezdete", "JogcimVege", kezd, vege);
 
             ret = crit.List<OpusFolyJar>();
 

@@ -1,5 +1,5 @@
 namespace Resources {
-    internal partial class NorvoLix {
+    internal partial class VTPortal {
 
         internal static string WORKTIME_PLAN_EDIT_SHIFT_TIME {
             get {

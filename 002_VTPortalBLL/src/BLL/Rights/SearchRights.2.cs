@@ -1,8 +1,8 @@
 using System.Linq;
 using System.Web;
-using NorvoLix.Enums;
+using VTPortal.Enums;
 
-namespace NorvoLix.BLL.Rights
+namespace VTPortal.BLL.Rights
 {
     public partial class SearchRights
     {

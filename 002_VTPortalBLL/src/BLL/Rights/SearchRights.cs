@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using VTPortal.DAL.Entities;
 using VTPortal.Enums;
-using VTPortal.DAL.DataAccess.Inner;
 using NHibernate;
 using VTPortal.DAL;
 

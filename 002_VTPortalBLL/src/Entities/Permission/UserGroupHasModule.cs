@@ -3,7 +3,6 @@ using NHibernate;
 using VTPortal.DAL.Entities;
 using VTPortal.DAL.Exceptions;
 using VTPortal.BLL.Exceptions;
-using VTPortal.BLL.Resources;
 using VTPortal.Enums;
 using VTPortal.DAL;
 using VTPortal.DAL.DAO;

@@ -5,7 +5,6 @@ using VTPortal.BLL.Exceptions;
 using VTPortal.Common.Extensions;
 using VTPortal.DAL;
 using VTPortal.DAL.Entities;
-using VTPortal.DAL.NH;
 using VTPortal.Common;
 using Telerik.Web.UI;
 using DocumentFormat.OpenXml;

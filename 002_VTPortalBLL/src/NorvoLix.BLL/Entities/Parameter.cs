@@ -1,20 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using NorvoLix.BLL.Management;
-using NorvoLix.DAL.DAO;
+using VTPortal.BLL.Management;
+using VTPortal.DAL.DAO;
 using System.Web.UI.WebControls;
-using NorvoLix.Enums;
+using VTPortal.Enums;
 using System.Security.Cryptography;
-using HttpLogin.PlatformManagement;
 using System.Data;
 using System.Net.Mail;
-using NorvoLix.BLL.Interface;
-using NorvoLix.DAL.Entity;
 using NHibernate;
-using NorvoLix.BLL.Entities.Zalrefen.PlanGeneration;
+using VTPortal.BLL.Entities.Zalrefen.PlanGeneration;
 
-namespace NorvoLix.BLL.Entities
+namespace VTPortal.BLL.Entities
 {
     [Serializable]
     public class Parameter
@@ -900,7 +897,7 @@ namespace NorvoLix.BLL.Entities
 
         public String GetListTitle(VTPCultureInfo culture)
         {
-            string originalTitle = Resources.NorvoLix.ResourceManager.GetString("ATTENDANCE_DALDAREN_PRINT_LIST_TITLE", culture);
+            string originalTitle = Resources.VTPortal.ResourceManager.GetString("ATTENDANCE_DALDAREN_PRINT_LIST_TITLE", culture);
             try
             {
                 string modifiedTitle = ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.ATTENDANCE_PRINT_LIST_TITLE);
@@ -1267,7 +1264,7 @@ namespace NorvoLix.BLL.Entities
         /// <returns></returns>
         private static ListItem GetListItemByBersatatuszEnum(BerStatusz berStatusz)
         {
-            string rText = Resources.NorvoLix.ResourceManager.GetString(berStatusz.ToString());
+            string rText = Resources.VTPortal.ResourceManager.GetString(berStatusz.ToString());
             ListItem _item = new ListItem(rText, ((int)berStatusz).ToString());
 
             return _item;

@@ -2,17 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.Data;
-using NorvoLix.DAL.DAO;
+using VTPortal.DAL.DAO;
 using NHibernate;
 using NHibernate.Criterion;
-using NorvoLix.BLL.Entities;
-using NorvoLix.BLL.Entities.Zalrefen;
-using NorvoLix.DAL.Entities;
-using NorvoLix.Enums;
-using NorvoLix.BLL.Entities.Zalrefen.Closing;
+using VTPortal.BLL.Entities;
+using VTPortal.BLL.Entities.Zalrefen;
+using VTPortal.DAL.Entities;
+using VTPortal.Enums;
+using VTPortal.BLL.Entities.Zalrefen.Closing;
 using System.Linq;
 
-namespace NorvoLix.BLL.Management
+namespace VTPortal.BLL.Management
 {
     public class WpRuleManager : ManagerBase
     {

@@ -1,4 +1,4 @@
-namespace NorvoLix.BLL.Entities
+namespace VTPortal.BLL.Entities
 {
     using System;
 
@@ -6,9 +6,9 @@ namespace NorvoLix.BLL.Entities
     public class WpLotteryCalendar
     {
         private WpLottery m_wpLottery;
-        private NorvoLix.DAL.Entities.WpLotteryCalendar m_wpLotteryCalendar;
+        private VTPortal.DAL.Entities.WpLotteryCalendar m_wpLotteryCalendar;
 
-        public WpLotteryCalendar(NorvoLix.DAL.Entities.WpLotteryCalendar wpLotteryCalendar)
+        public WpLotteryCalendar(VTPortal.DAL.Entities.WpLotteryCalendar wpLotteryCalendar)
         {
             m_wpLotteryCalendar = wpLotteryCalendar;
         }

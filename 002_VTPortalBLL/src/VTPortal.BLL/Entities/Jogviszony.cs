@@ -2,7 +2,6 @@ using System;
 using VTPortal.DAL.Entities;
 using NHibernate;
 using VTPortal.BLL.Exceptions;
-using VTPortal.Common.Resources;
 using VTPortal.DAL.DAO;
 using VTPortal.Enums;
 using VTPortal.BLL.Management;

@@ -5,7 +5,6 @@ using VTPortal.DAL.Entities;
 using Resources;
 using NHibernate;
 using VTPortal.Enums;
-using VTPortal.Helper;
 
 namespace VTPortal.BLL.Entities
 {

@@ -921,7 +921,7 @@ namespace VTPortal.BLL.Entities
                             {
                                 return Helper.DateToStringDisplay(Helper.StringToDate(jvb.SzerzodesLejar));
                             }
-                            return VTPortal.Resources.VTPortal.ResourceManager.GetString("USER_CONTRACT_DATELINE",
+                            return global::Resources.VTPortal.ResourceManager.GetString("USER_CONTRACT_DATELINE",
                                 m_culture);
                         }
                         return Helper.DateToStringDisplay(Helper.StringToDate(jvb.Kilepes));

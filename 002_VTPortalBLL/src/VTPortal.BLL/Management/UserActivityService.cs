@@ -19,7 +19,7 @@ namespace VTPortal.BLL.Management
 			var userActivity = new UserActivity(new VtpUserActivity());
 			userActivity.UserId = user.UserId;
             userActivity.UserName = _truncUsername(user.Username);
-			userActivity.AttemptType = (int)AttemptTypes.Logging;
+			userActivity.AttemptType = (int)AttemptType.Logging;
 			userActivity.Result = (int)LoggingStatus.Logged;
 			userActivity.UserIp = HttpContext.Current.Request.UserHostAddress;
 			userActivity.ModDate = Helper.DateTimeToString(DateTime.Now);
@@ -44,7 +44,7 @@ namespace VTPortal.BLL.Management
 				userActivity.Result = (int)LoggingStatus.Wrongusername;
 			}
 			userActivity.UserName = _truncUsername(username);
-			userActivity.AttemptType = (int)AttemptTypes.Logging;
+			userActivity.AttemptType = (int)AttemptType.Logging;
 			userActivity.UserIp = HttpContext.Current.Request.UserHostAddress;
 			userActivity.ModDate = Helper.DateTimeToString(DateTime.Now);
             userActivity.Save();

@@ -714,5 +714,29 @@ namespace Resources {
                 return ResourceManager.GetString("BALANCE_FOR_THE_PERIOD", resourceCulture);
             }
         }
+        
+        internal static string CAMPAIGN {
+            get {
+                return ResourceManager.GetString("CAMPAIGN", resourceCulture);
+            }
+        }
+        
+        internal static string COMPANY_RULES_DRAFT_DATA {
+            get {
+                return ResourceManager.GetString("COMPANY_RULES_DRAFT_DATA", resourceCulture);
+            }
+        }
+        
+        internal static string COMPANY_RULES_LIVE_DATA {
+            get {
+                return ResourceManager.GetString("COMPANY_RULES_LIVE_DATA", resourceCulture);
+            }
+        }
+        
+        internal static string DAILY_SALES_IN_PERCENT {
+            get {
+                return ResourceManager.GetString("DAILY_SALES_IN_PERCENT", resourceCulture);
+            }
+        }
     }
 }

@@ -3,7 +3,6 @@ using VTPortal.DAL.Entities;
 using NHibernate;
 using Resources;
 using VTPortal.BLL.Exceptions;
-using VTPortal.Helper;
 
 namespace VTPortal.BLL.Entities
 {

@@ -4,6 +4,12 @@ namespace Resources {
     /// </summary>
     internal partial class VTPortal {
 
+        internal static string ERROR_MESSAGE_HAVE_NO_DATA_OPUS_CALENDAR {
+            get {
+                return ResourceManager.GetString("ERROR_MESSAGE_HAVE_NO_DATA_OPUS_CALENDAR", resourceCulture);
+            }
+        }
+
         internal static string ERR_DATE24 {
             get {
                 return ResourceManager.GetString("ERR_DATE24", resourceCulture);

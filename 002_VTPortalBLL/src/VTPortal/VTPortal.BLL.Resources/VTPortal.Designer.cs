@@ -1,6 +1,12 @@
 namespace Resources {
     internal partial class VTPortal {
         
+        internal static string LOTTERY_CHARITY_FINISH_HEADER {
+            get {
+                return ResourceManager.GetString("LOTTERY_CHARITY_FINISH_HEADER", resourceCulture);
+            }
+        }
+        
         internal static string LOTTERY_SUNDAY {
             get {
                 return ResourceManager.GetString("LOTTERY_SUNDAY", resourceCulture);
@@ -919,6 +925,12 @@ namespace Resources {
             }
         }
         
+        internal static string PLANNED_HOURS_SALES_STATUS_ERROR {
+            get {
+                return ResourceManager.GetString("PLANNED_HOURS_SALES_STATUS_ERROR", resourceCulture);
+            }
+        }
+        
         internal static string PLANNED_HOURS_SALES_STATUS_REFCLOSED {
             get {
                 return ResourceManager.GetString("PLANNED_HOURS_SALES_STATUS_REFCLOSED", resourceCulture);
@@ -1048,6 +1060,60 @@ namespace Resources {
         internal static string PRINT_HTML_HOURS_WORKED_WEEK {
             get {
                 return ResourceManager.GetString("PRINT_HTML_HOURS_WORKED_WEEK", resourceCulture);
+            }
+        }
+        
+        internal static string REVISED_DAILY_SALES {
+            get {
+                return ResourceManager.GetString("REVISED_DAILY_SALES", resourceCulture);
+            }
+        }
+        
+        internal static string REVISED_HOURS {
+            get {
+                return ResourceManager.GetString("REVISED_HOURS", resourceCulture);
+            }
+        }
+        
+        internal static string REVISED_SALES {
+            get {
+                return ResourceManager.GetString("REVISED_SALES", resourceCulture);
+            }
+        }
+        
+        internal static string SALARY {
+            get {
+                return ResourceManager.GetString("SALARY", resourceCulture);
+            }
+        }
+        
+        internal static string SALES_PLANNER {
+            get {
+                return ResourceManager.GetString("SALES_PLANNER", resourceCulture);
+            }
+        }
+        
+        internal static string SUMMARY {
+            get {
+                return ResourceManager.GetString("SUMMARY", resourceCulture);
+            }
+        }
+        
+        internal static string TORZSADATOK_LBL_NEV {
+            get {
+                return ResourceManager.GetString("TORZSADATOK_LBL_NEV", resourceCulture);
+            }
+        }
+        
+        internal static string TORZSADATOK_LBL_TORZSSZAM {
+            get {
+                return ResourceManager.GetString("TORZSADATOK_LBL_TORZSSZAM", resourceCulture);
+            }
+        }
+        
+        internal static string USER_CONTRACT_DATELINE {
+            get {
+                return ResourceManager.GetString("USER_CONTRACT_DATELINE", resourceCulture);
             }
         }
     }

@@ -1,10 +1,7 @@
 using System;
 using System.Text;
 using VTPortal.DAL.Entities;
-using VTPortal.BLL.Entities.Enums;
 using VTPortal.BLL.Exceptions;
-using ZalreFen.BLL.Interface;
-using ZalreFen.DAL;
 using NHibernate;
 using Resources;
 

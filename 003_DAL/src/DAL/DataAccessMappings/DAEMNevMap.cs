@@ -1,8 +1,8 @@
 using FluentNHibernate.Mapping;
-using ZENDERO.DAL.DataAccessEntities;
+using VTP.DAL.DataAccessEntities;
 
 
-namespace ZENDERO.DAL.DataAccessMappings
+namespace VTP.DAL.DataAccessMappings
 {
     public class DAEMNevMap : ClassMap<DAEMNev>
     {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using VTPortal.Interfaces;
 using System.Collections;
 
 namespace VTPortal.DAL.Entities

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using VTPortal.Interfaces;
 using VTPortal.Enums;
 
 namespace VTPortal.DAL.Entities

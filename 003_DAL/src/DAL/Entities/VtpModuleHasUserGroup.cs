@@ -1,5 +1,4 @@
 using System;
-using VTPortal.Interfaces;
 
 namespace VTPortal.DAL.Entities
 {

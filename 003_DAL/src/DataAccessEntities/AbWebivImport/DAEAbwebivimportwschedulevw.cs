@@ -1,7 +1,5 @@
 using System;
 using VTP.DAL.DataAccessEntities;
-using VTP.DAL.DataAccessModules;
-using DataTypes;
 
 namespace VTP.DAL.DataAccessEntities.AbWebivImport
 {

@@ -1,4 +1,4 @@
-namespace ZENDERO.DAL.DataAccessEntities.HwAccountingPeriod
+namespace VTP.DAL.DataAccessEntities.HwAccountingPeriod
 {
     /// <summary>
     /// Represents the HwAccountPeriodComp entity.

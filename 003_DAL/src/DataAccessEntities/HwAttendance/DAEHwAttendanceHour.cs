@@ -1,6 +1,6 @@
 using System;
 
-namespace ZENDERO.DAL.DataAccessEntities.HwAttendance
+namespace VTP.DAL.DataAccessEntities.HwAttendance
 {
     /// <summary>
     /// Represents the HwAttendanceHour entity.

@@ -1,6 +1,6 @@
 using System;
 
-namespace ZENDERO.DAL.DataAccessEntities.HwDocuments
+namespace VTP.DAL.DataAccessEntities.HwDocuments
 {
     /// <summary>
     /// Represents the DAEHwDocuments entity.

@@ -2,7 +2,6 @@ using FluentNHibernate.Data;
 using FluentNHibernate;
 using FluentNHibernate.Mapping;
 using VTP.DAL.DataAccessEntities;
-using VTP.Helper;
 
 namespace VTP.DAL.DataAccessMappings
 {

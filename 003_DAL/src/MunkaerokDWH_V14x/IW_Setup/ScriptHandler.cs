@@ -47,7 +47,7 @@ namespace VTPortal.DAL.Setup
 			{
 				string input = textReader.ReadToEnd();
 				textReader.Close();
-				System.Data.IDbCommand dbCommand = session.Connection.CreateCommand();
+				System.Data.Common.DbCommand dbCommand = session.Connection.CreateCommand();
 				dbCommand.Connection = session.Connection;
 				transaction.Enlist(dbCommand);
 				string[] array = Regex.Split(input, delimiter, RegexOptions.Multiline | RegexOptions.IgnoreCase);

@@ -10,18 +10,13 @@ using System.Web.UI.WebControls;
 using NHibernate;
 using NHibernate.Criterion;
 
-using NorvoLix.Parameters;
-using NorvoLix.Enums;
-using NorvoLix.DAL.Entities;
-using NorvoLix.DAL.Criteria;
-using NorvoLix.DAL.Criteria.Form;
-using NorvoLix.DAL.Criteria.Dto;
-using NorvoLix.DAL.DAO.NH;
-using NorvoLix.DAL.Trace;
-using NorvoLix.DAL.DALHelper;
-using NorvoLix.DAL.DTO;
+using VTPortal.Parameters;
+using VTPortal.Enums;
+using VTPortal.DAL.Entities;
+using VTPortal.DAL.Trace;
+using VTPortal.DAL.DALHelper;
 
-namespace NorvoLix.DAL.DAO
+namespace VTPortal.DAL.DAO
 {
     public abstract class PortalDataManager
     {

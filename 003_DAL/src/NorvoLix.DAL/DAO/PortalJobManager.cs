@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using NHibernate;
 using NHibernate.Criterion;
-using NorvoLix.DAL.Entities;
-using NorvoLix.DAL.Trace;
+using VTPortal.DAL.Entities;
+using VTPortal.DAL.Trace;
 
 
-namespace NorvoLix.DAL.DAO
+namespace VTPortal.DAL.DAO
 {
     public class PortalJobManager
     {

@@ -1,12 +1,11 @@
 using System;
 using NHibernate;
-using NorvoLix.DAL.Entities;
-using NorvoLix.DAL.Trace;
-using NorvoLix.DAL.Session;
+using VTPortal.DAL.Entities;
+using VTPortal.DAL.Trace;
 using NHibernate.Criterion;
 using System.Collections;
 
-namespace NorvoLix.DAL.DAO
+namespace VTPortal.DAL.DAO
 {
     public abstract class PortalUserGroupManager
     {
@@ -15,9 +14,9 @@ namespace NorvoLix.DAL.DAO
         /// </summary>
         /// <param name="description">A Group leirása.</param>
         /// <returns>A létrehozott Group objektum.</returns>
-        public static ZenderoUserGroup CreateUserGroup(String description)
+        public static VtpUserGroup CreateUserGroup(String description)
         {
-            ZenderoUserGroup ugrp = new ZenderoUserGroup();
+            VtpUserGroup ugrp = new VtpUserGroup();
             if (String.IsNullOrEmpty(description))
             {
                 ugrp.Description = string.Empty;
@@ -35,15 +34,15 @@ namespace NorvoLix.DAL.DAO
         /// <param name="session">Adatelérési session</param>
         /// <param name="userGroupId">UserGroup id</param>
         /// <returns>A UserGroup objektum, vagy null ha nincs a megfelelő</returns>
-        public static ZenderoUserGroup GetUserGroupById(ISession session, int userGroupId)
+        public static VtpUserGroup GetUserGroupById(ISession session, int userGroupId)
         {
-            ICriteria crit = session.CreateCriteria(typeof(ZenderoUserGroup));
+            ICriteria crit = session.CreateCriteria(typeof(VtpUserGroup));
             crit.SetMaxResults(1);
             crit.Add(Restrictions.Eq("UserGroupId", userGroupId));
             IList result = crit.List();
             if (result != null && result.Count > 0)
             {
-                return (ZenderoUserGroup)result[0];
+                return (VtpUserGroup)result[0];
             }
             return null;
         }
@@ -55,7 +54,7 @@ namespace NorvoLix.DAL.DAO
         /// <returns>UserGroup lista</returns>
         public static IList GetUserGroupList(ISession session)
         {
-            ICriteria crit = session.CreateCriteria(typeof(ZenderoUserGroup));
+            ICriteria crit = session.CreateCriteria(typeof(VtpUserGroup));
             return crit.List();
         }
 
@@ -65,7 +64,7 @@ namespace NorvoLix.DAL.DAO
         /// <param name="userId">A felhasználó azonositója</param>
         /// <param name="session">Adatbázis session</param>
         /// <param name="userGroup">A user group objektum</param>
-        public static void SaveUserGroup(String userId, ISession session, ZenderoUserGroup userGroup)
+        public static void SaveUserGroup(String userId, ISession session, VtpUserGroup userGroup)
         {
             ITransaction trnsct = session.BeginTransaction();
             try
@@ -86,7 +85,7 @@ namespace NorvoLix.DAL.DAO
         /// <param name="userId">A felhasználó azonositója.</param>
         /// <param name="session">Adatbázis session</param>
         /// <param name="userGroup">A user group objektum</param>
-        public static void DeleteUserGroup(String userId, ISession session, ZenderoUserGroup userGroup)
+        public static void DeleteUserGroup(String userId, ISession session, VtpUserGroup userGroup)
         {
             ITransaction trnsct = session.BeginTransaction();
             try
@@ -108,10 +107,10 @@ namespace NorvoLix.DAL.DAO
         /// <param name="language">A megfelelő nyelv objektum</param>
         /// <param name="userGroup">A Group objektum</param>
         /// <returns>Group text objektum.</returns>
-        public static ZenderoUserGroupText CreateUserGroupText(
-            ZenderoLanguage language, ZenderoUserGroup userGroup)
+        public static VtpUserGroupText CreateUserGroupText(
+            VtpLanguage language, VtpUserGroup userGroup)
         {
-            return new ZenderoUserGroupText() { ZenderoLanguage = language, ZenderoUserGroup = userGroup };
+            return new VtpUserGroupText() { VtpLanguage = language, VtpUserGroup = userGroup };
         }
 
         /// <summary>
@@ -121,7 +120,7 @@ namespace NorvoLix.DAL.DAO
         /// <param name="session">Session</param>
         /// <param name="userUserGroup">UserUserGroup entitás</param>
         public static void SaveUserUserGroup(
-            String userId, ISession session, ZenderoUserUserGroup userUserGroup)
+            String userId, ISession session, VtpUserUserGroup userUserGroup)
         {
             ITransaction trnsct = session.BeginTransaction();
             try
@@ -137,7 +136,7 @@ namespace NorvoLix.DAL.DAO
             }
         }
 
-        public static void DeleteUserUserGroup(String userId, ISession session, ZenderoUserUserGroup userUserGroup)
+        public static void DeleteUserUserGroup(String userId, ISession session, VtpUserUserGroup userUserGroup)
         {
             ITransaction trnsct = session.BeginTransaction();
             try
@@ -156,7 +155,7 @@ namespace NorvoLix.DAL.DAO
         /// <summary>
         /// Létrehoz a megfelelő USER_USER_GROUP-ot
         /// </summary>
-        public static void CreateUserUserGroup(String userId, ISession session, ZenderoUserUserGroup userUserGroup)
+        public static void CreateUserUserGroup(String userId, ISession session, VtpUserUserGroup userUserGroup)
         {
             ITransaction trnsct = session.BeginTransaction();
             try

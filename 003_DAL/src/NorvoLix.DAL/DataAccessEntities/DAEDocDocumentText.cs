@@ -1,6 +1,6 @@
 using System;
 
-namespace ZENDERO.DAL.DataAccessEntities
+namespace VTP.DAL.DataAccessEntities
 {
     [Serializable]
     public class DAEDocDocumentText

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using NHibernate;
 using NHibernate.Criterion;
 using VTPortal.DAL.Entities;
-using VTPortal.Data.Sync;
 
 namespace VTPortal.DAL.DAO
 {

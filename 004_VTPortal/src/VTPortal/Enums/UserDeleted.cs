@@ -4,6 +4,8 @@ namespace VTPortal.Enums
     {
         DONTCARE = -1,
         NO = 0,
-        YES = 1
+        YES = 1,
+        Active = 2,
+        Passive = 3,
     }
 }

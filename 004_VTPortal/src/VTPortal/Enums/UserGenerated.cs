@@ -4,6 +4,8 @@ namespace VTPortal.Enums
     {
         DONTCARE = -1,
         NO,
-        YES
+        YES,
+        AutomaticGenerated = 2,
+        ManualGenerated = 3,
     }
 }

@@ -13,6 +13,10 @@ namespace VTPortal.Enums
         Day = 1,
         Hour = 2,
         DayWithAllowance = 3,
+        OnlyAbsence = 4,
+        OnlyAbsenceWithoutAllowance = 5,
+        OnlyWork = 6,
+        WorkAndAbsence = 7,
     }
 
     public enum AuthenticationEnum
@@ -28,6 +32,9 @@ namespace VTPortal.Enums
         AUTHORITY_TYPE_LEADER_WORKER = 1,
         AUTHORITY_TYPE_LEADER_WORKER_WORKER = 2,
         AUTHORITY_TYPE_LEADER_WORKER_WORKER_FULL = 3,
+        All = 4,
+        Direct = 5,
+        Hierarchical = 6,
     }
 
     public enum AutomaticGenerationTypeEnum
@@ -119,6 +126,7 @@ namespace VTPortal.Enums
         ALL = -1,
         NOT_DOWNLOADED = 0,
         DOWNLOADED = 1,
+        nincs = 2,
     }
 
     public enum DocumentsModTypeEnum
@@ -145,6 +153,7 @@ namespace VTPortal.Enums
     {
         IN = 48,
         OUT = 49,
+        NONE = 50,
     }
     public enum ExportDataTypeEnum
     {
@@ -183,6 +192,11 @@ namespace VTPortal.Enums
         LOCKINGDATES = 6,
         CACHINGDATE = 7,
         TEXTBOXPASSWORD = 8,
+        AutoCompleteTextBoxFieldPicker = 9,
+        Check = 10,
+        DropdownList = 11,
+        EditControl = 12,
+        ListPicker = 13,
     }
 
     public enum GeneralLeaveRowStatus
@@ -320,6 +334,8 @@ namespace VTPortal.Enums
         ALL = -1,
         MUNKAVISZONY_ALLAPOT_MUNKAVISZONYBAN_VAN = 0,
         MUNKAVISZONY_ALLAPOT_KILEPETT = 1,
+        Active = 2,
+        Disabled = 3,
     }
 
     public enum NapJellege
@@ -678,7 +694,8 @@ namespace VTPortal.Enums
         RefOpen = 2,
         RefClosed = 3,
         AssignedToShop = 4,
-        Closed = 5
+        Closed = 5,
+        Approved = 6,
     }
     public enum PrintOrientationEnum
     {
@@ -714,6 +731,11 @@ namespace VTPortal.Enums
         ROLE_APP_ADMIN = 2,
         ROLE_UNIT_ADMIN = 3,
         ROLE_EXTERNAL_LEADER = 4,
+        Administrator = 5,
+        All = 6,
+        Management = 7,
+        Opus = 8,
+        Simple = 9,
     }
 
     public enum RuleGroupTypeEnum
@@ -775,6 +797,8 @@ namespace VTPortal.Enums
         SEARCH_MODE_PLANNED_HOUR_SALES_PLANNER = 30,
         SEARCH_MODE_EFFICIENCY_CONTROL = 31,
         SEARCH_MODE_LOTTERY_SHOP = 32,
+        SubordinatesAndEmployees = 33,
+        SubordinatesAndEmployees_Ajax = 34,
     };
     public enum SearchMonthTypeEnum
     {

@@ -2,25 +2,24 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using NorvoLix.DAL.Entities;
-using NorvoLix.DAL.DAO;
-using NorvoLix.BLL.Entities.Export;
+using VTPortal.DAL.Entities;
+using VTPortal.DAL.DAO;
+using VTPortal.BLL.Entities.Export;
 using System.Data;
 using System.IO;
 using System.Data.OleDb;
-using NorvoLix.BLL.Entities;
+using VTPortal.BLL.Entities;
 using System.Collections;
-using NorvoLix.BLL.Entities.Zalrefen.Rounding;
-using NorvoLix.BLL.Entities.Parameters;
-using NorvoLix.Enums;
-using NorvoLix.Common;
+using VTPortal.BLL.Entities.Zalrefen.Rounding;
+using VTPortal.BLL.Entities.Parameters;
+using VTPortal.Enums;
+using VTPortal.Common;
 using System.DirectoryServices;
-using NorvoLixHelper;
 using NHibernate;
-using NorvoLix.Common.Extensions;
-using NorvoLix.BLL.Exceptions;
+using VTPortal.Common.Extensions;
+using VTPortal.BLL.Exceptions;
 
-namespace NorvoLix.BLL.Management
+namespace VTPortal.BLL.Management
 {
     public class ExportManager : ManagerBase
     {
@@ -53,7 +52,7 @@ namespace NorvoLix.BLL.Management
    
         public string ExportShop(IList<User> usrList, PortalManager pm, string date1, string date2, string exportFolder, IDictionary<string, AbsenceParameters> allowancsTypeList, string userId, KeyValuePair<string, AbsenceParameters> approvedDifference, IDictionary<string, AbsenceParameters> overtimeTypeList, bool isTest, EntitlementHourRounding rounding)
         {
-            String errorMsg = Resources.NorvoLix.ResourceManager.GetString("EXPORT_FAILED", pm.Culture);
+            String errorMsg = Resources.VTPortal.ResourceManager.GetString("EXPORT_FAILED", pm.Culture);
             try
             {
                 List<int> userIdList = usrList.Select(u => u.BerAzon).Distinct().ToList();
@@ -80,7 +79,7 @@ namespace NorvoLix.BLL.Management
                 //Ha az állomány létezik nem exportálunk
                 if (File.Exists(fileAbsence.FileName))
                 {
-                    return errorMsg + "  " + string.Format(Resources.NorvoLix.ResourceManager.GetString("EXPORT_FILE_EXIS", pm.Culture), fileAbsence.FileName);
+                    return errorMsg + "  " + string.Format(Resources.VTPortal.ResourceManager.GetString("EXPORT_FILE_EXIS", pm.Culture), fileAbsence.FileName);
                 }
 
                 IDictionary<string, AbsenceParameters> allowanceOvertimeTypeList = new Dictionary<string, AbsenceParameters>();
@@ -229,13 +228,13 @@ namespace NorvoLix.BLL.Management
                 String exportMsg = "";
                 if (allowanceCount + absenceCount > 0)
                 {
-                    exportMsg = Resources.NorvoLix.ResourceManager.GetString("EXPORT_SUCCESFULL", pm.Culture);
+                    exportMsg = Resources.VTPortal.ResourceManager.GetString("EXPORT_SUCCESFULL", pm.Culture);
                     exportMsg += "\r\n" + fileAbsence.FileName + " (" + absenceCount.ToString() + ") ";
                     exportMsg += "\r\n" + fileAllowance1.FileName + " (" + allowanceCount.ToString() + ") ";
                 }
                 else
                 {
-                    exportMsg = Resources.NorvoLix.ResourceManager.GetString("EXPORT_NO_PROCESSED_DATA", pm.Culture);
+                    exportMsg = Resources.VTPortal.ResourceManager.GetString("EXPORT_NO_PROCESSED_DATA", pm.Culture);
                 }
 
                 return exportMsg;
@@ -497,7 +496,7 @@ namespace NorvoLix.BLL.Management
         /// </summary>
         public string ExportAbacus(IList<User> usrList, PortalManager pm, string date1, string date2, string exportFolder, IDictionary<string, AbsenceParameters> allowancsTypeList, int userId, KeyValuePair<string, AbsenceParameters> approvedDifference, IDictionary<string, AbsenceParameters> overtimeTypeList, bool isTest, EntitlementHourRounding rounding, bool dbSave, IDictionary<string, AbsenceParameters> absenceHourEntList)
         {
-            String errorMsg = Resources.NorvoLix.ResourceManager.GetString("EXPORT_FAILED", pm.Culture);
+            String errorMsg = Resources.VTPortal.ResourceManager.GetString("EXPORT_FAILED", pm.Culture);
             try
             {
                 //naptar
@@ -549,7 +548,7 @@ namespace NorvoLix.BLL.Management
                     }
                     if (unappAttStr != "")
                     {
-                        unappAttStr = Resources.NorvoLix.ResourceManager.GetString("EXPORT_FAILED_NOT_APPROVED", pm.Culture) + unappAttStr;
+                        unappAttStr = Resources.VTPortal.ResourceManager.GetString("EXPORT_FAILED_NOT_APPROVED", pm.Culture) + unappAttStr;
                         return unappAttStr;
                     }
                 }
@@ -577,7 +576,7 @@ namespace NorvoLix.BLL.Management
                 {
                     if (File.Exists(param.FileName))
                     {
-                        return errorMsg + "  " + string.Format(Resources.NorvoLix.ResourceManager.GetString("EXPORT_FILE_EXIS", pm.Culture), param.FileName);
+                        return errorMsg + "  " + string.Format(Resources.VTPortal.ResourceManager.GetString("EXPORT_FILE_EXIS", pm.Culture), param.FileName);
                     }
                 }
                 //Hianyzasok export
@@ -676,7 +675,7 @@ namespace NorvoLix.BLL.Management
 
                 String exportMsg = "";
 
-                exportMsg = Resources.NorvoLix.ResourceManager.GetString("EXPORT_SUCCESFULL", pm.Culture);
+                exportMsg = Resources.VTPortal.ResourceManager.GetString("EXPORT_SUCCESFULL", pm.Culture);
 
                 return exportMsg;
             }
@@ -688,7 +687,7 @@ namespace NorvoLix.BLL.Management
 
         public string ExportStock(IList<User> usrList, PortalManager pm, string date1, string date2, string exportFolder, IDictionary<string, AbsenceParameters> allowancsTypeList, int userId, KeyValuePair<string, AbsenceParameters> approvedDifference, IDictionary<string, AbsenceParameters> overtimeTypeList, bool isTest, EntitlementHourRounding rounding)
         {
-            String errorMsg = Resources.NorvoLix.ResourceManager.GetString("EXPORT_FAILED", pm.Culture);
+            String errorMsg = Resources.VTPortal.ResourceManager.GetString("EXPORT_FAILED", pm.Culture);
             try
             {
                 List<int> userIdList = new List<int>();
@@ -762,7 +761,7 @@ namespace NorvoLix.BLL.Management
                         //Ha az állomány létezik nem exportálunk
                         if (File.Exists(fileAbsence.FileName))
                         {
-                            return errorMsg + "  " + string.Format(Resources.NorvoLix.ResourceManager.GetString("EXPORT_FILE_EXIS", pm.Culture), fileAbsence.FileName);
+                            return errorMsg + "  " + string.Format(Resources.VTPortal.ResourceManager.GetString("EXPORT_FILE_EXIS", pm.Culture), fileAbsence.FileName);
                         }
 
                         IList<int> listLeaders = new List<int>();
@@ -893,13 +892,13 @@ namespace NorvoLix.BLL.Management
                 String exportMsg = "";
                 if (allowanceCount + absenceCount > 0)
                 {
-                    exportMsg = Resources.NorvoLix.ResourceManager.GetString("EXPORT_SUCCESFULL", pm.Culture);
+                    exportMsg = Resources.VTPortal.ResourceManager.GetString("EXPORT_SUCCESFULL", pm.Culture);
                     exportMsg += "\r\n" + fileAbsence.FileName + " (" + absenceCount.ToString() + ") ";
                     exportMsg += "\r\n" + fileAllowance1.FileName + " (" + allowanceCount.ToString() + ") ";
                 }
                 else
                 {
-                    exportMsg = Resources.NorvoLix.ResourceManager.GetString("EXPORT_NO_PROCESSED_DATA", pm.Culture);
+                    exportMsg = Resources.VTPortal.ResourceManager.GetString("EXPORT_NO_PROCESSED_DATA", pm.Culture);
 
                 }
 

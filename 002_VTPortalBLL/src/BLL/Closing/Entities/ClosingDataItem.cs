@@ -1,6 +1,6 @@
 using System;
 
-namespace NorvoLix.BLL.Entities.Zalrefen.Closing
+namespace VTPortal.BLL.Entities.Zalrefen.Closing
 {
     public class ClosingDataItem
     {

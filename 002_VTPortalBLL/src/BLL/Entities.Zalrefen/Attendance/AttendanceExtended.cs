@@ -5,15 +5,14 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using Telerik.Web.UI;
-using NorvoLix.DAL.Entities;
-using NorvoLix.Enums;
-using NorvoLix.BLL.Management;
-using NorvoLix.Common.Exceptions;
+using VTPortal.DAL.Entities;
+using VTPortal.Enums;
+using VTPortal.BLL.Management;
 
-using NorvoLix.BLL.Entities.Parameters;
-using Resources = NorvoLix.Resources;
+using VTPortal.BLL.Entities.Parameters;
+using Resources = global::Resources;
 
-namespace NorvoLix.BLL.Entities.Zalrefen.Attendance
+namespace VTPortal.BLL.Entities.Zalrefen.Attendance
 {
     public partial class AttendanceExtended
     {
@@ -466,7 +465,7 @@ namespace NorvoLix.BLL.Entities.Zalrefen.Attendance
                 {
                     foreach (HwEntryMovementDetails mv in m_entryMovementDetailsList)
                     {
-                        m_entryMovementDetailsDisplayCache = m_entryMovementDetailsDisplayCache + Resources.NorvoLix.ResourceManager.GetString(mv.DirectionEnum.ToString(), m_culture) + " (" + mv.DirectionType + ") " + Helper.TimeToStringDisplay(mv.CheckDate) + " " + mv.HwTerminal.TerminalDescription + "\n";
+                        m_entryMovementDetailsDisplayCache = m_entryMovementDetailsDisplayCache + Resources.VTPortal.ResourceManager.GetString(mv.DirectionEnum.ToString(), m_culture) + " (" + mv.DirectionType + ") " + Helper.TimeToStringDisplay(mv.CheckDate) + " " + mv.HwTerminal.TerminalDescription + "\n";
                     }
                 }
 

@@ -1,4 +1,3 @@
-using VTPortal.BLL.Entities.Zalrefen.Administration;
 using VTPortal.DAL.Entities;
 
 namespace VTPortal.BLL.Entities.Zalrefen

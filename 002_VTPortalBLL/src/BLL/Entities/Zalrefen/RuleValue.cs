@@ -1,5 +1,4 @@
 using System;
-using VTPortal.BLL.Entities.Zalrefen.Administration;
 using VTPortal.DAL.Entities;
 
 namespace VTPortal.BLL.Entities.Zalrefen

@@ -1,6 +1,6 @@
-using NorvoLix.Enums;
+using VTPortal.Enums;
 
-namespace NorvoLix.BLL.Entities.Zalrefen.PlanGeneration
+namespace VTPortal.BLL.Entities.Zalrefen.PlanGeneration
 {
     public class PeriodicFillingSettings
     {

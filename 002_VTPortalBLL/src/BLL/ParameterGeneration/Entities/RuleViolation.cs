@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace NorvoLix.BLL.Entities.Zalrefen.PlanGeneration
+namespace VTPortal.BLL.Entities.Zalrefen.PlanGeneration
 {
     public class RuleViolation
     {

@@ -2,18 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using NorvoLix.DAL.Entities;
-using NorvoLix.DAL.Entities.Zalrefen.Workflow;
-using NorvoLix.BLL.Management;
-using NorvoLix.BLL.Management.Zalrefen.Attendance;
-using NorvoLix.BLL.Management.Zalrefen.PlanGeneration;
-using NorvoLix.BLL.Management.Zalrefen.RealTime;
-using NorvoLix.BLL.Entities.Zalrefen.Workflow;
-using NorvoLix.BLL.Entities.Zalrefen.Organization;
-using NorvoLix.Common.Constants.Attendance;
-using NorvoLix.Enums;
-using NorvoLix.BLL.Entities.Zalrefen.PlanGeneration;
-namespace NorvoLix.BLL.Entities.Zalrefen.Attendance
+using VTPortal.DAL.Entities;
+using VTPortal.BLL.Management;
+using VTPortal.Enums;
+using VTPortal.BLL.Entities.Zalrefen.PlanGeneration;
+namespace VTPortal.BLL.Entities.Zalrefen.Attendance
 {
     public partial class AttendanceExtended
     {
@@ -90,7 +83,7 @@ namespace NorvoLix.BLL.Entities.Zalrefen.Attendance
                                 double nm1 = 0, nm2 = 0, nm3 = 0;
                                 double ebed = ext.Munkaszunet / 60.0d;
 
-                                NorvoLix.BLL.Entities.Zalrefen.PlanGeneration.WorktimeParameters wp = new BLL.Entities.Zalrefen.PlanGeneration.WorktimeParameters();
+                                VTPortal.BLL.Entities.Zalrefen.PlanGeneration.WorktimeParameters wp = new BLL.Entities.Zalrefen.PlanGeneration.WorktimeParameters();
                                 WpPlanGenerationManager.StartFinishWorkCorrectPeriod(Helper.StringToTimeNull(ext.MuszakKezd), Helper.StringToTimeNull(ext.MuszakVege), ref nm1, ref nm2, ref nm3, wp, false, m_templateRule.HourDivisionStartDE, m_templateRule.HourDivisionStartDU, m_templateRule.HourDivisionStartEJ);
 
                                 if (nm3 > 0 && nm3 > ebed)

@@ -9,7 +9,6 @@ using VTPortal.BLL.Entities.Zalrefen.Movement;
 using VTPortal.DAL.DAO;
 using VTPortal.Common.Extensions;
 using VTPortal.BLL.Entities.Parameters;
-using VTPortal.Entities;
 using VTPortal.Enums;
 using ZalreFen.RulesLawController;
 using ZalreFen.RulesLawController.Interface;

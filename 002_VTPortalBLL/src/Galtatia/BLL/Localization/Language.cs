@@ -1,7 +1,6 @@
 using System;
 using VTPortal.BLL.Exceptions;
 using VTPortal.DAL.Entities;
-using VTPortal.DAL.RepositoryInterfaces;
 
 namespace VTPortal.BLL.Localization
 {

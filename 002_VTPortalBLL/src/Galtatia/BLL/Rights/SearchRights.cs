@@ -1,12 +1,5 @@
 using System.Collections.Generic;
-using VTPortal.BLL.Enums;
-using VTPortal.BLL.OperationRights;
-using VTPortal.BLL.Resources;
-using VTPortal.BLL.Value;
 using VTPortal.DAL.Entities;
-using VTPortal.DAL.Helpers;
-using VTPortal.DAL.RepositoryInterfaces;
-using VtpHelpers.Helpers;
 
 namespace VTPortal.BLL.Rights
 {

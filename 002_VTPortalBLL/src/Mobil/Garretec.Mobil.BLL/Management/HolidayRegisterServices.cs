@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NorvoLix.BLL.Entities;
-using NorvoLix.BLL.Parameters;
+using VTPortal.BLL.Entities;
+using VTPortal.BLL.Parameters;
 
-namespace NorvoLix.BLL.Management
+namespace VTPortal.BLL.Management
 {
     public class HolidayRegisterService
     {
@@ -50,7 +50,7 @@ namespace NorvoLix.BLL.Management
 
         }
 
-        public void CheckHolidayBerConflictNotHoliday(AttendanceManager attendanceManager, PortalManager portalmanager, IDictionary<User, IDictionary<int, IDictionary<DateTime, Holiday>>> holidayList, IDictionary<string, NorvoLix.BLL.Entities.AbsenceParameters> absenceTypeList, string elteresKalkulaltKey, string elteresJovahagyottKey, string elteresElutasitottKey, NorvoLix.BLL.Entities.User loggedUser)
+        public void CheckHolidayBerConflictNotHoliday(AttendanceManager attendanceManager, PortalManager portalmanager, IDictionary<User, IDictionary<int, IDictionary<DateTime, Holiday>>> holidayList, IDictionary<string, VTPortal.BLL.Entities.AbsenceParameters> absenceTypeList, string elteresKalkulaltKey, string elteresJovahagyottKey, string elteresElutasitottKey, VTPortal.BLL.Entities.User loggedUser)
         {
             if (holidayList == null) return;
 
@@ -78,7 +78,7 @@ namespace NorvoLix.BLL.Management
                 }
             }
         }
-        public void CheckHolidayBerConflictHoliday(AttendanceManager attendanceManager, PortalManager portalmanager, IDictionary<User, IDictionary<int, IDictionary<DateTime, Holiday>>> holidayList, IDictionary<string, NorvoLix.BLL.Entities.AbsenceParameters> absenceTypeList, string elteresKalkulaltKey, string elteresJovahagyottKey, string elteresElutasitottKey, NorvoLix.BLL.Entities.User loggedUser)
+        public void CheckHolidayBerConflictHoliday(AttendanceManager attendanceManager, PortalManager portalmanager, IDictionary<User, IDictionary<int, IDictionary<DateTime, Holiday>>> holidayList, IDictionary<string, VTPortal.BLL.Entities.AbsenceParameters> absenceTypeList, string elteresKalkulaltKey, string elteresJovahagyottKey, string elteresElutasitottKey, VTPortal.BLL.Entities.User loggedUser)
         {
             DateTime lastDatePayrollPeriod = portalmanager.Parameters.GetPayrollPeriodLastDayByOpusMonth();
             if (holidayList == null) return;
@@ -189,7 +189,7 @@ namespace NorvoLix.BLL.Management
             }
         }
 
-        public int GetTotalDaysOfHolidayReducedWithApproved(NorvoLix.BLL.Entities.User usr, int year, PortalManager portalManager)
+        public int GetTotalDaysOfHolidayReducedWithApproved(VTPortal.BLL.Entities.User usr, int year, PortalManager portalManager)
         {
             if (usr.Torzs == null) return 0;
             if (usr.BerAzon <= 0) return 0;

@@ -1,8 +1,7 @@
-using NorvoLix.DAL.Entities;
+using VTPortal.DAL.Entities;
 using NHibernate;
-using NorvoLix.BLL.Settings;
 
-namespace NorvoLix.BLL.Entities.Zalrefen
+namespace VTPortal.BLL.Entities.Zalrefen
 {
     public class PlanLegalRelationship
     {

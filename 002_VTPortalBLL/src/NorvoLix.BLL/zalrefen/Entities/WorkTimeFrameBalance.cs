@@ -1,4 +1,4 @@
-namespace NorvoLix.BLL.Entities.Zalrefen
+namespace VTPortal.BLL.Entities.Zalrefen
 {
     public class WorkTimeFrameBalance
     {

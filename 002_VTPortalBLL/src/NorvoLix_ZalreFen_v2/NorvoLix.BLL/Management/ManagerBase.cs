@@ -1,10 +1,10 @@
 using System;
-using NorvoLix.BLL.Entities;
-using TADTO = NorvoLix.DAL.Entities;
-using NorvoLix.DAL.DAO;
+using VTPortal.BLL.Entities;
+using TADTO = VTPortal.DAL.Entities;
+using VTPortal.DAL.DAO;
 using NHibernate;
 
-namespace NorvoLix.BLL.Management
+namespace VTPortal.BLL.Management
 {
     public abstract class ManagerBase
     {

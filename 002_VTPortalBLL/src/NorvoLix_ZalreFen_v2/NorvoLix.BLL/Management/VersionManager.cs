@@ -1,11 +1,11 @@
 using System;
 using NHibernate;
-using NorvoLix.BLL.Entities;
-using TADTO = NorvoLix.DAL.Entities;
+using VTPortal.BLL.Entities;
+using TADTO = VTPortal.DAL.Entities;
 using NHibernate.Criterion;
-using NorvoLix.DAL.DAO;
+using VTPortal.DAL.DAO;
 
-namespace NorvoLix.BLL.Management
+namespace VTPortal.BLL.Management
 {
     [Serializable]
     public class VersionManager : ManagerBase

@@ -1,6 +1,6 @@
 using System;
 
-namespace NorvoLix.BLL.Exceptions
+namespace VTPortal.BLL.Exceptions
 {
     public class BLLException : Exception
     {

@@ -37,6 +37,11 @@ namespace Resources {
                 return ResourceManager.GetString("ATTENDANCE_DAILY_MAXIMUM_WORKHOURS", resourceCulture);
             }
         }
+        internal static string ATTENDANCE_DALDAREN_PRINT_LIST_TITLE {
+            get {
+                return ResourceManager.GetString("ATTENDANCE_DALDAREN_PRINT_LIST_TITLE", resourceCulture);
+            }
+        }
         internal static string ATTENDANCE_DELEGATION_PERMISSION_MISSING {
             get {
                 return ResourceManager.GetString("ATTENDANCE_DELEGATION_PERMISSION_MISSING", resourceCulture);

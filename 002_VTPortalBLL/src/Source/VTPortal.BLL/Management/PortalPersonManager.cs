@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using VTPortal.BLL.Entities;
 using VTPortal.DAL.DAO;
 using VTPortal.DAL.Entities;
-using VTPortalHelper;
 
 namespace VTPortal.BLL.Management
 {

@@ -5,10 +5,7 @@ using System.Web;
 
 using System.Linq;
 
-using VTPortal.ExceptionHandling;
 using VTPortal.DAL.Exceptions;
-using VTPortal.ExceptionHandling.DAO;
-using VTPortal.ExceptionHandling.BLL;
 using Exception = System.Exception;
 
 using VTPortal.BLL.Exceptions;

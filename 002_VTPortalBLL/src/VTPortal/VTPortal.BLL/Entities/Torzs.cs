@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using VTPortal.DAL.Entities;
 using NHibernate;
 using VTPortal.BLL.Exceptions;
-using VTPortal.Common.Resources;
 using VTPortal.BLL.Management;
 
 namespace VTPortal.BLL.Entities

@@ -4,7 +4,6 @@ using VTPortal.DAL.DAO;
 using VTPortal.DAL.Entities;
 using VTPortal.BLL.Management;
 using VTPortal.Common.Extensions;
-using VTPortal.Common.Extensions.Invoker;
 
 namespace VTPortal.BLL.Entities.Zalrefen
 {

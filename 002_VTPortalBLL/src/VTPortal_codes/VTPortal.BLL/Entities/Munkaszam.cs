@@ -6,7 +6,6 @@ using VTPortal.BLL.Exceptions;
 using VTPortal.Common.Extensions;
 
 using NHibernate;
-using VTPortal.BLL.Maps;
 
 namespace VTPortal.BLL.Entities
 {

@@ -2,7 +2,6 @@ using VTPortal.BLL.Exceptions;
 using VTPortal.DAL.Exceptions;
 using NHibernate;
 using Resources;
-using VTPortal.BLL.Entities.Enums;
 using VTPortal.DAL.DAO;
 using System.Data.SqlClient;
 using System.Data.OleDb;

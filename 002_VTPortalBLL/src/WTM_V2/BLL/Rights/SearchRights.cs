@@ -1,9 +1,8 @@
 using System;
 using System.Linq;
 using System.Web.UI.WebControls;
-using NorvoLix.BLL.Common;
 
-namespace NorvoLix.BLL.Rights
+namespace VTPortal.BLL.Rights
 {
     public partial class SearchRights
     {
@@ -57,40 +56,40 @@ namespace NorvoLix.BLL.Rights
             }
             else
             {
-                m_isSzemelyreKeresoEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Szemelyreszuro.ToString());
-                m_isSzervezetiEgysegEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.SzervezetiEgyseg.ToString());
-                m_isMunkakorEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Munkakor.ToString());
-                m_isKompetenciaEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.KompetenciaMezo.ToString());
-                m_isMunkaviszonyAllapotEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Foglalkoztatasi.ToString());
-                m_isLetoltetlenEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Letoltetlen.ToString());
-                m_isJovahagyasEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Jovahagyas.ToString());
-                m_isSignedEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Signed.ToString());
-                m_isKitoltesEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Kitoltes.ToString());
-                m_isUserGroupEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Felhasznalocsoport.ToString());
-                m_isEvEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Ev.ToString());
-                m_isTargyhonaptolEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Targyhonaptol.ToString());
-                m_isTargyhonapigEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Targyhonapig.ToString());
-                m_isDatumtolEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Datum_tol.ToString());
-                m_isDatumigEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Datum_ig.ToString());
-                m_isAdottNapigKilepettekEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.FeldolgozottIdoIntervallum.ToString());
-                m_isTavolletJellegEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Tavolletjellege.ToString());
-                m_isSzabadsagEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Szabadsag.ToString());
-                m_isSzemelyreKeresoEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Szemelyreszuro.ToString());
-                m_isMunkaszamEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Munkaszam.ToString());
-                m_isNevEnabled = m_mySearchColumns.Contains( NorvoLix.Enums.UserGroupSearchColumnEnum.NEV.ToString());
-                m_isTajEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.TAJ.ToString());
-                m_isTorzsSzamEnabled = m_mySearchColumns.Contains( NorvoLix.Enums.UserGroupSearchColumnEnum.TORZSSZAM.ToString());
-                m_isSzuletesiIdoEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.SZULETESIDATUM.ToString());
-                m_isBelepesDatumaEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.BELEPESDATUMA.ToString());
-                m_isCorrectionListEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.CorrectionStatement.ToString());
-                m_isTransmittedEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Transmitted.ToString());
-                m_isFirstLevelEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.FirstLevel.ToString());
-                m_isLeadersEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Leaders.ToString());
-                m_isAbsenceEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Mozgathato.ToString());
-                m_isDatumtolEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Datum_tol.ToString());
-                m_isDatumigEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Datum_ig.ToString());
-                m_isDifferenceEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Difference.ToString());
-                m_isDelegationEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Delegation.ToString());
+                m_isSzemelyreKeresoEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Szemelyreszuro.ToString());
+                m_isSzervezetiEgysegEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.SzervezetiEgyseg.ToString());
+                m_isMunkakorEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Munkakor.ToString());
+                m_isKompetenciaEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.KompetenciaMezo.ToString());
+                m_isMunkaviszonyAllapotEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Foglalkoztatasi.ToString());
+                m_isLetoltetlenEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Letoltetlen.ToString());
+                m_isJovahagyasEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Jovahagyas.ToString());
+                m_isSignedEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Signed.ToString());
+                m_isKitoltesEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Kitoltes.ToString());
+                m_isUserGroupEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Felhasznalocsoport.ToString());
+                m_isEvEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Ev.ToString());
+                m_isTargyhonaptolEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Targyhonaptol.ToString());
+                m_isTargyhonapigEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Targyhonapig.ToString());
+                m_isDatumtolEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Datum_tol.ToString());
+                m_isDatumigEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Datum_ig.ToString());
+                m_isAdottNapigKilepettekEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.FeldolgozottIdoIntervallum.ToString());
+                m_isTavolletJellegEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Tavolletjellege.ToString());
+                m_isSzabadsagEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Szabadsag.ToString());
+                m_isSzemelyreKeresoEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Szemelyreszuro.ToString());
+                m_isMunkaszamEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Munkaszam.ToString());
+                m_isNevEnabled = m_mySearchColumns.Contains( VTPortal.Enums.UserGroupSearchColumnEnum.NEV.ToString());
+                m_isTajEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.TAJ.ToString());
+                m_isTorzsSzamEnabled = m_mySearchColumns.Contains( VTPortal.Enums.UserGroupSearchColumnEnum.TORZSSZAM.ToString());
+                m_isSzuletesiIdoEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.SZULETESIDATUM.ToString());
+                m_isBelepesDatumaEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.BELEPESDATUMA.ToString());
+                m_isCorrectionListEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.CorrectionStatement.ToString());
+                m_isTransmittedEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Transmitted.ToString());
+                m_isFirstLevelEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.FirstLevel.ToString());
+                m_isLeadersEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Leaders.ToString());
+                m_isAbsenceEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Mozgathato.ToString());
+                m_isDatumtolEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Datum_tol.ToString());
+                m_isDatumigEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Datum_ig.ToString());
+                m_isDifferenceEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Difference.ToString());
+                m_isDelegationEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Delegation.ToString());
             }
         }
         private void SetRightsByAssignmentClosingMode()
@@ -129,34 +128,34 @@ namespace NorvoLix.BLL.Rights
             }
             else
             {               
-                this.m_isSzemelyreKeresoEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Szemelyreszuro.ToString());
-                this.m_isNevEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.NEV.ToString());
-                this.m_isTajEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.TAJ.ToString());
-                this.m_isTorzsSzamEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.TORZSSZAM.ToString());
-                this.m_isSzuletesiIdoEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.SZULETESIDATUM.ToString());
-                this.m_isBelepesDatumaEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.BELEPESDATUMA.ToString());
-                this.m_isEvEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Ev.ToString());
-                this.m_isAdottNapigKilepettekEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.FeldolgozottIdoIntervallum.ToString());
-                this.m_isSzabadsagEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Szabadsag.ToString());
-                this.m_isTargyhonaptolEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Targyhonaptol.ToString());
-                this.m_isTargyhonapigEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Targyhonapig.ToString());
-                this.m_isSzervezetiEgysegEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.SzervezetiEgyseg.ToString());
-                this.m_isMunkakorEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Munkakor.ToString());
-                this.m_isKompetenciaEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.KompetenciaMezo.ToString());
-                this.m_isMunkaviszonyAllapotEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Foglalkoztatasi.ToString());
-                this.m_isLetoltetlenEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Letoltetlen.ToString());
-                this.m_isJovahagyasEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Jovahagyas.ToString());
-                this.m_isSignedEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Signed.ToString());
-                this.m_isKitoltesEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Kitoltes.ToString());
-                this.m_isUserGroupEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Felhasznalocsoport.ToString());
-                this.m_isMunkaszamEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Munkaszam.ToString());
-                this.m_isFirstLevelEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.FirstLevel.ToString());
-                this.m_isLeadersEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Leaders.ToString());
-                this.m_isDatumtolEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Datum_tol.ToString());
-                this.m_isDatumigEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Datum_ig.ToString());
-                this.m_isDifferenceEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Difference.ToString());
-                this.m_isDelegationEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Delegation.ToString());
-                this.m_isAbsenceEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Mozgathato.ToString());
+                this.m_isSzemelyreKeresoEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Szemelyreszuro.ToString());
+                this.m_isNevEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.NEV.ToString());
+                this.m_isTajEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.TAJ.ToString());
+                this.m_isTorzsSzamEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.TORZSSZAM.ToString());
+                this.m_isSzuletesiIdoEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.SZULETESIDATUM.ToString());
+                this.m_isBelepesDatumaEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.BELEPESDATUMA.ToString());
+                this.m_isEvEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Ev.ToString());
+                this.m_isAdottNapigKilepettekEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.FeldolgozottIdoIntervallum.ToString());
+                this.m_isSzabadsagEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Szabadsag.ToString());
+                this.m_isTargyhonaptolEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Targyhonaptol.ToString());
+                this.m_isTargyhonapigEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Targyhonapig.ToString());
+                this.m_isSzervezetiEgysegEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.SzervezetiEgyseg.ToString());
+                this.m_isMunkakorEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Munkakor.ToString());
+                this.m_isKompetenciaEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.KompetenciaMezo.ToString());
+                this.m_isMunkaviszonyAllapotEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Foglalkoztatasi.ToString());
+                this.m_isLetoltetlenEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Letoltetlen.ToString());
+                this.m_isJovahagyasEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Jovahagyas.ToString());
+                this.m_isSignedEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Signed.ToString());
+                this.m_isKitoltesEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Kitoltes.ToString());
+                this.m_isUserGroupEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Felhasznalocsoport.ToString());
+                this.m_isMunkaszamEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Munkaszam.ToString());
+                this.m_isFirstLevelEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.FirstLevel.ToString());
+                this.m_isLeadersEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Leaders.ToString());
+                this.m_isDatumtolEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Datum_tol.ToString());
+                this.m_isDatumigEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Datum_ig.ToString());
+                this.m_isDifferenceEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Difference.ToString());
+                this.m_isDelegationEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Delegation.ToString());
+                this.m_isAbsenceEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Mozgathato.ToString());
             }
         }
         private void SetRightsByCreateNewGeneratedUserMode()
@@ -192,31 +191,31 @@ namespace NorvoLix.BLL.Rights
             }
             else
             {            
-                this.m_isSzemelyreKeresoEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Szemelyreszuro.ToString());
-                this.m_isNevEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.NEV.ToString());
-                this.m_isTajEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.TAJ.ToString());
-                this.m_isTorzsSzamEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.TORZSSZAM.ToString());
-                this.m_isSzuletesiIdoEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.SZULETESIDATUM.ToString());
-                this.m_isBelepesDatumaEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.BELEPESDATUMA.ToString());
-                this.m_isMunkaszamEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Munkaszam.ToString());
-                this.m_isEvEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Ev.ToString());
-                this.m_isTargyhonaptolEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Targyhonaptol.ToString());
-                this.m_isTargyhonapigEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Targyhonapig.ToString());
-                this.m_isTavolletJellegEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Tavolletjellege.ToString());
-                this.m_isSzabadsagEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Szabadsag.ToString());
-                this.m_isSzervezetiEgysegEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.SzervezetiEgyseg.ToString());
-                this.m_isMunkakorEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Munkakor.ToString());
-                this.m_isKompetenciaEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.KompetenciaMezo.ToString());
-                this.m_isMunkaszamEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Munkaszam.ToString());
-                this.m_isMunkaviszonyAllapotEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Foglalkoztatasi.ToString());
-                this.m_isLetoltetlenEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Letoltetlen.ToString());
-                this.m_isJovahagyasEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Jovahagyas.ToString());
-                this.m_isSignedEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Signed.ToString());
-                this.m_isKitoltesEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Kitoltes.ToString());
-                this.m_isUserGroupEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Felhasznalocsoport.ToString());
-                this.m_isFirstLevelEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.FirstLevel.ToString());
-                this.m_isLeadersEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Leaders.ToString());
-                this.m_isAbsenceEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Mozgathato.ToString());
+                this.m_isSzemelyreKeresoEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Szemelyreszuro.ToString());
+                this.m_isNevEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.NEV.ToString());
+                this.m_isTajEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.TAJ.ToString());
+                this.m_isTorzsSzamEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.TORZSSZAM.ToString());
+                this.m_isSzuletesiIdoEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.SZULETESIDATUM.ToString());
+                this.m_isBelepesDatumaEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.BELEPESDATUMA.ToString());
+                this.m_isMunkaszamEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Munkaszam.ToString());
+                this.m_isEvEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Ev.ToString());
+                this.m_isTargyhonaptolEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Targyhonaptol.ToString());
+                this.m_isTargyhonapigEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Targyhonapig.ToString());
+                this.m_isTavolletJellegEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Tavolletjellege.ToString());
+                this.m_isSzabadsagEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Szabadsag.ToString());
+                this.m_isSzervezetiEgysegEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.SzervezetiEgyseg.ToString());
+                this.m_isMunkakorEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Munkakor.ToString());
+                this.m_isKompetenciaEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.KompetenciaMezo.ToString());
+                this.m_isMunkaszamEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Munkaszam.ToString());
+                this.m_isMunkaviszonyAllapotEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Foglalkoztatasi.ToString());
+                this.m_isLetoltetlenEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Letoltetlen.ToString());
+                this.m_isJovahagyasEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Jovahagyas.ToString());
+                this.m_isSignedEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Signed.ToString());
+                this.m_isKitoltesEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Kitoltes.ToString());
+                this.m_isUserGroupEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Felhasznalocsoport.ToString());
+                this.m_isFirstLevelEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.FirstLevel.ToString());
+                this.m_isLeadersEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Leaders.ToString());
+                this.m_isAbsenceEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Mozgathato.ToString());
             }
         }
 
@@ -254,32 +253,32 @@ namespace NorvoLix.BLL.Rights
             }
             else
             {
-                this.m_isSzemelyreKeresoEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Szemelyreszuro.ToString());
-                this.m_isNevEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.NEV.ToString());
-                this.m_isTajEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.TAJ.ToString());
-                this.m_isTorzsSzamEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.TORZSSZAM.ToString());
-                this.m_isSzuletesiIdoEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.SZULETESIDATUM.ToString());
-                this.m_isBelepesDatumaEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.BELEPESDATUMA.ToString());
-                this.m_isMunkaszamEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Munkaszam.ToString());
-                this.m_isEvEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Ev.ToString());
-                this.m_isTargyhonaptolEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Targyhonaptol.ToString());
-                this.m_isTargyhonapigEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Targyhonapig.ToString());
-                this.m_isTavolletJellegEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Tavolletjellege.ToString());
-                this.m_isSzabadsagEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Szabadsag.ToString());
-                this.m_isSzervezetiEgysegEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.SzervezetiEgyseg.ToString());
-                this.m_isMunkakorEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Munkakor.ToString());
-                this.m_isKompetenciaEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.KompetenciaMezo.ToString());
-                this.m_isMunkaszamEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Munkaszam.ToString());
-                this.m_isMunkaviszonyAllapotEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Foglalkoztatasi.ToString());
-                this.m_isLetoltetlenEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Letoltetlen.ToString());
-                this.m_isJovahagyasEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Jovahagyas.ToString());
-                this.m_isSignedEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Signed.ToString());
-                this.m_isKitoltesEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Kitoltes.ToString());
-                this.m_isUserGroupEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Felhasznalocsoport.ToString());
-                this.m_isFirstLevelEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.FirstLevel.ToString());
-                this.m_isLeadersEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Leaders.ToString());
-                this.m_isDifferenceEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Difference.ToString());
-                this.m_isDelegationEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Delegation.ToString());
+                this.m_isSzemelyreKeresoEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Szemelyreszuro.ToString());
+                this.m_isNevEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.NEV.ToString());
+                this.m_isTajEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.TAJ.ToString());
+                this.m_isTorzsSzamEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.TORZSSZAM.ToString());
+                this.m_isSzuletesiIdoEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.SZULETESIDATUM.ToString());
+                this.m_isBelepesDatumaEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.BELEPESDATUMA.ToString());
+                this.m_isMunkaszamEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Munkaszam.ToString());
+                this.m_isEvEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Ev.ToString());
+                this.m_isTargyhonaptolEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Targyhonaptol.ToString());
+                this.m_isTargyhonapigEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Targyhonapig.ToString());
+                this.m_isTavolletJellegEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Tavolletjellege.ToString());
+                this.m_isSzabadsagEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Szabadsag.ToString());
+                this.m_isSzervezetiEgysegEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.SzervezetiEgyseg.ToString());
+                this.m_isMunkakorEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Munkakor.ToString());
+                this.m_isKompetenciaEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.KompetenciaMezo.ToString());
+                this.m_isMunkaszamEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Munkaszam.ToString());
+                this.m_isMunkaviszonyAllapotEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Foglalkoztatasi.ToString());
+                this.m_isLetoltetlenEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Letoltetlen.ToString());
+                this.m_isJovahagyasEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Jovahagyas.ToString());
+                this.m_isSignedEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Signed.ToString());
+                this.m_isKitoltesEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Kitoltes.ToString());
+                this.m_isUserGroupEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Felhasznalocsoport.ToString());
+                this.m_isFirstLevelEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.FirstLevel.ToString());
+                this.m_isLeadersEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Leaders.ToString());
+                this.m_isDifferenceEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Difference.ToString());
+                this.m_isDelegationEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Delegation.ToString());
             }
         }
         private void SetRightsByHolidayHistoryMode()
@@ -316,31 +315,31 @@ namespace NorvoLix.BLL.Rights
             }
             else
             {
-                this.m_isSzemelyreKeresoEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Szemelyreszuro.ToString());
-                this.m_isNevEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.NEV.ToString());
-                this.m_isTajEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.TAJ.ToString());
-                this.m_isTorzsSzamEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.TORZSSZAM.ToString());
-                this.m_isSzuletesiIdoEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.SZULETESIDATUM.ToString());
-                this.m_isBelepesDatumaEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.BELEPESDATUMA.ToString());
-                this.m_isEvEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Ev.ToString());
-                this.m_isTargyhonaptolEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Targyhonaptol.ToString());
-                this.m_isTargyhonapigEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Targyhonapig.ToString());
-                this.m_isTavolletJellegEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Tavolletjellege.ToString());
-                this.m_isSzabadsagEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Szabadsag.ToString());
-                this.m_isSzervezetiEgysegEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.SzervezetiEgyseg.ToString());
-                this.m_isMunkakorEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Munkakor.ToString());
-                this.m_isKompetenciaEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.KompetenciaMezo.ToString());
-                this.m_isMunkaviszonyAllapotEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Foglalkoztatasi.ToString());
-                this.m_isLetoltetlenEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Letoltetlen.ToString());
-                this.m_isJovahagyasEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Jovahagyas.ToString());
-                this.m_isSignedEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Signed.ToString());
-                this.m_isKitoltesEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Kitoltes.ToString());
-                this.m_isUserGroupEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Felhasznalocsoport.ToString());
-                this.m_isMunkaszamEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Munkaszam.ToString());
-                this.m_isFirstLevelEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.FirstLevel.ToString());
-                this.m_isLeadersEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Leaders.ToString());
-                this.m_isDifferenceEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Difference.ToString());
-                this.m_isDelegationEnabled = m_mySearchColumns.Contains(NorvoLix.Enums.UserGroupSearchColumnEnum.Delegation.ToString());
+                this.m_isSzemelyreKeresoEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Szemelyreszuro.ToString());
+                this.m_isNevEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.NEV.ToString());
+                this.m_isTajEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.TAJ.ToString());
+                this.m_isTorzsSzamEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.TORZSSZAM.ToString());
+                this.m_isSzuletesiIdoEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.SZULETESIDATUM.ToString());
+                this.m_isBelepesDatumaEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.BELEPESDATUMA.ToString());
+                this.m_isEvEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Ev.ToString());
+                this.m_isTargyhonaptolEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Targyhonaptol.ToString());
+                this.m_isTargyhonapigEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Targyhonapig.ToString());
+                this.m_isTavolletJellegEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Tavolletjellege.ToString());
+                this.m_isSzabadsagEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Szabadsag.ToString());
+                this.m_isSzervezetiEgysegEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.SzervezetiEgyseg.ToString());
+                this.m_isMunkakorEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Munkakor.ToString());
+                this.m_isKompetenciaEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.KompetenciaMezo.ToString());
+                this.m_isMunkaviszonyAllapotEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Foglalkoztatasi.ToString());
+                this.m_isLetoltetlenEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Letoltetlen.ToString());
+                this.m_isJovahagyasEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Jovahagyas.ToString());
+                this.m_isSignedEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Signed.ToString());
+                this.m_isKitoltesEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Kitoltes.ToString());
+                this.m_isUserGroupEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Felhasznalocsoport.ToString());
+                this.m_isMunkaszamEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Munkaszam.ToString());
+                this.m_isFirstLevelEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.FirstLevel.ToString());
+                this.m_isLeadersEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Leaders.ToString());
+                this.m_isDifferenceEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Difference.ToString());
+                this.m_isDelegationEnabled = m_mySearchColumns.Contains(VTPortal.Enums.UserGroupSearchColumnEnum.Delegation.ToString());
             }
         }
 

@@ -5,8 +5,6 @@ using System.DirectoryServices;
 using System.Collections;
 using VTPortal.Enums;
 using System.Data;
-using VTPortal.BaseHour;
-using VTPortal.ZalreFenControllerEngineType;
 using VTPortal.BLL.Management;
 using VTPortal.BLL.Entities.Zalrefen.PlanGeneration;
 using Telerik.Web.UI;

@@ -7,7 +7,6 @@ using NHibernate;
 using NHibernate.Criterion;
 using NHibernate.SqlCommand;
 using VTP.DAL;
-using VTPortal.DAL.DataAccess;
 
 namespace VTPortal.DAL.DALHelper
 {

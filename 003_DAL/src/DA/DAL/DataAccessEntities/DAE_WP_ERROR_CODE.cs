@@ -12,7 +12,7 @@ namespace VTP.DAL.DataAccessEntities
         }
         #endregion
         #region Properties
-        public virtual decimal ErrorCodeId { get; set; }
+        public virtual int ErrorCodeId { get; set; }
 
         public virtual string ErrorCode { get; set; }
 

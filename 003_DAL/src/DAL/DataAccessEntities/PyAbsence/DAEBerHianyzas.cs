@@ -1,4 +1,4 @@
-namespace ZENDERO.DAL.DataAccessEntities.PyAbsence
+namespace VTP.DAL.DataAccessEntities.PyAbsence
 {
     /// <summary>
     /// Represents the absence entity.

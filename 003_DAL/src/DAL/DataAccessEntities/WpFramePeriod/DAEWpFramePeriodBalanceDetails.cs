@@ -1,6 +1,6 @@
 using System;
 
-namespace ZENDERO.DAL.DataAccessEntities.WpFramePeriod
+namespace VTP.DAL.DataAccessEntities.WpFramePeriod
 {
     /// <summary>
     /// Represents the WpFramePeriodBalance entity.

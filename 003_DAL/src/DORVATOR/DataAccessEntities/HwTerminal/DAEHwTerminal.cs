@@ -1,4 +1,4 @@
-namespace ZENDERO.DAL.DataAccessEntities.HwTerminal
+namespace VTP.DAL.DataAccessEntities.HwTerminal
 {
     public class DAEHwTerminal
     {

@@ -4,7 +4,7 @@ using System;
 
 #endregion
 
-namespace ZENDERO.DAL.DataAccessEntities.WpPlanEmployee
+namespace VTP.DAL.DataAccessEntities.WpPlanEmployee
 {
     [Serializable]
     public class DAEWpPlanLegalRelationship

@@ -1,6 +1,5 @@
 using System;
 using VTP.DAL.DataAccessEntities;
-using VTP.DAL.DataAccessModules;
 
 namespace VTP.DAL.DataAccessEntities
 {

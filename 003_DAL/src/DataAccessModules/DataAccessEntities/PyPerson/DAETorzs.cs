@@ -1,5 +1,4 @@
 using VTP.DAL.DataAccessEntities;
-using VTP.DAL.DataAccessModules;
 
 namespace VTP.DAL.DataAccessEntities.PyPerson
 {

@@ -1,4 +1,4 @@
-namespace ZENDERO.DAL.DataAccessEntities
+namespace VTP.DAL.DataAccessEntities
 {
     public class DAEWpPlanDay
     {

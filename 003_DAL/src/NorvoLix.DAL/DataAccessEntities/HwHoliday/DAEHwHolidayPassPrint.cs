@@ -1,6 +1,6 @@
 using System;
 
-namespace ZENDERO.DAL.DataAccessEntities.HwHoliday
+namespace VTP.DAL.DataAccessEntities.HwHoliday
 {
     public class DAEHwHolidayPassPrint
     {

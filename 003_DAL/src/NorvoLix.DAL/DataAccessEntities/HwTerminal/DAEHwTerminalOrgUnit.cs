@@ -1,6 +1,6 @@
 using System;
 
-namespace ZENDERO.DAL.DataAccessEntities.HwTerminal
+namespace VTP.DAL.DataAccessEntities.HwTerminal
 {
     public class DAEHwTerminalOrgUnit
     {

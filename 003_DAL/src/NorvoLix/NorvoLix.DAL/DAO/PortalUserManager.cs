@@ -3,16 +3,16 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using NorvoLix.DAL.Entities;
+using VTPortal.DAL.Entities;
 using NHibernate;
 using System.Security.Cryptography;
 using NHibernate.Criterion;
-using NorvoLix.Enums;
-using NorvoLix.DAL.DALHelper;
+using VTPortal.Enums;
+using VTPortal.DAL.DALHelper;
 using System.Xml.XPath;
-using NorvoLix.Common.DataTypes;
+using VTPortal.Common.DataTypes;
 
-namespace NorvoLix.DAL.DAO
+namespace VTPortal.DAL.DAO
 {
     public abstract class PortalUserManager
     {
@@ -318,7 +318,7 @@ namespace NorvoLix.DAL.DAO
                 ICriteria crit = session.CreateCriteria(typeof(VtpUserActivity));
 
                 crit = crit.Add(Expression.Eq("UserName", userName));
-                crit = crit.Add(Expression.Eq("AttemptType", (int)AttemptType.Success));
+                crit = crit.Add(Expression.Eq("AttemptType", (int)AttemptType.Logging));
 
                 crit = crit.AddOrder(new Order("Id", false));
                 crit = crit.SetMaxResults(lastLogins);
@@ -708,7 +708,7 @@ namespace NorvoLix.DAL.DAO
                 crit = ApplyCriteria_AttendanceCorrections(crit, parameters, session);
             }
 
-            if (parameters.SelectedDocumentsDownloadStatus != NorvoLix.Enums.DocumentsDownloadStatus.Undefined)
+            if (parameters.SelectedDocumentsDownloadStatus != VTPortal.Enums.DocumentsDownloadStatus.Undefined)
             {
                 crit = ApplyCriteria_Documents(crit, parameters);
             }

@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using VTPortal.DAL.StateManager;
-using VTPortal.Common.Consts;
-using VTBase;
-using VTPortal.DAL.QueryRuleElements;
 
 namespace VTPortal.DAL.Entities
 {

@@ -1,6 +1,5 @@
 using System;
 using VTPortal.DAL;
-using VTPortal.DAL.Services;
 using VTPortal.DAL.Entities;
 
 namespace VTPortal.DAL.Entities

@@ -1,7 +1,6 @@
 using System;
 
 using VTPortal.DAL;
-using VTPortal.DAL.Services;
 using VTPortal.DAL.Entities;
 
 namespace VTPortal.DAL.Entities

@@ -1,7 +1,6 @@
 using System;
 
 using FluentNHibernate.Mapping;
-using VTP.DAL.DataAccessEntities.HwHoliday.Base;
 using VTP.DAL.DataAccessEntities.HwHoliday;
 
 namespace VTP.DAL.DataAccessMappings.HwHoliday

@@ -1,7 +1,6 @@
 using System;
 
 using FluentNHibernate.Mapping;
-using VTP.DAL.DataAccessEntities.PyDictionaries.Base;
 using VTP.DAL.DataAccessEntities.PyDictionaries;
 
 namespace VTP.DAL.DataAccessMappings.PyDictionaries

@@ -1,7 +1,6 @@
 using System;
 
 using FluentNHibernate.Mapping;
-using VTP.DAL.DataAccessEntities.PyEmployments.Base;
 using VTP.DAL.DataAccessEntities.PyEmployments;
 
 namespace VTP.DAL.DataAccessMappings.PyEmployments

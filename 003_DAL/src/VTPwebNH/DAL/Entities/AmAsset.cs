@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using VTPortal.DAL.StateManager;
 
 namespace VTPortal.DAL.Entities
 {

@@ -1,4 +1,4 @@
-namespace ZENDERO.DAL.DataAccessEntities.PyPerson
+namespace VTP.DAL.DataAccessEntities.PyPerson
 {
     public class DAETorzsber
     {

@@ -1,7 +1,7 @@
-namespace ZENDERO.DAL.DataAccessEntities.WpLawControl
+namespace VTP.DAL.DataAccessEntities.WpLawControl
 {
 	using System;
-	using ZENDERO.DAL;
+	using VTP.DAL;
 	
 	public class  DAEWpLawControlLogValues 
 	{

@@ -1,6 +1,6 @@
-namespace ZENDERO.DAL.DataAccessEntities.WpPlan
+namespace VTP.DAL.DataAccessEntities.WpPlan
 {
-	using ZENDERO.DAL;
+	using VTP.DAL;
 	
 	public class  DAEWpPlanListColumn 
 	{

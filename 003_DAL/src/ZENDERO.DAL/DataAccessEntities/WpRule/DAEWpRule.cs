@@ -1,4 +1,4 @@
-namespace ZENDERO.DAL.DataAccessEntities.WpRule
+namespace VTP.DAL.DataAccessEntities.WpRule
 {
     using System;
     

@@ -1,7 +1,7 @@
 using FluentNHibernate.Mapping;
-using ZENDERO.DAL.DataAccessEntities.PyAbsence;
+using VTP.DAL.DataAccessEntities.PyAbsence;
 
-namespace ZENDERO.DAL.DataAccessMappings.PyAbsence
+namespace VTP.DAL.DataAccessMappings.PyAbsence
 {
     public class DAEBerHianyzasMap : ClassMap<DAEBerHianyzas>
     {

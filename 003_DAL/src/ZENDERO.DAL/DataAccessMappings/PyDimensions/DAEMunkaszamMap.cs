@@ -1,7 +1,7 @@
 using FluentNHibernate.Mapping;
-using ZENDERO.DAL.DataAccessEntities.PyDimensions;
+using VTP.DAL.DataAccessEntities.PyDimensions;
 
-namespace ZENDERO.DAL.DataAccessMappings.PyDimensions
+namespace VTP.DAL.DataAccessMappings.PyDimensions
 {
     public class DAEMunkaszamMap : ClassMap<DAEMunkaszam>
     {

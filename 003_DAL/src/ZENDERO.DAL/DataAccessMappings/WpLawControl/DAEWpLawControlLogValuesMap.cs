@@ -1,9 +1,9 @@
-namespace ZENDERO.DAL.DataAccessMappings.WpLawControl
+namespace VTP.DAL.DataAccessMappings.WpLawControl
 
 {
     using System;
     using FluentNHibernate.Mapping;
-using ZENDERO.DAL.DataAccessEntities.WpLawControl;
+using VTP.DAL.DataAccessEntities.WpLawControl;
 
     public class DAEWpLawControlLogValuesMap : ClassMap<DAEWpLawControlLogValues>{
 

@@ -1,14 +1,14 @@
-namespace ZENDERO.DAL.DataAccessMappings.ZenderoSystem
+namespace VTP.DAL.DataAccessMappings.VtpSystem
 
 {
     using System;
     using FluentNHibernate.Mapping;
-using ZENDERO.DAL.DataAccessEntities.ZenderoSystem;
+using VTP.DAL.DataAccessEntities.VtpSystem;
 
-    public class DAEZenderoSettingsMap : ClassMap<DAEZenderoSettings>{
+    public class DAEVtpSettingsMap : ClassMap<DAEVtpSettings>{
 
-	public DAEZenderoSettingsMap() {
-				Table("ZENDERO_SETTINGS");
+	public DAEVtpSettingsMap() {
+				Table("VTP_SETTINGS");
 		LazyLoad();
 				Id(x => x.SettingsId).GeneratedBy.Assigned().Column("SETTINGS_ID");
 		Map(x => x.PasswordExpirationDays).Column("PASSWORD_EXPIRATION_DAYS").Not.Nullable().Precision(15);

@@ -6,7 +6,6 @@ using VTPortal.DAL.Entities;
 using VTPortal.Enums;
 using VTPortal.DAL.DALHelper;
 using VTP.DAL.DataAccessEntities.PyAbsence;
-using VTP.Framework;
 
 
 namespace VTPortal.DAL.DAO
@@ -470,7 +469,7 @@ namespace VTPortal.DAL.DAO
         public static IList<HwAttendance> GetAttendanceListByJogviszonyber(ISession session, OpusJogviszonyber opusJogviszonyber, int berAzon, string date1, string date2, bool createNewSession)
         {
             if (createNewSession)
-                session = VTPortal.DAL.Configurator.CreateSession();
+                session = VTPortal.DAL.DAO.Configurator.CreateSession();
             ICriteria criteria = session.CreateCriteria(typeof(HwAttendance))
                 .AddOrder(Order.Asc("ModDate"))
                 .AddOrder(Order.Asc("Day"))

@@ -4,22 +4,20 @@ using System.Collections.Generic;
 using System.Data;
 using System.Web.UI.WebControls;
 
-using NorvoLix.DAL.Common;
-using NorvoLix.DAL.Entities;
-using NorvoLix.Common.Extensions;
+using VTPortal.DAL.Entities;
+using VTPortal.Common.Extensions;
 
 using NHibernate;
 using NHibernate.Criterion;
 
-using NorvoLix.Enums;
-using NorvoLix.DAL.DAO;
+using VTPortal.Enums;
+using VTPortal.DAL.DAO;
 
-using Helper = NorvoLixHelper.Helper;
-using NorvoLix.DAL.Criteria;
+using Helper = VTPortalHelper.Helper;
 using Telerik.Web.UI;
 
 
-namespace NorvoLix.BLL.Entities.Zalrefen.Attendance
+namespace VTPortal.BLL.Entities.Zalrefen.Attendance
 {
     /// <summary>
     /// Bejelentési lap wrapper class

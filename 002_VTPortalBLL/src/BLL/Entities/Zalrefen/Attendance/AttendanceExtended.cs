@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NorvoLix.BLL.Entities.Zalrefen.ShiftDetection;
+using VTPortal.BLL.Entities.Zalrefen.ShiftDetection;
 using System.Data;
-using NorvoLix.DAL.Entities;
-using NorvoLix.BLL.Entities.Zalrefen.AccountData;
-using NorvoLix.Enums;
+using VTPortal.DAL.Entities;
+using VTPortal.Enums;
 
-namespace NorvoLix.BLL.Entities.Zalrefen.Attendance
+namespace VTPortal.BLL.Entities.Zalrefen.Attendance
 {
     public partial class AttendanceExtended
     {

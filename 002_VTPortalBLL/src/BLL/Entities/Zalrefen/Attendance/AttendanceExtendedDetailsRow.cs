@@ -1,11 +1,5 @@
 using System;
-using VTPortal.BLL.Entities.Util;
-using VTPortal.BLL.Entities.Zalrefen.Employees;
-using VTPortal.BLL.Entities.Zalrefen.Administration;
 using VTPortal.DAL.Entities;
-using VTPortal.DAL.DAO.Zalrefen;
-using VTPortal.DAL.Search;
-using VTPortal.DAL.Search.Criterions;
 
 namespace VTPortal.BLL.Entities.Zalrefen.Attendance
 {

@@ -1,4 +1,3 @@
-using VTPortal.DAL.NHibernateHelper;
 using VTPortal.BLL;
 namespace VTPortal.BLL.Entities.Export
 {

@@ -1,5 +1,4 @@
 using System;
-using VTPortal.DAL.NHibernateHelper;
 using VTPortal.BLL;
 namespace VTPortal.BLL.Entities.Export
 {

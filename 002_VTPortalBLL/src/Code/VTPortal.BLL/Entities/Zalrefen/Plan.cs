@@ -7,7 +7,6 @@ using NHibernate.Criterion;
 using VTPortal.DAL.Entities;
 using VTPortal.Enums;
 using VTPortal.BLL.Management;
-using VTPortal.BLL.Management.Zalrefen;
 
 namespace VTPortal.BLL.Entities.Zalrefen
 {

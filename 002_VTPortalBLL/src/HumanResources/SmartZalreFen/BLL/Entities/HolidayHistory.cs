@@ -57,7 +57,7 @@ namespace VTPortal.BLL.Entities
                 {
                     ssaa = (SzabadsagAllapotokEnum)Convert.ToInt32(m_hwHolidayHistory.ActStatus);
                 }
-                return VTPortal.Resources.VTPortal.ResourceManager.GetString(ssaa.ToString());
+                return global::Resources.VTPortal.ResourceManager.GetString(ssaa.ToString());
             }
         }
 
@@ -70,7 +70,7 @@ namespace VTPortal.BLL.Entities
                 {
                     ssaa = (SzabadsagAllapotokEnum)Convert.ToInt32(m_hwHolidayHistory.PrevStatus);
                 }
-                return VTPortal.Resources.VTPortal.ResourceManager.GetString(ssaa.ToString());
+                return global::Resources.VTPortal.ResourceManager.GetString(ssaa.ToString());
             }
         }
 

@@ -8,7 +8,6 @@ using VTPortal.DAL.Entities;
 
 using VTPortal.Enums;
 using VTPortal.BLL.Entities;
-using VTPortal.BLL.DLUControl;
 using VTPortal.BLL.Management;
 
 using VTPortal.DAL.DAO;

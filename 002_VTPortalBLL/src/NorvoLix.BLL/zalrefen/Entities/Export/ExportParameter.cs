@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using NorvoLix.Enums;
+using VTPortal.Enums;
 
-namespace NorvoLix.BLL.Entities.Export
+namespace VTPortal.BLL.Entities.Export
 {
     public class ExportParameter
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace NorvoLix.BLL.Entities.Zalrefen.LostTime
+namespace VTPortal.BLL.Entities.Zalrefen.LostTime
 {
     public class LostTime
     {

@@ -1,4 +1,4 @@
-namespace NorvoLix.BLL.Entities.Zalrefen.Rounding
+namespace VTPortal.BLL.Entities.Zalrefen.Rounding
 {
     public class EntitlementHourRoundingItem
     {

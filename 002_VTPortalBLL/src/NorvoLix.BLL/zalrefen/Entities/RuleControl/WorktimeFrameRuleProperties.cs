@@ -1,7 +1,7 @@
 using System;
-using NorvoLix.Enums;
+using VTPortal.Enums;
 
-namespace NorvoLix.BLL.Entities.Zalrefen.RuleControl
+namespace VTPortal.BLL.Entities.Zalrefen.RuleControl
 {
     public class WorktimeFrameRuleProperties
     {

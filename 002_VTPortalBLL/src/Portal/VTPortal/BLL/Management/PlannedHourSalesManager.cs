@@ -9,7 +9,6 @@ using NHibernate;
 using VTPortal.Enums;
 using System.Web.UI.WebControls;
 using VTPortal.BLL.Entities.Zalrefen;
-using VTPortalHelper;
 using VTPortal.BLL.Entities;
 using ZalreFen.RulesLawController;
 using VTPortal.BLL.Localization;
@@ -344,22 +343,22 @@ namespace VTPortal.BLL.Management
             switch (statusEnum)
             {
                 case PlannedHourDbStatusEnum.LoadedOpen:
-                    return VTPortal.Resources.VTPortal.ResourceManager.GetString(
+                    return global::Resources.VTPortal.ResourceManager.GetString(
                         "PLANNED_HOURS_SALES_STATUS_UNLOAD", (CultureInfo)m_culture);
                 case PlannedHourDbStatusEnum.LoadedReOpened:
-                    return VTPortal.Resources.VTPortal.ResourceManager.GetString(
+                    return global::Resources.VTPortal.ResourceManager.GetString(
                         "PLANNED_HOURS_SALES_STATUS_REFOPEN", (CultureInfo)m_culture);
                 case PlannedHourDbStatusEnum.LoadedClosed:
-                    return VTPortal.Resources.VTPortal.ResourceManager.GetString(
+                    return global::Resources.VTPortal.ResourceManager.GetString(
                         "PLANNED_HOURS_SALES_STATUS_REFCLOSED", (CultureInfo)m_culture);
                 case PlannedHourDbStatusEnum.LoadedAssignedToShop:
-                    return VTPortal.Resources.VTPortal.ResourceManager.GetString(
+                    return global::Resources.VTPortal.ResourceManager.GetString(
                         "PLANNED_HOURS_SALES_STATUS_ASSIGNED_TO_SHOP", (CultureInfo)m_culture);
                 case PlannedHourDbStatusEnum.LoadedShopClosed:
-                    return VTPortal.Resources.VTPortal.ResourceManager.GetString(
+                    return global::Resources.VTPortal.ResourceManager.GetString(
                         "PLANNED_HOURS_SALES_STATUS_SHOP_CLOSED", (CultureInfo)m_culture);
                 default:
-                    return VTPortal.Resources.VTPortal.ResourceManager.GetString(
+                    return global::Resources.VTPortal.ResourceManager.GetString(
                         "PLANNED_HOURS_SALES_STATUS_ERROR", (CultureInfo)m_culture);
             }
         }

@@ -8,7 +8,6 @@ using VTPortal.BLL.Localization;
 using VTPortal.DAL.DAO;
 using VTPortal.DAL.Entities;
 using VTPortal.Enums;
-using VTPortalHelper;
 
 #endregion
 

@@ -1,4 +1,4 @@
-namespace NorvoLix.BLL.Entities.Zalrefen
+namespace VTPortal.BLL.Entities.Zalrefen
 {
     /// <summary>
     /// Helper class to read the planned setting

@@ -1,5 +1,4 @@
 using VTPortal.BLL.Entities;
-using VTPortal.BLL.Upload;
 using VTPortal.Enums;
 using VTPortal.DAL;
 
@@ -7,9 +6,7 @@ using NHibernate;
 using VTPortal.BLL.Exceptions;
 using VTPortal.DAL.Entities;
 
-using VTPortal.BLL.Attendance;
 using Excel = VTPortalHelper.ExcelAccess;
-using VTPortalHelper;
 
 namespace VTPortal.BLL.Export
 {

@@ -9,13 +9,10 @@ using System.Web.UI.WebControls;
 using NHibernate;
 using NHibernate.Criterion;
 using VTPortal.BLL.Entities.Zalrefen.PlanGeneration;
-using VTPortal.BLL.ExcelReport;
 using VTPortal.BLL.Management;
-using VTPortal.DAL.Controllers;
 using VTPortal.DAL.DAO;
 using VTPortal.DAL.Entities;
 using VTPortal.DAL;
-using VTPortalHelper;
 using VTPortal.Enums;
 
 namespace VTPortal.BLL.Entities.Zalrefen.Attendance

@@ -7,7 +7,6 @@ using VTPortal.BLL.Exceptions;
 using VTPortal.BLL.Management;
 
 
-using RulesLawController.Interface;
 
 
 namespace VTPortal.BLL.Entities.Zalrefen.ShiftDetection

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Resources;
-using VTPortalHelper;
 using VTPortal.Enums;
 namespace VTPortal.BLL.Entities.Zalrefen.TimeBank
 {

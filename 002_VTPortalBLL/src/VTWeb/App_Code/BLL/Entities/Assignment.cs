@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 
-using VTPortal.BLL.Enums;
 using VTPortal.BLL.Localization;
 using VTPortal.DAL.Entities;
 using VTPortal.DAL.DAO;

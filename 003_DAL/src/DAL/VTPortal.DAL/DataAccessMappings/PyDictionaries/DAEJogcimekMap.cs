@@ -1,5 +1,4 @@
 using System;
-using VTPortal.DAL.Provider;
 using VTP.DAL.DataAccessEntities.PyDictionaries;
 using FluentNHibernate.Mapping;
 

@@ -1,6 +1,6 @@
 using System;
 
-namespace ZENDERO.DAL.DataAccessEntities.ZenderoRights.UserRight
+namespace VTP.DAL.DataAccessEntities.VtpRights.UserRight
 {
     [Serializable]
     public class DAEOhVezetoDolgozo

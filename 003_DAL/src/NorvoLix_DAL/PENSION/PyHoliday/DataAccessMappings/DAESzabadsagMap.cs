@@ -1,7 +1,7 @@
 using FluentNHibernate.Mapping;
-using ZENDERO.DAL.DataAccessEntities.PyHoliday;
+using VTP.DAL.DataAccessEntities.PyHoliday;
 
-namespace ZENDERO.DAL.DataAccessMappings.PyHoliday
+namespace VTP.DAL.DataAccessMappings.PyHoliday
 {
     public class DAESzabadsagMap : ClassMap<DAESzabadsag>
     {

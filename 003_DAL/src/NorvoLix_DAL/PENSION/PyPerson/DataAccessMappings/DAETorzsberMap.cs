@@ -1,7 +1,7 @@
 using FluentNHibernate.Mapping;
-using ZENDERO.DAL.DataAccessEntities.PyPerson;
+using VTP.DAL.DataAccessEntities.PyPerson;
 
-namespace ZENDERO.DAL.DataAccessMappings.PyPerson
+namespace VTP.DAL.DataAccessMappings.PyPerson
 {
     public class DAETorzsberMap : ClassMap<DAETorzsber>
     {

@@ -1,4 +1,4 @@
-namespace ZENDERO.DAL.DataAccessEntities.PyEmployments
+namespace VTP.DAL.DataAccessEntities.PyEmployments
 {
     public class DAEMKapcs
     {

@@ -1,8 +1,8 @@
-using ZENDERO.DAL.DataAccessEntities.HwAttendance;
+using VTP.DAL.DataAccessEntities.HwAttendance;
 using FluentNHibernate.Mapping;
 
 
-namespace ZENDERO.DAL.DataAccessMappings.HwAttendance
+namespace VTP.DAL.DataAccessMappings.HwAttendance
 {
     public class DAEElofeldExtMap : ClassMap<DAEElofeldExt>
     {

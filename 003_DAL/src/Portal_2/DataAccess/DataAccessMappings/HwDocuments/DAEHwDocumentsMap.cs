@@ -1,11 +1,11 @@
 #region using directives
 
 using FluentNHibernate.Mapping;
-using ZENDERO.DAL.DataAccessEntities.HwDocuments;
+using VTP.DAL.DataAccessEntities.HwDocuments;
 
 #endregion
 
-namespace ZENDERO.DAL.DataAccessMappings.HwDocuments
+namespace VTP.DAL.DataAccessMappings.HwDocuments
 {
     public class DAEHwDocumentsMap : ClassMap<DAEHwDocuments>
     {

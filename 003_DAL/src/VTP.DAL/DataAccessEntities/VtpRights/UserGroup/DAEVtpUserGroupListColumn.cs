@@ -1,5 +1,4 @@
 using VTP.DAL.DataAccessEntities;
-using VTP.DAL.DataAccessEntities.VtpRights.UserColumn;
 
 namespace VTP.DAL.DataAccessEntities.VtpRights.UserGroup
 {

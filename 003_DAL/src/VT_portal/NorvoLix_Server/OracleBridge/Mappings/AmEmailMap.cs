@@ -1,6 +1,6 @@
 using FluentNHibernate.Mapping;
 
-namespace NorvoLix.DAL.Entities.Mappings
+namespace VTPortal.DAL.Entities.Mappings
 {
     public class AmEmailMap : ClassMap<AmEmail>
     {

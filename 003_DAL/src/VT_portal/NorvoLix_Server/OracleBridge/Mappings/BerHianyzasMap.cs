@@ -1,7 +1,7 @@
 using System;
 using FluentNHibernate.Mapping;
 
-namespace NorvoLix.DAL.Entities.Mappings
+namespace VTPortal.DAL.Entities.Mappings
 {
     public class BerHianyzasMap : ClassMap<OpusBerHianyzas>
     {

@@ -1,11 +1,11 @@
-namespace ZENDERO.DAL.DataAccessEntities.ZenderoRights.User
+namespace VTP.DAL.DataAccessEntities.VtpRights.User
 {
 	using System;
-	using ZENDERO.DAL;
+	using VTP.DAL;
 	
-	public class  DAEZenderoUserActivity 
+	public class  DAEVtpUserActivity 
 	{
-		public DAEZenderoUserActivity()
+		public DAEVtpUserActivity()
 		{}
 			public virtual int Id  { get; set; }
 		public virtual Nullable<double> UserId  { get; set; }

@@ -1,11 +1,11 @@
-namespace ZENDERO.DAL.DataAccessEntities.ZenderoRights.UserRight
+namespace VTP.DAL.DataAccessEntities.VtpRights.UserRight
 {
 	using System;
-	using ZENDERO.DAL;
+	using VTP.DAL;
 	
-	public class  DAEZenderoUserGroupHasModule 
+	public class  DAEVtpUserGroupHasModule 
 	{
-		public DAEZenderoUserGroupHasModule()
+		public DAEVtpUserGroupHasModule()
 		{}
 			public virtual double UserGroupHasModuleId  { get; set; }
 		public virtual Nullable<double> UserGroupId  { get; set; }

@@ -1,13 +1,13 @@
 using FluentNHibernate.Mapping;
-using ZENDERO.DAL.DataAccessEntities.ZenderoRights.UserRight;
+using VTP.DAL.DataAccessEntities.VtpRights.UserRight;
 
-namespace ZENDERO.DAL.DataAccessMappings.ZenderoRights.UserRight
+namespace VTP.DAL.DataAccessMappings.VtpRights.UserRight
 {
-    public class DAEZenderoJogMunkaszamMap : ClassMap<DAEZenderoJogMunkaszam>
+    public class DAEVtpJogMunkaszamMap : ClassMap<DAEVtpJogMunkaszam>
     {
-        public DAEZenderoJogMunkaszamMap()
+        public DAEVtpJogMunkaszamMap()
         {
-            Table("ZENDERO_JOG_MUNKASZAM");
+            Table("VTP_JOG_MUNKASZAM");
             LazyLoad();
             Id(x => x.JogMunkaszamId).GeneratedBy.Assigned().Column("JOG_MUNKASZAM_ID");
             Map(x => x.Munkaszam).Column("MUNKASZAM").Not.Nullable().Length(20);

@@ -1,13 +1,13 @@
 using FluentNHibernate.Mapping;
-using ZENDERO.DAL.DataAccessEntities.ZenderoRights.UserRight;
+using VTP.DAL.DataAccessEntities.VtpRights.UserRight;
 
-namespace ZENDERO.DAL.DataAccessMappings.ZenderoRights.UserRight
+namespace VTP.DAL.DataAccessMappings.VtpRights.UserRight
 {
-    public class DAEZenderoJogUtkMap : ClassMap<DAEZenderoJogUtk>
+    public class DAEVtpJogUtkMap : ClassMap<DAEVtpJogUtk>
     {
-        public DAEZenderoJogUtkMap()
+        public DAEVtpJogUtkMap()
         {           
-            Table("ZENDERO_JOG_UTK");
+            Table("VTP_JOG_UTK");
             LazyLoad();
             Id(x => x.JogUtkId).GeneratedBy.Assigned().Column("JOG_UTK_ID");
             Map(x => x.UtkKod).Column("UTK_KOD").Not.Nullable().Length(10);

@@ -1,11 +1,11 @@
-namespace ZENDERO.DAL.DataAccessEntities.ZenderoRights.Module
+namespace VTP.DAL.DataAccessEntities.VtpRights.Module
 {
     using System;
     
     
-    public class DAEZenderoModule
+    public class DAEVtpModule
     {
-        public DAEZenderoModule()
+        public DAEVtpModule()
         {
         }
         

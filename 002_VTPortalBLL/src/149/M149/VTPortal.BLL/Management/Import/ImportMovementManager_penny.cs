@@ -10,7 +10,6 @@ using System.Threading;
 using System.Web;
 using System.IO;
 
-using VTPortal.DAL.Access;
 using VTPortal.DAL.Entities;
 using NHibernate;
 using NHibernate.Criterion;

@@ -5,7 +5,6 @@ using VTPortal.DAL.Entities;
 using VTPortal.DAL.Exceptions;
 using VTPortal.BLL.Exceptions;
 using VTPortal.DAL.DAO;
-using VTPortal.BLL.Resources;
 using VTPortal.Enums;
 using VTPortal.DAL;
 

@@ -73,7 +73,7 @@ namespace VTPortal.BLL.Entities.Zalrefen
             get
             {
                 VTPortal.Enums.PlanWorkTypeEnum pwt = (PlanWorkTypeEnum)Enum.Parse(typeof(PlanWorkTypeEnum), m_planValue.WorkType.ToString());
-                return VTPortal.Resources.VTPortal.ResourceManager.GetString(pwt.ToString(), m_culture);
+                return global::Resources.VTPortal.ResourceManager.GetString(pwt.ToString(), m_culture);
             }
         }
 

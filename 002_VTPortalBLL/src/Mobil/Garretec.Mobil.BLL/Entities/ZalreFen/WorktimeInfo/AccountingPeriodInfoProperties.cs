@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace NorvoLix.BLL.Entities.Zalrefen.WorktimeInfo
+namespace VTPortal.BLL.Entities.Zalrefen.WorktimeInfo
 {
     public class AccountingPeriodInfoProperties
     {

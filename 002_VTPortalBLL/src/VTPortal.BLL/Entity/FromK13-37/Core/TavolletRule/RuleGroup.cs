@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
 using VTPortal.DAL.Entities;
-using VTPortal.DAL.Entities.Exceptions;
 using NHibernate;
 
 using VTPortal.BLL.Management;

@@ -5,9 +5,6 @@ using VTPortal.Enums;
 using VTPortal.Common.Extensions;
 using NHibernate;
 using NHibernate.Criterion;
-using VTPortalHelper;
-using VTPortal.BLL.Zalrefen.Calculation.PlanCalculation.Models;
-using VTPortal.BLL.Zalrefen.Calculation.PlanCalculation;
 
 namespace VTPortal.BLL.Entities.Zalrefen.Attendance
 {

@@ -1,5 +1,4 @@
 using VTPortal.BLL.Entities.Zalrefen.Lottery;
-using VtpHelpers.Helpers;
 
 namespace VTPortal.BLL.Entities.Zalrefen.Lottery
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using VTPortal.BLL.Entities;
-using VTPortal.BLL.DAL.DAO;
 using VTPortal.Enums;
 using VTPortal.DAL.Entities;
 

@@ -4,21 +4,21 @@ using System.Data;
 using System.Collections.Generic;
 using System.Globalization;
 
-using NorvoLix.DAL.DAO;
-using NorvoLix.DAL.Entities;
-using NorvoLix.BLL.Entities.Zalrefen;
+using VTPortal.DAL.DAO;
+using VTPortal.DAL.Entities;
+using VTPortal.BLL.Entities.Zalrefen;
 
-using NorvoLix.BLL;
-using NorvoLix.Enums;
-using NorvoLix.BLL.Entities.Zalrefen.PlanGeneration;
+using VTPortal.BLL;
+using VTPortal.Enums;
+using VTPortal.BLL.Entities.Zalrefen.PlanGeneration;
 using NHibernate;
-using NorvoLix.BLL.Entities.Zalrefen.RuleControl;
-using NorvoLix.Common.Extensions;
+using VTPortal.BLL.Entities.Zalrefen.RuleControl;
+using VTPortal.Common.Extensions;
 using System.Linq;
 
 
 
-namespace NorvoLix.BLL.Management
+namespace VTPortal.BLL.Management
 {
     public class WpPlanGenerationManager
     {

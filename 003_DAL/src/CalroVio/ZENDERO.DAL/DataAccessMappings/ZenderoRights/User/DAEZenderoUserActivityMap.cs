@@ -1,15 +1,15 @@
 using System;
 
 using FluentNHibernate.Mapping;
-using ZENDERO.DAL.DataAccessEntities.ZenderoRights.User;
+using VTP.DAL.DataAccessEntities.VtpRights.User;
 
-namespace ZENDERO.DAL.DataAccessMappings.ZenderoRights.User
+namespace VTP.DAL.DataAccessMappings.VtpRights.User
 {
-    public class DAEZenderoUserActivityMap : ClassMap<DAEZenderoUserActivity>
+    public class DAEVtpUserActivityMap : ClassMap<DAEVtpUserActivity>
     {
-        public DAEZenderoUserActivityMap()
+        public DAEVtpUserActivityMap()
         {
-            this.Table("ZENDERO_USER_ACTIVITY");
+            this.Table("VTP_USER_ACTIVITY");
             this.LazyLoad();
 
             Id(x => x.Id).GeneratedBy.Identity().Column("ID");

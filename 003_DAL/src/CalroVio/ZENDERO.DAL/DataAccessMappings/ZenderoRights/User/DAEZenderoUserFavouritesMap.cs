@@ -1,15 +1,15 @@
 using System;
 
 using FluentNHibernate.Mapping;
-using ZENDERO.DAL.DataAccessEntities.ZenderoRights.User;
+using VTP.DAL.DataAccessEntities.VtpRights.User;
 
-namespace ZENDERO.DAL.DataAccessMappings.ZenderoRights.User
+namespace VTP.DAL.DataAccessMappings.VtpRights.User
 {
-    public class DAEZenderoUserFavouritesMap : ClassMap<DAEZenderoUserFavourites>
+    public class DAEVtpUserFavouritesMap : ClassMap<DAEVtpUserFavourites>
     {
-        public DAEZenderoUserFavouritesMap()
+        public DAEVtpUserFavouritesMap()
         {
-            this.Table("ZENDERO_USER_FAVOURITES");
+            this.Table("VTP_USER_FAVOURITES");
             this.LazyLoad();
 
             Id(x => x.Id)

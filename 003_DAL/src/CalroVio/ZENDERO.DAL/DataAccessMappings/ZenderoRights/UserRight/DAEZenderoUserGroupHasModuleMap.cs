@@ -1,14 +1,14 @@
 using System;
 using FluentNHibernate.Mapping;
-using ZENDERO.DAL.DataAccessEntities.ZenderoRights.UserRight;
+using VTP.DAL.DataAccessEntities.VtpRights.UserRight;
 
-namespace ZENDERO.DAL.DataAccessMappings.ZenderoRights.UserRight
+namespace VTP.DAL.DataAccessMappings.VtpRights.UserRight
 {
-    public class DAEZenderoUserGroupHasModuleMap : ClassMap<DAEZenderoUserGroupHasModule>
+    public class DAEVtpUserGroupHasModuleMap : ClassMap<DAEVtpUserGroupHasModule>
     {
-        public DAEZenderoUserGroupHasModuleMap()
+        public DAEVtpUserGroupHasModuleMap()
         {
-            this.Table("ZENDERO_USER_GROUP_HAS_MODULE");
+            this.Table("VTP_USER_GROUP_HAS_MODULE");
             this.LazyLoad();
 
             Id(x => x.UserGroupHasModuleId).GeneratedBy.Assigned().Column("USER_GROUP_HAS_MODULE_ID");

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace NorvoLix.DAL.Entities
+namespace VTPortal.DAL.Entities
 {
     /// <summary>
     /// Előírások tábla

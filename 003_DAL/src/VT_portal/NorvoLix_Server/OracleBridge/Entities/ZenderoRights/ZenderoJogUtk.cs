@@ -1,23 +1,23 @@
 using System;
 
-namespace NorvoLix.DAL.Entities
+namespace VTPortal.DAL.Entities
 {
     /// <summary>
-    /// <b>ZENDERO_JOG_UTK</b> tábla
+    /// <b>VTP_JOG_UTK</b> tábla
     /// </summary>
     [Serializable]
-    public class ZenderoJogUtk : EntityBase
+    public class VtpJogUtk : EntityBase
     {
         private int m_jog_utk_id;
         private OpusUtk m_utk;
-        private ZenderoUser m_user;
+        private VtpUser m_user;
         private String m_jog_kezd;
         private String m_jog_vege;
 
         /// <summary>
         /// Konstruktor default értékekkel
         /// </summary>
-        public ZenderoJogUtk()
+        public VtpJogUtk()
         {
             m_jog_utk_id = 0;
             m_utk = null;
@@ -25,7 +25,7 @@ namespace NorvoLix.DAL.Entities
             m_jog_kezd = string.Empty;
             m_jog_vege = string.Empty;
         }
-        public ZenderoJogUtk(int jog_utk_id, OpusUtk utk_kod, ZenderoUser user_id, String jog_kezd, String jog_vege)
+        public VtpJogUtk(int jog_utk_id, OpusUtk utk_kod, VtpUser user_id, String jog_kezd, String jog_vege)
             : this()
         {
             m_jog_utk_id = jog_utk_id;
@@ -39,7 +39,7 @@ namespace NorvoLix.DAL.Entities
         /// <value name="UtkKod">a hozzátartozó Utk</value>
         public virtual OpusUtk OpusUtk { get { return m_utk; } set { m_utk = value; } }
         /// <value name="UserId">a hozzátartozó user idje</value>
-        public virtual ZenderoUser ZenderoUser { get { return m_user; } set { m_user = value; } }
+        public virtual VtpUser VtpUser { get { return m_user; } set { m_user = value; } }
         /// <value name="JogKezd">mely időponttól jogosult a munkavégzési helyre</value>
         public virtual String JogKezd { get { return m_jog_kezd; } set { m_jog_kezd = value; } }
         /// <value name="JogVege">meddig jogodult a hozzátartozó User</value>
@@ -62,9 +62,9 @@ namespace NorvoLix.DAL.Entities
             {
                 return false;
             }
-            ZenderoJogUtk comparedZenderoJogUtk = (ZenderoJogUtk)obj;
-            return (comparedZenderoJogUtk != null)
-                && (this.m_jog_utk_id == comparedZenderoJogUtk.JogUtkId);
+            VtpJogUtk comparedVtpJogUtk = (VtpJogUtk)obj;
+            return (comparedVtpJogUtk != null)
+                && (this.m_jog_utk_id == comparedVtpJogUtk.JogUtkId);
         }
 
         /// <summary>

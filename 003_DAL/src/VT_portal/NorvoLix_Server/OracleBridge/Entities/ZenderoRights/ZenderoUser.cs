@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 
-namespace NorvoLix.DAL.Entities
+namespace VTPortal.DAL.Entities
 {
     /// <summary>
-    /// ZENDERO felhasználó entitás
+    /// VTP felhasználó entitás
     /// </summary>
     [Serializable]
-    public class ZenderoUser : EntityBase
+    public class VtpUser : EntityBase
     {
         #region Column name declarations
 
@@ -64,40 +64,40 @@ namespace NorvoLix.DAL.Entities
         private int m_flag_assistant;
         private int m_flag_project_manager;
         private OpusTorzs m_opusTorzs;
-        private ZenderoUserGroup m_user_group;
-        private ZenderoProfile m_zendero_profile;
+        private VtpUserGroup m_user_group;
+        private VtpProfile m_vtp_profile;
 
-        private ISet<ZenderoPasswordHistory> m_ZENDERO_PASSWORD_HISTORY;
-        private IList<ZenderoJogEgyseg> m_ZENDERO_JOG_EGYSEG;
-        private IList<ZenderoJogMunkaszam> m_ZENDERO_JOG_MUNKASZAM;
-        private IList<ZenderoJogUtk> m_ZENDERO_JOG_UTK;
-        private IList<ZenderoJogUzem> m_ZENDERO_JOG_UZEM;
-        private IList<ZenderoUser> m_V_OTOS_BONTAS_JOG;
+        private ISet<VtpPasswordHistory> m_VTP_PASSWORD_HISTORY;
+        private IList<VtpJogEgyseg> m_VTP_JOG_EGYSEG;
+        private IList<VtpJogMunkaszam> m_VTP_JOG_MUNKASZAM;
+        private IList<VtpJogUtk> m_VTP_JOG_UTK;
+        private IList<VtpJogUzem> m_VTP_JOG_UZEM;
+        private IList<VtpUser> m_V_OTOS_BONTAS_JOG;
         private IList<OhVezetoDolgozo> m_OH_VEZETO_DOLGOZO;
         private IList<OhVezetoDolgozo> m_OH_VEZETO;
-        private IList<ZenderoUserUserGroup> m_ZENDERO_USER_USER_GROUP;
+        private IList<VtpUserUserGroup> m_VTP_USER_USER_GROUP;
         //Hardveres nyilatkozat tábla felé
         private IList<HwDocuments> m_HW_DOCUMENTS;
-        private IList<ZenderoManagerAssistant> m_MANAGER_LIST;
-        private IList<ZenderoManagerAssistant> m_ASSISTANT_LIST;
-        private IList<ZenderoManagerAssistant> m_PROJECT_MANAGER_LIST;
-        private IList<ZenderoManagerAssistant> m_PROJECT_MANAGER_EMPLOYEES_LIST;
+        private IList<VtpManagerAssistant> m_MANAGER_LIST;
+        private IList<VtpManagerAssistant> m_ASSISTANT_LIST;
+        private IList<VtpManagerAssistant> m_PROJECT_MANAGER_LIST;
+        private IList<VtpManagerAssistant> m_PROJECT_MANAGER_EMPLOYEES_LIST;
 
         /// <summary>
         /// Konstruktor inicializalja a felhasznalot
         /// </summary>
-        public ZenderoUser()
+        public VtpUser()
         {
             this.m_user_id = 0;
-            this.m_ZENDERO_PASSWORD_HISTORY = new HashSet<ZenderoPasswordHistory>();
-            this.m_ZENDERO_JOG_EGYSEG = new List<ZenderoJogEgyseg>();
-            this.m_ZENDERO_JOG_MUNKASZAM = new List<ZenderoJogMunkaszam>();
-            this.m_ZENDERO_JOG_UTK = new List<ZenderoJogUtk>();
-            this.m_ZENDERO_JOG_UZEM = new List<ZenderoJogUzem>();
+            this.m_VTP_PASSWORD_HISTORY = new HashSet<VtpPasswordHistory>();
+            this.m_VTP_JOG_EGYSEG = new List<VtpJogEgyseg>();
+            this.m_VTP_JOG_MUNKASZAM = new List<VtpJogMunkaszam>();
+            this.m_VTP_JOG_UTK = new List<VtpJogUtk>();
+            this.m_VTP_JOG_UZEM = new List<VtpJogUzem>();
             this.m_OH_VEZETO = new List<OhVezetoDolgozo>();
             this.m_OH_VEZETO_DOLGOZO = new List<OhVezetoDolgozo>();
-            this.m_ZENDERO_USER_USER_GROUP = new List<ZenderoUserUserGroup>();
-            this.m_V_OTOS_BONTAS_JOG = new List<ZenderoUser>();
+            this.m_VTP_USER_USER_GROUP = new List<VtpUserUserGroup>();
+            this.m_V_OTOS_BONTAS_JOG = new List<VtpUser>();
             this.m_password = String.Empty;
             this.m_username = String.Empty;
             this.m_generated = false;
@@ -114,17 +114,17 @@ namespace NorvoLix.DAL.Entities
             this.m_flag_project_manager = 0;
             //Hardveres nyilatkozat
             this.m_HW_DOCUMENTS = new List<HwDocuments>();
-            this.m_MANAGER_LIST = new List<ZenderoManagerAssistant>();
-            this.m_ASSISTANT_LIST = new List<ZenderoManagerAssistant>();
-            this.m_PROJECT_MANAGER_LIST = new List<ZenderoManagerAssistant>();
-            this.m_PROJECT_MANAGER_EMPLOYEES_LIST = new List<ZenderoManagerAssistant>();
+            this.m_MANAGER_LIST = new List<VtpManagerAssistant>();
+            this.m_ASSISTANT_LIST = new List<VtpManagerAssistant>();
+            this.m_PROJECT_MANAGER_LIST = new List<VtpManagerAssistant>();
+            this.m_PROJECT_MANAGER_EMPLOYEES_LIST = new List<VtpManagerAssistant>();
         }
 
         /// <param name="user_id">User AZONOSITO</param>
         /// <summary>
         /// Tulajdonságokat <b>constructor</b>-ban kapja a user
         /// </summary>
-        public ZenderoUser(int user_id)
+        public VtpUser(int user_id)
             : this()
         {
             this.m_user_id = user_id;
@@ -337,7 +337,7 @@ namespace NorvoLix.DAL.Entities
         }
 
         /// <value name="UserGroupId">A user csoporthoz</value>
-        public virtual ZenderoUserGroup ZenderoUserGroup
+        public virtual VtpUserGroup VtpUserGroup
         {
             get
             {
@@ -350,15 +350,15 @@ namespace NorvoLix.DAL.Entities
         }
 
         /// <value name="ProfileId">a profilhoz</value>
-        public virtual ZenderoProfile ZenderoProfile
+        public virtual VtpProfile VtpProfile
         {
             get
             {
-                return m_zendero_profile;
+                return m_vtp_profile;
             }
             set
             {
-                m_zendero_profile = value;
+                m_vtp_profile = value;
             }
         }
 
@@ -375,46 +375,46 @@ namespace NorvoLix.DAL.Entities
             }
         }
 
-        /// <value name="ZenderoPasswordHistorys">a port. jelszó történetére</value>
-        public virtual ISet<ZenderoPasswordHistory> ZenderoPasswordHistorys
+        /// <value name="VtpPasswordHistorys">a port. jelszó történetére</value>
+        public virtual ISet<VtpPasswordHistory> VtpPasswordHistorys
         {
             get
             {
-                return this.m_ZENDERO_PASSWORD_HISTORY;
+                return this.m_VTP_PASSWORD_HISTORY;
             }
             set
             {
-                this.m_ZENDERO_PASSWORD_HISTORY = value;
+                this.m_VTP_PASSWORD_HISTORY = value;
             }
         }
 
-        /// <value name="ZenderoJogEgysegList">Jogosult szervezeti egység kódok</value>
-        public virtual IList<ZenderoJogEgyseg> ZenderoJogEgysegList
+        /// <value name="VtpJogEgysegList">Jogosult szervezeti egység kódok</value>
+        public virtual IList<VtpJogEgyseg> VtpJogEgysegList
         {
-            get { return m_ZENDERO_JOG_EGYSEG; }
-            set { m_ZENDERO_JOG_EGYSEG = value; }
+            get { return m_VTP_JOG_EGYSEG; }
+            set { m_VTP_JOG_EGYSEG = value; }
         }
 
 
-        /// <value name="ZenderoJogMunkaszamList">Jogosult munkaszámok</value>
-        public virtual IList<ZenderoJogMunkaszam> ZenderoJogMunkaszamList
+        /// <value name="VtpJogMunkaszamList">Jogosult munkaszámok</value>
+        public virtual IList<VtpJogMunkaszam> VtpJogMunkaszamList
         {
-            get { return m_ZENDERO_JOG_MUNKASZAM; }
-            set { m_ZENDERO_JOG_MUNKASZAM = value; }
+            get { return m_VTP_JOG_MUNKASZAM; }
+            set { m_VTP_JOG_MUNKASZAM = value; }
         }
 
-        /// <value name="ZenderoJogUtkList">Jogosult munkavégzési helyek</value>
-        public virtual IList<ZenderoJogUtk> ZenderoJogUtkList
+        /// <value name="VtpJogUtkList">Jogosult munkavégzési helyek</value>
+        public virtual IList<VtpJogUtk> VtpJogUtkList
         {
-            get { return m_ZENDERO_JOG_UTK; }
-            set { m_ZENDERO_JOG_UTK = value; }
+            get { return m_VTP_JOG_UTK; }
+            set { m_VTP_JOG_UTK = value; }
         }
 
-        /// <value name="ZenderoJogUzemList">Jogosult üzemek</value>
-        public virtual IList<ZenderoJogUzem> ZenderoJogUzemList
+        /// <value name="VtpJogUzemList">Jogosult üzemek</value>
+        public virtual IList<VtpJogUzem> VtpJogUzemList
         {
-            get { return m_ZENDERO_JOG_UZEM; }
-            set { m_ZENDERO_JOG_UZEM = value; }
+            get { return m_VTP_JOG_UZEM; }
+            set { m_VTP_JOG_UZEM = value; }
         }
 
         /// <value name="OpusBeosztottList">Fennhatósága alá tartozó személyek</value>
@@ -424,11 +424,11 @@ namespace NorvoLix.DAL.Entities
             set { m_OH_VEZETO_DOLGOZO = value; }
         }
 
-        /// <value name="ZenderoUserUserGroupList">userhez felvitt csoportok</value>
-        public virtual IList<ZenderoUserUserGroup> ZenderoUserUserGroupList
+        /// <value name="VtpUserUserGroupList">userhez felvitt csoportok</value>
+        public virtual IList<VtpUserUserGroup> VtpUserUserGroupList
         {
-            get { return m_ZENDERO_USER_USER_GROUP; }
-            set { m_ZENDERO_USER_USER_GROUP = value; }
+            get { return m_VTP_USER_USER_GROUP; }
+            set { m_VTP_USER_USER_GROUP = value; }
         }
 
         /// <value name="OpusVezetoList">Vezetők</value>
@@ -446,35 +446,35 @@ namespace NorvoLix.DAL.Entities
         }
 
         /// <value name="ManagerList">projektfelelős specifikus</value>
-        public virtual IList<ZenderoManagerAssistant> ManagerList
+        public virtual IList<VtpManagerAssistant> ManagerList
         {
             get { return m_MANAGER_LIST; }
             set { m_MANAGER_LIST = value; }
         }
 
         /// <value name="AssistantList">helyettesítés szervezése specifikus</value>
-        public virtual IList<ZenderoManagerAssistant> AssistantList
+        public virtual IList<VtpManagerAssistant> AssistantList
         {
             get { return m_ASSISTANT_LIST; }
             set { m_ASSISTANT_LIST = value; }
         }
 
         /// <value name="ProjectManagerList">projektfelelős specifikus<br />a projektfelelősök listája</value>
-        public virtual IList<ZenderoManagerAssistant> ProjectManagerList
+        public virtual IList<VtpManagerAssistant> ProjectManagerList
         {
             get { return m_PROJECT_MANAGER_LIST; }
             set { m_PROJECT_MANAGER_LIST = value; }
         }
 
         /// <value name="ProjectManagerEmployeesList">projektfelelős specifikus<br />a projektfelelős helyettesítettjeinek listája</value>
-        public virtual IList<ZenderoManagerAssistant> ProjectManagerEmployeesList
+        public virtual IList<VtpManagerAssistant> ProjectManagerEmployeesList
         {
             get { return m_PROJECT_MANAGER_EMPLOYEES_LIST; }
             set { m_PROJECT_MANAGER_EMPLOYEES_LIST = value; }
         }
 
-        /// <value name="ZenderoUserOtosBontasList">ZenderoUser</value>
-        public virtual IList<ZenderoUser> ZenderoUserOtosBontasList
+        /// <value name="VtpUserOtosBontasList">VtpUser</value>
+        public virtual IList<VtpUser> VtpUserOtosBontasList
         {
             get { return m_V_OTOS_BONTAS_JOG; }
             set { m_V_OTOS_BONTAS_JOG = value; }
@@ -495,8 +495,8 @@ namespace NorvoLix.DAL.Entities
             {
                 return false;
             }
-            ZenderoUser cmpZenderoUser = (ZenderoUser)obj;
-            return (cmpZenderoUser != null) && (this.m_user_id == cmpZenderoUser.UserId);
+            VtpUser cmpVtpUser = (VtpUser)obj;
+            return (cmpVtpUser != null) && (this.m_user_id == cmpVtpUser.UserId);
         }
 
         /// <summary>
@@ -509,7 +509,7 @@ namespace NorvoLix.DAL.Entities
             return hash ^ this.m_user_id;
         }
 
-        private static readonly string formatString = "ZENDERO_USER - Id: {0,3}| Name: {1,-16}| Generated: {2,5}";
+        private static readonly string formatString = "VTP_USER - Id: {0,3}| Name: {1,-16}| Generated: {2,5}";
         private static readonly int hash = 1780073221;
         /// <summary>
         /// Objektum informacioit ad vissza

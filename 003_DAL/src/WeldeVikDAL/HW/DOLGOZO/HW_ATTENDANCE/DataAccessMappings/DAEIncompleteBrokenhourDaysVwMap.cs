@@ -1,7 +1,7 @@
 using FluentNHibernate.Mapping;
-using ZENDERO.DAL.DataAccessEntities.HwAttendance;
+using VTP.DAL.DataAccessEntities.HwAttendance;
 
-namespace ZENDERO.DAL.DataAccessMappings.HwAttendance
+namespace VTP.DAL.DataAccessMappings.HwAttendance
 {
     public class DAEIncompleteBrokenhourDaysVwMap : ClassMap<DAEIncompleteBrokenhourDaysVw>
     {

@@ -1,4 +1,4 @@
-namespace ZENDERO.DAL.DataAccessEntities.WpPlan
+namespace VTP.DAL.DataAccessEntities.WpPlan
 {
     public class DAEWpPlanListSummaryColumn
     {

@@ -2,17 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NHibernate;
-using NorvoLix.DAL.Entities;
-using NorvoLix.Common.Extensions;
-using NorvoLix.Enums;
-using NorvoLix.BLL.Exceptions;
+using VTPortal.DAL.Entities;
+using VTPortal.Common.Extensions;
+using VTPortal.Enums;
+using VTPortal.BLL.Exceptions;
 using System.Data;
-using NorvoLix.DAL.DAO;
-using NorvoLix.BLL.Entities.Parameters;
+using VTPortal.DAL.DAO;
+using VTPortal.BLL.Entities.Parameters;
 using ZalreFen.RulesLawController;
-using NorvoLix.BLL.Management;
+using VTPortal.BLL.Management;
 
-namespace NorvoLix.BLL.Entities.Zalrefen.Attendance
+namespace VTPortal.BLL.Entities.Zalrefen.Attendance
 {
     /// <summary>
     /// Represents ZalreFen attendance data.
@@ -442,12 +442,12 @@ namespace NorvoLix.BLL.Entities.Zalrefen.Attendance
         /// <summary>
         /// Contains the generation parameters object.
         /// </summary>
-        private NorvoLix.BLL.Entities.Zalrefen.PlanGeneration.Parameters m_param = null;
+        private VTPortal.BLL.Entities.Zalrefen.PlanGeneration.Parameters m_param = null;
 
         /// <summary>
         /// Contains the shift detection object.
         /// </summary>
-        private NorvoLix.BLL.Entities.Zalrefen.ShiftDetection.ShiftDetection m_shiftDetection = null;
+        private VTPortal.BLL.Entities.Zalrefen.ShiftDetection.ShiftDetection m_shiftDetection = null;
         
 
         /// <summary>
@@ -473,7 +473,7 @@ namespace NorvoLix.BLL.Entities.Zalrefen.Attendance
         /// <summary>
         /// Contains the shift allowance detection list.
         /// </summary>
-        private IList<NorvoLix.BLL.Entities.Zalrefen.ShiftDetection.ShiftAllowanceDetection> m_shiftAllowanceDetection = null;
+        private IList<VTPortal.BLL.Entities.Zalrefen.ShiftDetection.ShiftAllowanceDetection> m_shiftAllowanceDetection = null;
 
         /// <summary>
         /// Contains the IASvasarnap24 entitlement list.
@@ -498,7 +498,7 @@ namespace NorvoLix.BLL.Entities.Zalrefen.Attendance
         /// <summary>
         /// Contains the losttime object.
         /// </summary>
-        private NorvoLix.BLL.Entities.Zalrefen.LostTime.LostTime m_lostTime = null;
+        private VTPortal.BLL.Entities.Zalrefen.LostTime.LostTime m_lostTime = null;
 
         /// <summary>
         /// Contains whether to make negyes bontas transfers visible
@@ -543,7 +543,7 @@ namespace NorvoLix.BLL.Entities.Zalrefen.Attendance
         /// <summary>
         /// Offical PortalManager, do not use generic.HasMainRole. Use detailed function from ActualUserRoleDetails
         /// </summary>
-        private NorvoLix.BLL.Management.PortalManager m_portalManager = null;
+        private VTPortal.BLL.Management.PortalManager m_portalManager = null;
 
         /// <summary>
         /// Contains the allowance periods.
@@ -744,13 +744,13 @@ namespace NorvoLix.BLL.Entities.Zalrefen.Attendance
         /// <summary>
         /// Offical PortalManager, do not use generic.HasMainRole. Use detailed function from ActualUserRoleDetails
         /// </summary>
-        public NorvoLix.BLL.Management.PortalManager PortalMGR
+        public VTPortal.BLL.Management.PortalManager PortalMGR
         {
             get
             {
                 if (m_portalManager == null)
                 {
-                    m_portalManager = new NorvoLix.BLL.Management.PortalManager();
+                    m_portalManager = new VTPortal.BLL.Management.PortalManager();
                 }
 
                 return m_portalManager;
@@ -843,7 +843,7 @@ namespace NorvoLix.BLL.Entities.Zalrefen.Attendance
         /// <param name="minimumOvertimeHours">Minimum overtime hours to make overtime.</param>
         /// <param name="isMultiLineEnabledByMovement">Marks whether multiple lines are enabled by movement.</param>
         /// <param name="downTimeParameter">Contains the down time parameter.</param>
-        public AttendanceExtended(User usr, string loggedUserID, bool isOverAllAdmin, ISession session, VTPCultureInfo culture, OpusNaptar opusNaptar, OpusMunkarend opusMunkarend, OpusFolyJar opusFolyJar, HwAttendance hwAttendance, HwEntryMovement hwEntryMovement, HwHoliday hwHoliday, OpusJogviszonyber opusJogviszonyber, OpusBerHianyzas opusBerHianyzas, VtpUserGroup userGroup, bool isOvertimeCalculated, bool isTervezettVisible, bool isBeosztasUsing, bool isOnlyAdminMakeCorrection, bool isUserGroupHistory, bool isDayTypeModify, int dayFrom, TimeDisplayEnum timeDisplay, StandbyTypeEnum standbyType, bool cloning, bool planGenrated, DateTime opusTarghyoFirstDay, int defaultWorkTimeBreak, bool planModify, AttendanceAbsenceRecordTypeEnum absenceRecordType, string holidayEntitlement, string incompleteEntryMovementEntitlement, bool absenceOnWeekendEnabled, bool constellationConnectionEnabled, IDictionary<string, AbsenceParameters> absenceParameters, string costCenter, string unit, string utk, string plant, bool isCostCenterEditable, IList<PlanValue> planValueList, IDictionary<string, AbsenceParameters> overtimeParameters, IDictionary<string, AbsenceParameters> standbyTypeList, IDictionary<string, AbsenceParameters> dutyTypeList, IDictionary<string, AbsenceParameters> absenceTypeList, IDictionary<string, AbsenceParameters> allowanceParameters, AbsenceParameters compensateParam, bool baseHourPartitionEnabled, bool costCenterPartiotionEnabled, bool sharedEnabled, string entCalc, string entApp, string entRefuse, string delegationDisplay, AttendanceDetailsTypeEnum attendanceDetailsType, NorvoLix.BLL.Entities.Zalrefen.PlanGeneration.Parameters param, NorvoLix.BLL.Entities.Zalrefen.ShiftDetection.ShiftDetection shiftDetection, IDictionary<DateTime, HwAttendance> attendanceList, IDictionary<string, string> absenceEntryMovementList, IDictionary<int, IList<OpusElofeldExt>> elofeldExtList, TemplateRule templateRule, int shiftAllowanceLimit, IList<NorvoLix.BLL.Entities.Zalrefen.ShiftDetection.ShiftAllowanceDetection> shiftAllowanceDetection, IList<AbsenceParameters> overtimeByDayTypeList, IList<string> allowanceHetvegiTypeList, IList<string> sundayAllowance24TypeList, IList<string> FIPFSF_168POTLEK24List, IList<string> overtimeMegszListNMUafterMU, string masterTimeEnt, string baseDiffEnt, string nextDayType, NorvoLix.BLL.Entities.Zalrefen.LostTime.LostTime lostTime, double minimumOvertimeHours, bool isMultiLineEnabledByMovement, CPDownTimeParameter downTimeParameter)
+        public AttendanceExtended(User usr, string loggedUserID, bool isOverAllAdmin, ISession session, VTPCultureInfo culture, OpusNaptar opusNaptar, OpusMunkarend opusMunkarend, OpusFolyJar opusFolyJar, HwAttendance hwAttendance, HwEntryMovement hwEntryMovement, HwHoliday hwHoliday, OpusJogviszonyber opusJogviszonyber, OpusBerHianyzas opusBerHianyzas, VtpUserGroup userGroup, bool isOvertimeCalculated, bool isTervezettVisible, bool isBeosztasUsing, bool isOnlyAdminMakeCorrection, bool isUserGroupHistory, bool isDayTypeModify, int dayFrom, TimeDisplayEnum timeDisplay, StandbyTypeEnum standbyType, bool cloning, bool planGenrated, DateTime opusTarghyoFirstDay, int defaultWorkTimeBreak, bool planModify, AttendanceAbsenceRecordTypeEnum absenceRecordType, string holidayEntitlement, string incompleteEntryMovementEntitlement, bool absenceOnWeekendEnabled, bool constellationConnectionEnabled, IDictionary<string, AbsenceParameters> absenceParameters, string costCenter, string unit, string utk, string plant, bool isCostCenterEditable, IList<PlanValue> planValueList, IDictionary<string, AbsenceParameters> overtimeParameters, IDictionary<string, AbsenceParameters> standbyTypeList, IDictionary<string, AbsenceParameters> dutyTypeList, IDictionary<string, AbsenceParameters> absenceTypeList, IDictionary<string, AbsenceParameters> allowanceParameters, AbsenceParameters compensateParam, bool baseHourPartitionEnabled, bool costCenterPartiotionEnabled, bool sharedEnabled, string entCalc, string entApp, string entRefuse, string delegationDisplay, AttendanceDetailsTypeEnum attendanceDetailsType, VTPortal.BLL.Entities.Zalrefen.PlanGeneration.Parameters param, VTPortal.BLL.Entities.Zalrefen.ShiftDetection.ShiftDetection shiftDetection, IDictionary<DateTime, HwAttendance> attendanceList, IDictionary<string, string> absenceEntryMovementList, IDictionary<int, IList<OpusElofeldExt>> elofeldExtList, TemplateRule templateRule, int shiftAllowanceLimit, IList<VTPortal.BLL.Entities.Zalrefen.ShiftDetection.ShiftAllowanceDetection> shiftAllowanceDetection, IList<AbsenceParameters> overtimeByDayTypeList, IList<string> allowanceHetvegiTypeList, IList<string> sundayAllowance24TypeList, IList<string> FIPFSF_168POTLEK24List, IList<string> overtimeMegszListNMUafterMU, string masterTimeEnt, string baseDiffEnt, string nextDayType, VTPortal.BLL.Entities.Zalrefen.LostTime.LostTime lostTime, double minimumOvertimeHours, bool isMultiLineEnabledByMovement, CPDownTimeParameter downTimeParameter)
         {
             _downTimeParameter = downTimeParameter;
             m_minimumOvertimeHours = minimumOvertimeHours;
@@ -922,7 +922,7 @@ namespace NorvoLix.BLL.Entities.Zalrefen.Attendance
 
             m_isSumMkSzun = new PortalManager().GetSumMkSzunFromKodoloJ();
 
-            m_negyesBontasTransferVisible = ParameterManager.I.GetParameterActualValueByParameterName<string>(NorvoLix.Enums.ParameterEnum.NEGYESBONTASAT);
+            m_negyesBontasTransferVisible = ParameterManager.I.GetParameterActualValueByParameterName<string>(VTPortal.Enums.ParameterEnum.NEGYESBONTASAT);
 
             if (opusJogviszonyber == null)
             {
