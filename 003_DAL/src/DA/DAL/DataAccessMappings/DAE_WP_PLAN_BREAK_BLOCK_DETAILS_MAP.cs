@@ -12,7 +12,7 @@ namespace VTP.DAL.DataAccessMappings
 
             Id(x => x.Id).Column("ID").GeneratedBy.Identity();
             Map(x => x.HeadId).Column("HEAD_ID").Not.Nullable();
-            Map(x => x.Order).Column("[ORDER]").Not.Nullable();
+            Map(x => x.Order).Column("`ORDER`").Not.Nullable();
             Map(x => x.BreakType).Column("BREAK_TYPE").Not.Nullable();
             Map(x => x.BreakPaymentType).Column("BREAK_PAYMENT_TYPE").Not.Nullable();
             Map(x => x.BreakFrom).Column("BREAK_FROM").Not.Nullable();

@@ -17,7 +17,7 @@ namespace VTP.DAL.Entities.Mappings.Views
             CompositeId()
                 .KeyProperty(x => x.ID, "ID");
 
-            Map(x => x.ID).Column("ID").Not.Nullable();
+            Map(x => x.ID).Column("ID").Not.Insert().Not.Update().Not.Nullable();
             Map(x => x.AzonK).Column("AZON_K").Not.Nullable();
             Map(x => x.BerAzon).Column("BER_AZON").Not.Nullable();
             Map(x => x.PlanId).Column("PLAN_ID").Not.Nullable();

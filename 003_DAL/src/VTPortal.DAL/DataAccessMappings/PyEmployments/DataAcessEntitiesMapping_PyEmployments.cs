@@ -77,7 +77,7 @@ namespace VTP.DAL.DataAccessMappings.PyEmployments
       Map(x => x.TorzsKezd).Column("TORZS_KEZD").Not.Nullable().Length(1);
       Map(x => x.JuKezd).Column("JU_KEZD").Not.Nullable().Length(1);
       Map(x => x.JbKezd).Column("JB_KEZD").Not.Nullable().Length(1);
-      Map(x => x.Kartyaszam).Column("KARTYASZAM").Not.Nullable().Precision(10);
+      Map(x => x.Kartyaszam).Column("KARTYASZAM").Not.Nullable().Length(10);
     }
   }
 }

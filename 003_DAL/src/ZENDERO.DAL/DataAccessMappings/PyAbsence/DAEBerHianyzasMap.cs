@@ -13,9 +13,9 @@ namespace VTP.DAL.DataAccessMappings.PyAbsence
                 .KeyProperty(x => x.BerAzon, "BER_AZON")
                 .KeyProperty(x => x.Sorszam, "SORSZAM")
                 .KeyProperty(x => x.AzonK, "AZON_K");
-            Map(x => x.BerAzon).Column("BER_AZON").Not.Nullable().Precision(19);
-            Map(x => x.Sorszam).Column("SORSZAM").Not.Nullable().Precision(19);
-            Map(x => x.AzonK).Column("AZON_K").Not.Nullable().Precision(19);
+            Map(x => x.BerAzon).Column("BER_AZON").Not.Insert().Not.Update().Not.Nullable().Precision(19);
+            Map(x => x.Sorszam).Column("SORSZAM").Not.Insert().Not.Update().Not.Nullable().Precision(19);
+            Map(x => x.AzonK).Column("AZON_K").Not.Insert().Not.Update().Not.Nullable().Precision(19);
             Map(x => x.HiOka).Column("HI_OKA").Length(40);
             Map(x => x.HKezd).Column("H_KEZD").Length(8);
             Map(x => x.HVege).Column("H_VEGE").Length(8);

@@ -13,8 +13,8 @@ namespace VTP.DAL.DataAccessMappings.PyDictionaries
             CompositeId()
                 .KeyProperty(x => x.AdatCsoport, "ADAT_CSOPORT")
                 .KeyProperty(x => x.AdatKod, "ADAT_KOD");
-            Map(x => x.AdatCsoport).Column("ADAT_CSOPORT").Not.Nullable().Precision(19);
-            Map(x => x.AdatKod).Column("ADAT_KOD").Not.Nullable().Precision(19);
+            Map(x => x.AdatCsoport).Column("ADAT_CSOPORT").Not.Insert().Not.Update().Not.Nullable().Precision(19);
+            Map(x => x.AdatKod).Column("ADAT_KOD").Not.Insert().Not.Update().Not.Nullable().Precision(19);
             Map(x => x.Nev).Column("NEV").Not.Nullable().Length(250);
             Map(x => x.ErvKezd).Column("ERV_KEZD").Length(8);
             Map(x => x.ErvVege).Column("ERV_VEGE").Length(8);

@@ -1,0 +1,44 @@
+using System.Collections.ObjectModel;
+
+namespace VTPortal.BLL
+{
+    /// <summary>
+    /// List of BLL entities that tells its owner of each Add and Remove. While suspended (when the
+    /// owner fills it from its DAL entity) it tells nothing.
+    /// </summary>
+    public class VtpList<T> : Collection<T>
+    {
+        private readonly IAddRemoveListener<T> m_owner;
+        private bool m_suspended;
+
+        public VtpList(IAddRemoveListener<T> owner)
+        {
+            m_owner = owner;
+        }
+
+        public void Suspend()
+        {
+            m_suspended = true;
+        }
+
+        public void Resume()
+        {
+            m_suspended = false;
+        }
+
+        protected override void InsertItem(int index, T item)
+        {
+            base.InsertItem(index, item);
+            if (!m_suspended)
+                m_owner.Add(item);
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            T item = this[index];
+            base.RemoveItem(index);
+            if (!m_suspended)
+                m_owner.Remove(item);
+        }
+    }
+}

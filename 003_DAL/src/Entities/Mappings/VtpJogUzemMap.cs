@@ -1,0 +1,19 @@
+using FluentNHibernate.Mapping;
+
+namespace VTPortal.DAL.Entities.Mappings
+{
+    public class VtpJogUzemMap : ClassMap<VtpJogUzem>
+    {
+        public VtpJogUzemMap()
+        {
+            Table("VTP_JOG_UZEM");
+            LazyLoad();
+            // Increment: the DAE map of this table keeps a plain (Assigned) integer key; new rows come with id 0.
+            Id(x => x.JogUzemId).GeneratedBy.Increment().UnsavedValue(0).Column("JOG_UZEM_ID");
+            References(x => x.OpusUzem).Column("UZEM_KOD");
+            References(x => x.VtpUser).Column("USER_ID");
+            Map(x => x.JogKezd).Column("JOG_KEZD").Length(8);
+            Map(x => x.JogVege).Column("JOG_VEGE").Length(8);
+        }
+    }
+}
