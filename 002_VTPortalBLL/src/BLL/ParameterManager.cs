@@ -9,11 +9,12 @@ using System.Web;
 using System.Web.UI.WebControls;
 using VTPortal.Enums;
 using VTPortal.BLL.Parameters;
+using VTPortal.Parameters;
 using NHibernate;
 using NHibernate.Criterion;
 using System.Web.SessionState;
 using VTPortal.BLL.Entities.Zalrefen;
-using Telerik.Web.UI;
+using PlanGeneration = VTPortal.BLL.Entities.Zalrefen.PlanGeneration;
 using System.Linq.Expressions;
 
 
@@ -647,8 +648,8 @@ namespace VTPortal.BLL.Management
             List<OpusKodoloJ> berPotlekidoTartamList = PortalRightsManager.GetOpusKodoloJBerPotlekidoTartamListByTemplatePlanID(session, planId)
                 .Cast<OpusKodoloJ>().ToList();
 
-            List<es<int, string, string, string, string, string>> lista = berPotlekidoTartamList.Select(x =>
-            new es<int, string, string, string, string, string>(x.Sorszam, x.JogcimKod, x.Csoport3, x.Szoveg, x.Kezd, x.Vege)
+            List<Tuple<int, string, string, string, string, string>> lista = berPotlekidoTartamList.Select(x =>
+            new Tuple<int, string, string, string, string, string>(x.Sorszam, x.JogcimKod, x.Csoport3, x.Szoveg, x.Kezd, x.Vege)
                 ).ToList();
 
             var retVal = new List<BerPotlekIdoTartamDto>();

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.ObjectModel;
 
 namespace VTPortal.BLL
@@ -24,6 +25,21 @@ namespace VTPortal.BLL
         public void Resume()
         {
             m_suspended = false;
+        }
+
+        /// <summary>
+        /// The first item that matches, else default(T) (as List&lt;T&gt;.Find).
+        /// </summary>
+        public T Find(Predicate<T> match)
+        {
+            if (match == null)
+                throw new ArgumentNullException("match");
+            foreach (T item in Items)
+            {
+                if (match(item))
+                    return item;
+            }
+            return default(T);
         }
 
         protected override void InsertItem(int index, T item)

@@ -44,7 +44,7 @@ namespace VTPortal.BLL.Entities
         // Date
         public virtual string Date
         {
-            get { return VTPortal.BLL.Helper.DateTimeToStringDisplay(VTPortal.BLL.Helper.StringToDateTime(m_vtpLog.Date)); }
+            get { return Helper.DateTimeToStringDisplay(Helper.StringToDateTime(m_vtpLog.Date)); }
             set { m_vtpLog.Date = value; }
         }
 

@@ -1,7 +1,6 @@
 using System.Resources;
 using System.Web;
 using VTPortal.BLL.Exceptions;
-using Telerik.Web.UI;
 using NHibernate;
 using VTPortal.DAL.Entities;
 using NHibernate.Criterion;

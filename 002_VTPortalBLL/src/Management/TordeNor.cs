@@ -11,7 +11,8 @@ namespace VTPortal.BLL.Management
     public class TordeNor : System.Web.UI.WebControls.GridView
     {
         public enum ExcelColumn { Date, Day, BasicDailyDist, SalaryFlag, ActionFlag, CampaignFlag,
-            HolidaysFlag, BasicDailyReturn, RevisedDailyReturn, RevisedDailyDist, BasicDailyHour, RevisedDailyHour};
+            HolidaysFlag, BasicDailyReturn, RevisedDailyReturn, RevisedDailyDist, BasicDailyHour, RevisedDailyHour,
+            EmployeeDate = Date, PlannedQuantityDistribution = BasicDailyDist, CamapignFlag = CampaignFlag };
 
         public Label Date(int index)
         {

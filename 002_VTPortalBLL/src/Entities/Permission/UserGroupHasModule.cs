@@ -1,7 +1,6 @@
 using System;
 using NHibernate;
 using VTPortal.DAL.Entities;
-using VTPortal.DAL.Exceptions;
 using VTPortal.BLL.Exceptions;
 using VTPortal.Enums;
 using VTPortal.DAL;

@@ -6,7 +6,6 @@ using VTPortal.Common.Extensions;
 using VTPortal.DAL;
 using VTPortal.DAL.Entities;
 using VTPortal.Common;
-using Telerik.Web.UI;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using System.Data.OracleClient;

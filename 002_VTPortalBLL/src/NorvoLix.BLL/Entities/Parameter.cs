@@ -1135,7 +1135,7 @@ namespace VTPortal.BLL.Entities
             {
                 int id = ParameterManager.GetParameterIdByName(m_session, m_culture, "CachingDate");
 
-                ParameterRootValue rootValue = ParameterManager.I.GetParameterValueByParameterId(id);
+                ParameterValue rootValue = ParameterManager.I.GetParameterValueByParameterId(id);
 
                 DateTime d = Helper.StringToDateTime(rootValue.Value);
 

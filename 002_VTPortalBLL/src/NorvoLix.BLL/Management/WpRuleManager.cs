@@ -11,6 +11,7 @@ using VTPortal.DAL.Entities;
 using VTPortal.Enums;
 using VTPortal.BLL.Entities.Zalrefen.Closing;
 using System.Linq;
+using Rule = VTPortal.BLL.Entities.Zalrefen.Rule;
 
 namespace VTPortal.BLL.Management
 {

@@ -22,7 +22,7 @@ namespace VTPortal.BLL.Entities
                 try
                 {
                     string[] periods = m_VtpParameterValues.Value.Split(new char[] { '-' });
-                    return Helper.Helper.StringToDateTime(periods[0]);
+                    return Helper.StringToDateTime(periods[0]);
                 }
                 catch
                 {
@@ -38,7 +38,7 @@ namespace VTPortal.BLL.Entities
                 try
                 {
                     string[] periods = m_VtpParameterValues.Value.Split(new char[] { '-' });
-                    return Helper.Helper.StringToDateTime(periods[1]);
+                    return Helper.StringToDateTime(periods[1]);
                 }
                 catch
                 {

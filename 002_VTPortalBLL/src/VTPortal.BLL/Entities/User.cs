@@ -10,7 +10,6 @@ using VTPortal.DAL.DAO;
 using System.Collections;
 using VTPortal.Common.Extensions;
 using VTPortal.BLL.Parameters;
-using Telerik.Web.UI;
 
 namespace VTPortal.BLL.Entities
 {

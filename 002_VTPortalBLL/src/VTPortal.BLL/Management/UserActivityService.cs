@@ -5,6 +5,7 @@ using System.Web;
 using VTPortal.BLL.Entities;
 using VTPortal.DAL.DAO;
 using VTPortal.DAL.Entities;
+using VTPortal.Enums;
 
 namespace VTPortal.BLL.Management
 {

@@ -9,7 +9,6 @@ using VTPortal.Enums;
 using System.Web.UI.WebControls;
 using VTPortal.BLL.Entities;
 using NHibernate;
-using Telerik.Web.UI;
 using System.Web.UI;
 
 namespace VTPortal.BLL.Rights

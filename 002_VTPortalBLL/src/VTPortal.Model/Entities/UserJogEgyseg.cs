@@ -150,7 +150,7 @@ namespace VTPortal.BLL.Entities
         /// </summary>
         public string DisplayJogKezd
         {
-            get { return Helper.Helper.DateToStringDisplay(Helper.Helper.StringToDate(m_hasEgyseg.JogKezd)); }
+            get { return Helper.DateToStringDisplay(Helper.StringToDate(m_hasEgyseg.JogKezd)); }
         }
 
         /// <summary>
@@ -158,7 +158,7 @@ namespace VTPortal.BLL.Entities
         /// </summary>
         public string DisplayJogVege
         {
-            get { return Helper.Helper.DateToStringDisplay(Helper.Helper.StringToDate(m_hasEgyseg.JogVege)); }
+            get { return Helper.DateToStringDisplay(Helper.StringToDate(m_hasEgyseg.JogVege)); }
         }
     }
 }

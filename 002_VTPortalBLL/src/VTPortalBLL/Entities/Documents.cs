@@ -1,6 +1,5 @@
 using System;
 using VTPortal.DAL.Entities;
-using VTPortal.DAL.Exceptions;
 using VTPortal.BLL.Exceptions;
 using VTPortal.DAL.DAO;
 using Resources;

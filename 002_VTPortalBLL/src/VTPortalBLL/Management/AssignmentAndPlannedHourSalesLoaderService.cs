@@ -10,6 +10,7 @@ using System.Web.UI.WebControls;
 using VTPortal.BLL.Entities;
 using VTPortal.BLL.Entities.Zalrefen;
 using VTPortal.BLL.Entities.Zalrefen.PlanGeneration;
+using PlanGeneration = VTPortal.BLL.Entities.Zalrefen.PlanGeneration;
 using VTPortal.BLL.Export;
 using VTPortal.Enums;
 using DocumentFormat.OpenXml.Packaging;

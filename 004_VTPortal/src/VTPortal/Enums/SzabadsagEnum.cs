@@ -4,6 +4,9 @@ namespace VTPortal.Enums
     {
         SZABADSAG_TERVEZETT = 0,
         SZABADSAG_KIIRT = 1,
-        SZABADSAG_MINDKETTO = 2
+        SZABADSAG_MINDKETTO = 2,
+        MindIgen = 3,
+        NemMindIgen = 4,
+        Nincs = 5,
     }
 }

@@ -4,5 +4,7 @@ namespace VTPortal.Enums
     {
         CARRY = 0,
         ACCOUNTING = 1,
+        NincsReszletezes = 2,
+        VALID = 3,
     }
 }

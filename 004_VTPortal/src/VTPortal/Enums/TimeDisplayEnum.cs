@@ -4,6 +4,7 @@ namespace VTPortal.Enums
     {
         HHMMSS = 0,
         DIGIT2 = 1,
-        MATHEMATICS = 2
+        MATHEMATICS = 2,
+        OFF = 3,
     }
 }

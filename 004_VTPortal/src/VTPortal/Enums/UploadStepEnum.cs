@@ -4,6 +4,9 @@ namespace VTPortal.Enums
     {
         PER_WEEK,
         PER_TWO_WEEK,
-        PER_MONTH
+        PER_MONTH,
+        since_end_month = 3,
+        since_today = 4,
+        two_weeks = 5,
     }
 }

@@ -5,7 +5,7 @@ namespace VTPortal.Enums
         DONTCARE = -1,
         NO = 0,
         YES = 1,
-        Active = 2,
-        Passive = 3,
+        Active = NO,
+        Passive = YES,
     }
 }

@@ -5,7 +5,8 @@ namespace VTPortal.Enums
         DONTCARE = -1,
         NO,
         YES,
-        AutomaticGenerated = 2,
-        ManualGenerated = 3,
+        AutomaticGenerated = YES,
+        ManualGenerated = NO,
+        Generated = 4,
     }
 }

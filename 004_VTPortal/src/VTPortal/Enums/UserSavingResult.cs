@@ -4,6 +4,8 @@ namespace VTPortal.Enums
     {
         SAVED = 0,
         FORBIDDENPASSWORDREUSE = 1,
-        FAILED = 2
+        FAILED = 2,
+        RESULT_PASSWORDREUSING = 3,
+        RESULT_SUCCESS = 4,
     }
 }

@@ -3,6 +3,7 @@ namespace VTPortal.Enums
     public enum WorkingDayDefinitionEnum
     {
         DAY_CALENDAR = 1,
-        WITHOUT_BREAK_24 = 2
+        WITHOUT_BREAK_24 = 2,
+        Nachtschichtarbeit = 3,
     }
 }

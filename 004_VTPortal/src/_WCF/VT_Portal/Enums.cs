@@ -5,6 +5,7 @@ namespace VTPortal.Enums
         ATTENDANCE_PRINT_LANGUAGE_LOGGED = 0,
         ATTENDANCE_PRINT_LANGUAGE_HUNGARIAN = 1,
         ATTENDANCE_PRINT_LANGUAGE_ENGLISH = 2,
+        User = 3,
     }
 
     public enum AttendanceTypeFlag
@@ -17,6 +18,16 @@ namespace VTPortal.Enums
         OnlyAbsenceWithoutAllowance = 5,
         OnlyWork = 6,
         WorkAndAbsence = 7,
+        Absence = 8,
+        Attendance = 9,
+        Before = 10,
+        FullStack = 11,
+        HalfDayAbsence = 12,
+        LegalAbsence = 13,
+        Manual = 14,
+        NONE = 15,
+        Original = 16,
+        Work = 17,
     }
 
     public enum AuthenticationEnum
@@ -35,6 +46,13 @@ namespace VTPortal.Enums
         All = 4,
         Direct = 5,
         Hierarchical = 6,
+        ADMINISTRATION = 7,
+        Attendance = 8,
+        Both = 9,
+        DataSigner = 10,
+        Invoice = 11,
+        InvoiceShelter = 12,
+        USER = 13,
     }
 
     public enum AutomaticGenerationTypeEnum
@@ -42,6 +60,8 @@ namespace VTPortal.Enums
         NONE = 0,
         ALL = 1,
         UNIQUE = 2,
+        Calendar = 3,
+        UniqueGeneration = 4,
     }
 
     public enum BerStatusz
@@ -49,6 +69,12 @@ namespace VTPortal.Enums
         BER_STATUSZ_NINCS = -1,
         BER_STATUSZ_SZABADSAG = 0,
         BER_STATUSZ_NEM_SZABADSAG = 1,
+        MunkaidoKezdeteLevalasztva = 2,
+        MunkanapiNap = 3,
+        NaptarosNap = 4,
+        Approved = 5,
+        Declined = 6,
+        Undefined = 7,
     }
 
     public enum CollectiveAgreementExpiresMethodEnum
@@ -61,6 +87,7 @@ namespace VTPortal.Enums
     {
         DAILY = 1,
         MONTHLY = 2,
+        Nein = 3,
     }
     public enum CorrectionEnum
     {
@@ -87,8 +114,22 @@ namespace VTPortal.Enums
         SF = 3,
         PF = 4,
         FI = 5,
-        NON_WORKING_DAY = 6,
-        WORK = 7,
+        NON_WORKING_DAY = FI,
+        WORK = MU,
+        FIPF = 8,
+        Holiday = 9,
+        Munkanap = MU,
+        Munkaszuneti = FI,
+        Normal = 12,
+        NormalWorkingDay = MU,
+        Normál = 14,
+        Pihenonap = PI,
+        Pihenőnap = PI,
+        SZSZ = 17,
+        SZU = 18,
+        Set = 19,
+        Standard = 20,
+        Szunnap = 21,
     }
 
     public enum DelegationEnum
@@ -119,6 +160,10 @@ namespace VTPortal.Enums
         DIFFERENCE_CALCULATED = 1,
         DIFFERENCE_APPROVED = 2,
         DIFFERENCE_REFUSED = 3,
+        AllApproved = 4,
+        Approved = 5,
+        Calculated = 6,
+        Rejected = 7,
     }
 
     public enum DocumentsDownloadedStatusEnum
@@ -135,6 +180,8 @@ namespace VTPortal.Enums
         DOWNLOAD = 1,
         DELETE_USR = 2,
         DELETE_AUT = 3,
+        AutomatikusTörlés = 4,
+        Törlés = 5,
     }
 
     public enum DurationOfAbsenceEnum
@@ -147,6 +194,7 @@ namespace VTPortal.Enums
     {
         BE = 0,
         KI = 1,
+        IN = 2,
     }
 
     public enum EntryMovementDirectionEnum
@@ -154,6 +202,15 @@ namespace VTPortal.Enums
         IN = 48,
         OUT = 49,
         NONE = 50,
+        BE = IN,
+        Belepes = IN,
+        Enter = IN,
+        Entry = IN,
+        Exit = OUT,
+        In = IN,
+        KI = OUT,
+        Kilepes = OUT,
+        Out = OUT,
     }
     public enum ExportDataTypeEnum
     {
@@ -173,6 +230,10 @@ namespace VTPortal.Enums
         EXPORT_STOCK = 1,
         EXPORT_ABACUS = 2,
         EXPORT_ABACUS_DB = 3,
+        Abacus = 4,
+        AbacusAlter = 5,
+        Szamfejtes = 6,
+        Tarsadalombiztositas = 7,
     }
 
     public enum FillEnum
@@ -204,6 +265,9 @@ namespace VTPortal.Enums
         NONE = 0,
         LOCALIZE = 1,
         LOCALIZE_SUMMARY = 2,
+        AbsenceType = 3,
+        Normal = 4,
+        Summary = 5,
     }
 
     public enum GroupRoleEnum
@@ -213,13 +277,22 @@ namespace VTPortal.Enums
         BOUND_ALWAYS_EDIT = 2,
         LEADER = 3,
         READONLY = 4,
+        GroupBondAlwaysEdit = 5,
+        GroupBound = 6,
+        GroupBoundAlwaysEdit = 7,
+        GroupLeader = 8,
+        GroupUnBound = 9,
+        Leader = 10,
     }
 
     public enum HolidayBlockFilterEnum
     {
         FILTER_OFF = 0,
         FILTER_ISSUE = 1,
-        FILTER_REVOKE = 2
+        FILTER_REVOKE = 2,
+        Ervenyesek = 3,
+        Mind = 4,
+        Visszavontak = 5,
     }
 
     public enum HolidayCorrectionEnum
@@ -227,6 +300,10 @@ namespace VTPortal.Enums
         HOLIDAY_CORRECTION_NONE = 0,
         HOLIDAY_CORRECTION_OPUS_MONTH = 1,
         HOLIDAY_CORRECTION_OPUS_YEAR = 2,
+        Disabled = 3,
+        NO_CORRECTION = 4,
+        ThisMonth = 5,
+        ThisYear = 6,
     }
 
     public enum ImportResultEnum
@@ -237,6 +314,47 @@ namespace VTPortal.Enums
         DATABASE_ERROR = 3,
         PROCESSED_WITH_ERRORS = 4,
         PROCESSED_SUCCESSFULLY = 5,
+        ALREADY_IMPORTED = 6,
+        AlreadyImported = 7,
+        CRITICAL_ERROR = 8,
+        CompleteErrors = 9,
+        DATABASE_FAILURE = 10,
+        DatabaseError = 11,
+        ERROR = 12,
+        ErrorDuringProcess = 13,
+        FILE_ERROR = 14,
+        Failure = 15,
+        FileAlreadyExists = 16,
+        FileAlreadyImported = 17,
+        FileNotFound = 18,
+        FileOpenFailure = 19,
+        HasBeenImported = 20,
+        IMPORT_ERROR = 21,
+        IMPORT_SUCCESS = 22,
+        IMPORT_WARNING_ALREADY_READ = 23,
+        IMPORT_WARNING_ERRORS = 24,
+        Imported = 25,
+        LogFail = 26,
+        LogFailed = 27,
+        LogFileError = 28,
+        NOT_IMPORTED = 29,
+        NotOpened = 30,
+        OK = 31,
+        OK_WITH_ERROR = 32,
+        OPEN_ERROR = 33,
+        OpenError = 34,
+        OpenFailed = 35,
+        Partial = 36,
+        PartialImport = 37,
+        PartialSuccess = 38,
+        PartlyImported = 39,
+        SAVE_ERROR = 40,
+        Success = 41,
+        TotalImport = 42,
+        UNKNOWN = 43,
+        UNKNOWN_ERROR = 44,
+        UnexpectedError = 45,
+        WARNING = 46,
     }
     public enum JogTipus
     {
@@ -249,6 +367,7 @@ namespace VTPortal.Enums
     {
         Attendance = 0,
         AttendanceCorrectionList = 1,
+        Correction = 2,
     }
     public enum LotteryCandidateStatus
     {
@@ -300,7 +419,33 @@ namespace VTPortal.Enums
 
         ERROR_HOLIDAY_PASS_WAS_ISSUED = 35,
         MAILTYPE_EMPLOYEE_HOLIDAY_VETO = 36,
-        MAILTYPE_EMPLOYEE_HOLIDAY_VETO_DELETE = 37
+        MAILTYPE_EMPLOYEE_HOLIDAY_VETO_DELETE = 37,
+        Closing = 38,
+        FELVETT_MUNKAVALLALONAK_NINCS_EGYSEG_KOLTSEGHELY_UTK = 39,
+        FigyelmeztetesSzabadsagOsszerendeles = 40,
+        HolidayVetoChance = 41,
+        HolidayVetoChanceSMS = 42,
+        RequestHoliday = 43,
+        RequestHolidayAccepted = 44,
+        RequestHolidayAcceptedSMS = 45,
+        RequestHolidayRefused = 46,
+        RequestHolidayRefusedByManager = 47,
+        RequestHolidayRefusedByManagerSMS = 48,
+        RequestHolidayRefusedSMS = 49,
+        RequestHolidaySMS = 50,
+        RequestOvertime = 51,
+        RequestOvertimeAccepted = 52,
+        RequestOvertimeAcceptedSMS = 53,
+        RequestOvertimeRefused = 54,
+        RequestOvertimeRefusedByManager = 55,
+        RequestOvertimeRefusedByManagerSMS = 56,
+        RequestOvertimeRefusedSMS = 57,
+        RequestOvertimeSMS = 58,
+        SAVE_USER_NOT_ENOUGH_HOLIDAY = 59,
+        SAVE_USER_REVOTED_PASS = 60,
+        ScheduledGenaralMailBodyEmployeesApproved = 61,
+        ScheduledGenaralMailBodyLeaderApproved = 62,
+        VEZETOI_SZEREPKORHOZ_BEOSZTOTT = 63,
     }
     public enum MessageRecepientTypeEnum
     {
@@ -308,6 +453,15 @@ namespace VTPortal.Enums
         RECEPIENT_TYPE_LEADER = 1,
         RECEPIENT_TYPE_BOTH = 2,
         RECEPIENT_TYPE_NOBODY = 3,
+        Employee = 4,
+        ForAll = 5,
+        ForLeaders = 6,
+        ForSystem = 7,
+        ForWorkers = 8,
+        Manager = 9,
+        ManagerAndEmployee = 10,
+        No = 11,
+        NoChange = 12,
     }
 
     public enum MessageResult
@@ -317,16 +471,26 @@ namespace VTPortal.Enums
         MESSAGE_RESULT_MAIL = 0,
         MESSAGE_RESULT_SMS = 1,
         MESSAGE_RESULT_MAIL_AND_SMS = 2,
+        ErrorOnMailTemplate = 3,
+        NoRecepient = 4,
+        OkMail = 5,
+        OkMailAndPhone = 6,
+        OkPhone = 7,
     }
     public enum MessageScheduleMode
     {
         SCHEDULED = 0,
         MANUAL = 1,
+        OTHER = 2,
     }
     public enum MessageSendTpye
     {
         MAIL = 0,
         SMS = 1,
+        EMAIL = 2,
+        Email = 3,
+        MESSAGE = 4,
+        Sms = 5,
     }
     public enum MunkaviszonyAllapotEnum
     {
@@ -336,6 +500,10 @@ namespace VTPortal.Enums
         MUNKAVISZONY_ALLAPOT_KILEPETT = 1,
         Active = 2,
         Disabled = 3,
+        Aktiv = 4,
+        None = 5,
+        Passziv = 6,
+        Üzleti_viszonyban_lévő = 7,
     }
 
     public enum NapJellege
@@ -347,6 +515,25 @@ namespace VTPortal.Enums
         PF = 4,
         FI = 5,
         BN = 6,
+        Hetkoznapi = 7,
+        HetkoznapiUnnep = 8,
+        I = 9,
+        M = 10,
+        Mü = 11,
+        SzN = 12,
+        Szabadsag = 13,
+        TENYLEGES_MUNKANAP = MU,
+        Ün = 15,
+        Ünü = 16,
+        IH = 17,
+        IrM = 18,
+        KI = 19,
+        Munkanap = MU,
+        Munkarendes_Munkanap = MU,
+        Normal = 22,
+        Work = MU,
+        Workday = MU,
+        Working = MU,
     }
 
     public enum OccuranceEnum
@@ -562,7 +749,150 @@ namespace VTPortal.Enums
         cbProjectManagerUsingEnabled = 200,
         cbUserLocked = 201,
         txtUserLockedAttempts = 202,
-        cbWorktimeBreakByShift = 203
+        cbWorktimeBreakByShift = 203,
+        ADMIN_ONLY_EDITABLE = 204,
+        ALLOW_ATTENDANCE_RECORDING_UNTIL_TYPE = 205,
+        ALL_LEADER_HAS_ASSISTANT = 206,
+        APP_CLOSED = 207,
+        APP_CLOSED_MSG = 208,
+        ASSIGNMENT_BASE_HOURS_SUMMARY_IS_VISIBLE = 209,
+        ASSIGNMENT_COMPENSATION_SUMMARY_IS_VISIBLE = 210,
+        ASSIGNMENT_CUMULATE_CIRCULATION_BREAK_IS_VISIBLE = 211,
+        ASSIGNMENT_CUMULATE_HOUR_IS_VISIBLE = 212,
+        ASSIGNMENT_EDIT_TYPE = 213,
+        ASSIGNMENT_OVERTIME_EDITABLE = 214,
+        ASSIGNMENT_OVERTIME_SUMMARY_IS_VISIBLE = 215,
+        ASSIGNMENT_PAYD_HOLIDAYS_EDITABLE = 216,
+        ASSIGNMENT_PLANNED_DAILY_HOURS_ROW_IS_VISIBLE = 217,
+        ASSIGNMENT_SHIFT_TYPE_WORKTIME_BREAK = 218,
+        ASSIGNMENT_SUMMARY_IS_VISIBLE = 219,
+        ASSIGNMENT_WEEKLY_WORKTIME_IS_VISIBLE = 220,
+        ASSIGNMENT_XLS_COST_CENTER_IS_VISIBLE = 221,
+        ASSIGNMENT_XLS_UNIT_IS_VISIBLE = 222,
+        ASSIGNMENT_XLS_UTK_IS_VISIBLE = 223,
+        ASSIGNMENT_XLS_UZEM_IS_VISIBLE = 224,
+        ATTENDANCE_AND_ASSIGNMENT_HOUR_DIVISION = 225,
+        ATTENDANCE_APPLICATION_EMAIL_ADDRESSEE = 226,
+        ATTENDANCE_AUTOMATIC_COPY_PLAN_DETAILS_TO_FACT_DETAILS = 227,
+        ATTENDANCE_COLLIDING_ABSENCES = 228,
+        ATTENDANCE_COPY = 229,
+        ATTENDANCE_ENTERTIME_EDITABLE = 230,
+        ATTENDANCE_EXITTIME_EDITABLE = 231,
+        ATTENDANCE_FILL_PERIOD_FROM_DAY = 232,
+        ATTENDANCE_FILL_PERIOD_SHIFT_MONTH_ENDING = 233,
+        ATTENDANCE_FILL_PERIOD_SHIFT_MONTH_STARTING = 234,
+        ATTENDANCE_FILL_PERIOD_TO_DAY = 235,
+        ATTENDANCE_HOLIDAY_SICK_HUNGARIAN_ENTITLEMENT_ONLY = 236,
+        ATTENDANCE_PRINT = 237,
+        ATTENDANCE_PRINT_ABSENCE_ENABLED = 238,
+        ATTENDANCE_PRINT_ACCEPTED_ENABLED = 239,
+        ATTENDANCE_PRINT_DELEGATION_ENABLED = 240,
+        ATTENDANCE_PRINT_DUTY_ENABLED = 241,
+        ATTENDANCE_PRINT_FOREMAN_SIGNATURE = 242,
+        ATTENDANCE_PRINT_LANGUAGE = 243,
+        ATTENDANCE_PRINT_LIST_FOOTER = 244,
+        ATTENDANCE_PRINT_LIST_INFO = 245,
+        ATTENDANCE_PRINT_LIST_SUB_TITLE = 246,
+        ATTENDANCE_PRINT_LIST_TITLE = 247,
+        ATTENDANCE_PRINT_OVERTIME_ENABLED = 248,
+        ATTENDANCE_PRINT_RECRUITMANT_COMPANY_ENABLED = 249,
+        ATTENDANCE_PRINT_STANDBY_ENABLED = 250,
+        ATTENDANCE_PRINT_WORKTIME_BREAK_ENABLED = 251,
+        ATTENDANCE_SHARED_ENABLED = 252,
+        ATTENDANCE_SIGN_USE = 253,
+        AUDITING_LOGIN_ATTEMPT = 254,
+        AUTHORITY_TYPE = 255,
+        AUTO_DELETE_DOCUMENTS_OLDER_THAN = 256,
+        BASE_HOUR_PARTITION_ENABLED = 257,
+        BASIC_DATA_VISIBLE = 258,
+        BEOSZTAS_USING = 259,
+        BOSS_WARNING_DAYS = 260,
+        CALCULATED_OVERTIME_TYPE = 261,
+        CONNECTION_USING = 262,
+        COST_CENTER_PARTITION_ENABLED = 263,
+        CREATE_TORZS_WITH_USER_GENERATION = 264,
+        CREATE_TORZS_WITH_USER_GENERATION_USERGROUPID = 265,
+        DAILY_OVERTIME_AND_WORKING_HOURS_CHECK_LIMIT = 266,
+        DAILY_OVERTIME_CHECK_LIMIT = 267,
+        DAILY_WORKING_HOURS_CHECK_LIMIT = 268,
+        DAY_TYPE_EDITABLE = 269,
+        DEFAULT_WORKTIME_BREAK = 270,
+        DEFAULT_ZALREFEN_OVERTIME_TYPE = 271,
+        DESIGN_MODE_IS_ALLOWED = 272,
+        DISPLAY_MULTIPRINT_EXCEL = 273,
+        EFOP_KTGHELY_USE = 274,
+        EMAIL_SMTP_PWD = 275,
+        EMAIL_SMTP_SERVER = 276,
+        EMAIL_SMTP_USER = 277,
+        EMAIL_SUBJECT = 278,
+        EMPLOYEE_WARNING_DAYS = 279,
+        EMPTY_ASSIGNMENT_BY_TEMPLAE = 280,
+        ENTRY_MOVEMENT_SYSTEM = 281,
+        FRAME_USE = 282,
+        FirstScanningDate = 283,
+        HIERARCHIA_TREE_MAX_LEVEL_NR = 284,
+        HOLIDAYENTITLEMENT = 285,
+        HOLIDAY_CALCULATION_METHOD = 286,
+        HOLIDAY_CORRECTION_TYPE = 287,
+        HOLIDAY_EDITABLE = 288,
+        HOLIDAY_STATES_USING = 289,
+        JOGCIM_MEGNEVEZES_DISPLAY = 290,
+        JobScheduleOnlyAlertIfFillingNotReady = 291,
+        JobStartMessageTime = 292,
+        LEADER_ONLY_PLAN_EDITABLE = 293,
+        MAX_INSTANT_HOLIDAY_COUNT = 294,
+        MIN_NUMBER_OF_PASSWORD_REUSE = 295,
+        MODEL_USE = 296,
+        MULTILANGUAGE_USING = 297,
+        NEGYESBONTASAT = 298,
+        NEGYESBONTAS_TRANSFER_VISIBLE = 299,
+        ONLY_THE_EMPLOYEE_RECORD = 300,
+        ORGUNIT_DIMENSION_CODE_TO_OPUS = 301,
+        OVERTIME_CALCULATE = 302,
+        OVERTIME_ROUND_TYPE = 303,
+        PAPERA_AUT_LIMIT = 304,
+        PAPERA_AUT_USE = 305,
+        PASSWD_EXPIRE_DAYS = 306,
+        PASSWD_TOO_OLD = 307,
+        PASSWORD_CANNOT_CONTAIN_USERNAME = 308,
+        PASSWORD_HISTORY = 309,
+        PASSWORD_REGEXP = 310,
+        PLANT_PARTITION_ENABLED = 311,
+        PLAN_COPY_DAY = 312,
+        PLAN_COPY_TO_FACT = 313,
+        PLAN_EDITABLE = 314,
+        PLAN_GENERATING = 315,
+        PRINT_ORIENTATION = 316,
+        PRINT_SIGN_LINE_USING = 317,
+        REMUNERATION_VISIBLE = 318,
+        SEARCH_MONTH_TYPE = 319,
+        SENDPASSWORD_ENABLED = 320,
+        SEND_EMAIL_EVERY_MESSAGE = 321,
+        SEND_EMAIL_EVERY_MESSAGE_ADDRESS = 322,
+        SEND_SMS_EVERY_MESSAGE = 323,
+        SHOW_ORGUNIT_LAST_X_CHAR_NR = 324,
+        STANDBY_DUTY_REPLACE_AFTERNOON_NIGHT_ALLOWANCE = 325,
+        STANDBY_TYPE = 326,
+        STATUSBAR_BERAZON_VISIBLE = 327,
+        STATUSBAR_TERVEZETT_VISIBLE = 328,
+        SecondScanningDate = 329,
+        TIMEDISPLAY_TYPE = 330,
+        UNIT_PARTITION_ENABLED = 331,
+        USER_CAN_TRY = 332,
+        USER_GROUP_HISTORY = 333,
+        USER_IS_LOCKED = 334,
+        USER_PLANT_ENABLED = 335,
+        USER_SCHEDULEDMAIL_DAY = 336,
+        USER_SCHEDULEDMAIL_X_DAY_BEFORE = 337,
+        USER_SCREEN_BUTTONS_USING = 338,
+        USE_UGYELET = 339,
+        USING_PROJECT_MANAGER = 340,
+        UTK_DIMENSION_CODE_TO_OPUS = 341,
+        UTK_PARTITION_ENABLED = 342,
+        VALID_DATE_OF_NEGYESBONTASTRANSFER = 343,
+        WEEKLY_OVERTIME_AND_WORKING_HOURS_CHECK_LIMIT = 344,
+        WEEKLY_OVERTIME_CHECK_LIMIT = 345,
+        WORKTIME_BREAK_EDITABLE = 346,
     }
 
     public enum ParameterGroupEnum
@@ -584,18 +914,23 @@ namespace VTPortal.Enums
     {
         PERIOD_END_MONTH_SELECTED_MONTH = 0,
         PERIOD_END_MONTH_NEXT_MONTH = 1,
+        LastDayOfMonth = 2,
+        NextMonth = 3,
     }
 
     public enum PeriodStartMonthTypeEnum
     {
         PERIOD_START_MONTH_SELECTED_MONTH = 0,
         PERIOD_START_MONTH_PREVIOUS_MONTH = 1,
+        PreviousMonth = 2,
+        SameMonth = 3,
     }
 
     public enum PeriodicFillingEnum
     {
         CALENDAR_5PER2 = 0,
         UNIQUE = 1,
+        NONE = 2,
     }
 
     public enum PlanGenerationFillOrderEnum
@@ -640,6 +975,29 @@ namespace VTPortal.Enums
         Keszenlet = 20,
         Ugyelet = 21,
         MuszakPotlek50 = 22,
+        Absence = 23,
+        Arrive = 24,
+        BenefitEntitlements = 25,
+        Day = 26,
+        DayType = 27,
+        DayTypeName = 28,
+        FirstOvertime = 29,
+        Leave = 30,
+        NormalOvertimeReward = 31,
+        OnDuty = 32,
+        OvertimePay100 = 33,
+        OvertimePay50 = 34,
+        OvertimeRest100 = 35,
+        OvertimeRest50 = 36,
+        OvertimeReward = 37,
+        OvertimeType = 38,
+        PlannedArrive = 39,
+        PlannedLeave = 40,
+        SecondOvertime = 41,
+        ShortDayName = 42,
+        StandBy = 43,
+        WorkTimeBreak = 44,
+        WorkingHours = 45,
     }
 
     public enum PlanRuleHourDivision
@@ -674,6 +1032,27 @@ namespace VTPortal.Enums
         ShiftBenefit40Percent = 20,
         KeszenletSum = 21,
         UgyeletSum = 22,
+        A50 = 23,
+        A55 = 24,
+        A60 = 25,
+        A65 = 26,
+        A70 = 27,
+        A75 = 28,
+        A80 = 29,
+        Day = 30,
+        Ejsz = 31,
+        EndTime = 32,
+        Haho = 33,
+        Hefo = 34,
+        Keszenletes = 35,
+        Neem = 36,
+        Pzs = 37,
+        ShiftCode = 38,
+        St = 39,
+        StartTime = 40,
+        Su = 41,
+        Ugyeletes = 42,
+        X = 43,
     }
 
     public enum PlanWorkTypeEnum
@@ -685,6 +1064,16 @@ namespace VTPortal.Enums
         ABSENCE_HOUR = 5,
         SHARED = 6,
         STANDBY_2 = 7,
+        ABSENCE = 8,
+        Aktualis = 9,
+        HONAPON_BELULI_MUNKA = 10,
+        INSTANTLABORING = 11,
+        MISSION = 12,
+        MunkaidoTenyleges = 13,
+        Osztott = 14,
+        SZABI = 15,
+        Tervezett = 16,
+        WORK = 17,
     }
 
     public enum PlannedHourDbStatusEnum
@@ -696,11 +1085,20 @@ namespace VTPortal.Enums
         AssignedToShop = 4,
         Closed = 5,
         Approved = 6,
+        Draf = 7,
+        LoadedAssignedToShop = 8,
+        LoadedClosed = 9,
+        LoadedOpen = 10,
+        LoadedReOpened = 11,
+        LoadedShopClosed = 12,
+        NotRegistered = 13,
+        Unknow = 14,
     }
     public enum PrintOrientationEnum
     {
         Portrait = 0,
-        Landscape = 1
+        Landscape = 1,
+        LANDSCAPE = 2,
     }
 
     public enum RestDayMergeEnum
@@ -731,11 +1129,21 @@ namespace VTPortal.Enums
         ROLE_APP_ADMIN = 2,
         ROLE_UNIT_ADMIN = 3,
         ROLE_EXTERNAL_LEADER = 4,
-        Administrator = 5,
+        Administrator = ROLE_APP_ADMIN,
         All = 6,
-        Management = 7,
+        Management = ROLE_LEADER,
         Opus = 8,
-        Simple = 9,
+        Simple = ROLE_WORKER,
+        Admin = ROLE_APP_ADMIN,
+        Closer = 11,
+        LEADER = ROLE_LEADER,
+        Manager = ROLE_LEADER,
+        PlanLeader = 14,
+        Self = 15,
+        SuperAdmin = 16,
+        UnitAdmin = ROLE_UNIT_ADMIN,
+        User = ROLE_WORKER,
+        Worker = ROLE_WORKER,
     }
 
     public enum RuleGroupTypeEnum
@@ -744,7 +1152,22 @@ namespace VTPortal.Enums
         RG_WORKTIME_FRAME = 2,
         RG_WORKTIME_PLAN_RULE = 3,
         RG_WORKTIME_PLAN_EDIT_RULE = 4,
-        RG_ACCOUNTING_PERIOD = 5
+        RG_ACCOUNTING_PERIOD = 5,
+        ACCOUNTING_PERIOD = RG_ACCOUNTING_PERIOD,
+        COMPANY = RG_COMPANY_RULES,
+        PLAN_VALUE_PARAMS = RG_WORKTIME_PLAN_EDIT_RULE,
+        WORKTIME_FRAME = RG_WORKTIME_FRAME,
+        WORKTIME_PLAN = RG_WORKTIME_PLAN_RULE,
+        Generation = 11,
+        Keret = 12,
+        Labour = 13,
+        Plan = 14,
+        PostCondition = 15,
+        Schedule = 16,
+        Számlanyitás = 17,
+        Template = 18,
+        WorkTime = 19,
+        Ütemterv = 20,
     }
 
     public enum ScopeOfDutyEnum
@@ -760,6 +1183,7 @@ namespace VTPortal.Enums
         NIGHT_SENIOR = 9,
         NIGHT_WORKER = 10,
         TRAINING = 11,
+        ALTERNATIVE = 12,
     }
 
     public enum SearchModeEnum
@@ -799,11 +1223,46 @@ namespace VTPortal.Enums
         SEARCH_MODE_LOTTERY_SHOP = 32,
         SubordinatesAndEmployees = 33,
         SubordinatesAndEmployees_Ajax = 34,
+        AccountingPeriodCompk = 35,
+        AccountingPeriodReport = 36,
+        AssignmentClosing = 37,
+        AssignmentUpload = 38,
+        Assignments = 39,
+        Attendance = 40,
+        AttendanceClosing = 41,
+        AttendanceCopy = 42,
+        AttendanceCorrectionList = 43,
+        AttendanceList = 44,
+        AttendanceListMultiPrint = 45,
+        AttendanceMissingList = 46,
+        CreateNewGeneratedUser = 47,
+        Delegation = 48,
+        Difference = 49,
+        DocumentUpload = 50,
+        EfficiencyControl = 51,
+        ExtendedDailyAttendance = 52,
+        HolidayDiagram = 53,
+        HolidayHistory = 54,
+        HolidayList = 55,
+        HolidayMatrix = 56,
+        HolidayPass = 57,
+        HolidayRegister = 58,
+        LotteryShop = 59,
+        MessageHistory = 60,
+        Messages = 61,
+        PersonAdmin = 62,
+        PlannedHourSalesPlanner = 63,
+        SearchGroup = 64,
+        SetOpenAccountingPeriod = 65,
+        Timebank = 66,
+        UserList = 67,
+        WorkTimeFrameBalance = 68,
     };
     public enum SearchMonthTypeEnum
     {
         SUBJECT = 0,
-        CURRENT = 1
+        CURRENT = 1,
+        OPUS = 2,
     }
 
     public enum SearchTypeEnum
@@ -841,6 +1300,37 @@ namespace VTPortal.Enums
         PlannedHourSalesPlanner = 30,
         EfficiencyControl = 31,
         LotteryShop = 32,
+        AccountingPeriodCompStartupSearch = 33,
+        AccountingPeriodReportStartupSearch = 34,
+        AssignmentClosingStartupSearch = 35,
+        AssignmentListStartupSearch = 36,
+        AttendanceClosingStartupSearch = 37,
+        AttendanceCopyStartupSearch = 38,
+        AttendanceCorrectionListStartupSearch = 39,
+        AttendanceListStartupSearch = 40,
+        AttendanceMultiPrintStartupSearch = 41,
+        AttendanceStartupSearch = 42,
+        CommissionOrganisationStartupSearch = 43,
+        CreateNewGeneratedUserStartupSearch = 44,
+        DelegatedListStartupSearch = 45,
+        DifferenceListStartupSearch = 46,
+        DocumentUploaderStartupSearch = 47,
+        EfficiencyControlStartupSearch = 48,
+        ExtendedDailyAttendanceStartupSearch = 49,
+        HolidayDiagramStartupSearch = 50,
+        HolidayHistoryStartupSearch = 51,
+        HolidayListStartupSearch = 52,
+        HolidayMatrixStartupSearch = 53,
+        HolidayPassStartupSearch = 54,
+        HolidayRegisterStartupSearch = 55,
+        LotteryShopStartupSearch = 56,
+        MessageHistoryStartupSearch = 57,
+        MessagesStartupSearch = 58,
+        OpenAccountingReportStartupSearch = 59,
+        PlannedHourSalesPlanningSearch = 60,
+        TimebankListStartupSearch = 61,
+        UserListStartupSearch = 62,
+        WorkTimeFrameBalanceStartupSearch = 63,
     }
 
     public enum SendPasswordResultEnum
@@ -868,6 +1358,9 @@ namespace VTPortal.Enums
         DU = 1,
         EJ = 2,
         ALTERNATING_SHIFTS = 3,
+        Afternoon = 4,
+        Morning = 5,
+        Night = 6,
     }
 
     public enum ShopEventType
@@ -887,6 +1380,10 @@ namespace VTPortal.Enums
     {
         STANDBY_TYPE_PEREMIDO_CALCULATE = 0,
         STANDBY_TYPE_EDITABLE = 1,
+        JustMembers = 2,
+        Peremido = 3,
+        SYSTEM = 4,
+        Ugyeleti = 5,
     }
     public enum StockTypeEnum
     {

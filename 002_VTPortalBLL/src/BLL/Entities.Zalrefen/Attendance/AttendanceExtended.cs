@@ -4,13 +4,11 @@ using System.Text;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
-using Telerik.Web.UI;
 using VTPortal.DAL.Entities;
 using VTPortal.Enums;
 using VTPortal.BLL.Management;
 
 using VTPortal.BLL.Entities.Parameters;
-using Resources = global::Resources;
 
 namespace VTPortal.BLL.Entities.Zalrefen.Attendance
 {

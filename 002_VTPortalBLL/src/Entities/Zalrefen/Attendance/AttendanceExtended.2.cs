@@ -788,7 +788,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                             m_erkezesTervDisplayCache = " ";
                             try
                             {
-                                foreach (Entities.Zalrefen.PlanGeneration.PlanValue row in m_planValueList)
+                                foreach (Entities.Zalrefen.PlanValue row in m_planValueList)
                                 {
                                     if ((row.WorkType == (int)PlanWorkTypeEnum.WORK || row.WorkType == (int)PlanWorkTypeEnum.MISSION)
                                         && row.Status == "1")

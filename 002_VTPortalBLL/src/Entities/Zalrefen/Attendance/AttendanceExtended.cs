@@ -791,7 +791,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
             return Helper.TimeToString4(chkDate);
         }
 
-        private AttendanceExtendedMainRow CreateAttendanceExtendedMainRow(bool overWrite, string dayType)
+        private AttendanceExtendedMainRow CreateAttendanceExtendedMainRow(bool overWrite, string dayType = null)
         {
             if (dayType == null)
             {

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Collections;
-using Telerik.Web.UI;
 using NHibernate;
 
 using VTPortal.DAL.Entities;

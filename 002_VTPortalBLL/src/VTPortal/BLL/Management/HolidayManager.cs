@@ -5,7 +5,6 @@ using System.Web;
 
 using System.Linq;
 
-using VTPortal.DAL.Exceptions;
 using Exception = System.Exception;
 
 using VTPortal.BLL.Exceptions;

@@ -436,9 +436,9 @@ namespace VTPortal.BLL.Management
                                 );
                         }
                     );
-                    newMovement.Day = VTPortal.DAL.Entities.Helper.DateToString(record.MozgasIdopontjaDT);
+                    newMovement.Day = Helper.DateToString(record.MozgasIdopontjaDT);
 
-                    newMovement.MoveIn = VTPortal.DAL.Entities.Helper.TimeToString6(record.MozgasIdopontjaDT);
+                    newMovement.MoveIn = Helper.TimeToString6(record.MozgasIdopontjaDT);
                     newMovement.MoveOut = string.Empty;
                     newMovement.Incomplete = incomplete;
                     if (!string.IsNullOrEmpty(record.Absence) && !incomplete)
@@ -552,10 +552,10 @@ namespace VTPortal.BLL.Management
                                 );
                         }
                     );
-                    newMovement.Day = VTPortal.DAL.Entities.Helper.DateToString(record.MozgasIdopontjaDT);
+                    newMovement.Day = Helper.DateToString(record.MozgasIdopontjaDT);
 
                     newMovement.MoveIn = string.Empty;
-                    newMovement.MoveOut = VTPortal.DAL.Entities.Helper.TimeToString6(record.MozgasIdopontjaDT);
+                    newMovement.MoveOut = Helper.TimeToString6(record.MozgasIdopontjaDT);
                     newMovement.Incomplete = incomplete;
                     if (!string.IsNullOrEmpty(record.Absence) && !incomplete)
                     {
@@ -573,7 +573,7 @@ namespace VTPortal.BLL.Management
                     movementToUpdate = prevMovement;
                     newMovement = movementToUpdate;
 
-                    newMovement.MoveOut = VTPortal.DAL.Entities.Helper.TimeToString6(record.MozgasIdopontjaDT);
+                    newMovement.MoveOut = Helper.TimeToString6(record.MozgasIdopontjaDT);
                     if (!string.IsNullOrEmpty(record.Absence))
                     {
                         newMovement.Absence = record.Absence;

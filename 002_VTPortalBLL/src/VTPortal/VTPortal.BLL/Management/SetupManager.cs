@@ -103,12 +103,12 @@ namespace VTPortal.BLL.Management
             {
                 ScriptHandler scriptHandler = new ScriptHandler();
                 ScriptMessage message = scriptHandler.RunScript(m_session, Path.Combine(m_databaseScriptsDirectory, GenerateInstallScriptName(i)));
-                result = new SetupScriptMessage(new VTPortal.BLL.Setup.ScriptMessage(message.MessageKind, message.MessageArgs));
+                result = new SetupScriptMessage(new VTPortal.BLL.Setup.ScriptMessage((VTPortal.BLL.Setup.ScriptMessage.MessageType)message.MessageKind, message.MessageArgs));
                 if (constellationConnectionEnabled && result.MessageKind == SetupScriptMessage.MessageType.Success)
                 {
                     scriptHandler = new ScriptHandler();
                     message = scriptHandler.RunScript(m_session, Path.Combine(m_databaseConstellationScriptsDirectory, GenerateInstallScriptName(i)));
-                    result = new SetupScriptMessage(new VTPortal.BLL.Setup.ScriptMessage(message.MessageKind, message.MessageArgs));
+                    result = new SetupScriptMessage(new VTPortal.BLL.Setup.ScriptMessage((VTPortal.BLL.Setup.ScriptMessage.MessageType)message.MessageKind, message.MessageArgs));
                 }
 
                 try

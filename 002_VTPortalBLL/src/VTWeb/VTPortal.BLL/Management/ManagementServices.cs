@@ -212,13 +212,13 @@ namespace VTPortal.BLL.Management
             return rowCount;
         }
 
-        public List<ZalreFen.WpEstimatedReturns> GetEstimatedReturns(string yearMonth, string shopCode, PlannedHourDbStatusEnum? status)
+        public List<Entities.Zalrefen.WpEstimatedReturns> GetEstimatedReturns(string yearMonth, string shopCode, PlannedHourDbStatusEnum? status)
         {
             var dao = new VTDAO.PlannedHourSalesInfrastructureService(m_session);
 
             IList<_WpEstimatedReturns> headers = dao.GetEstimatedHeaderData(yearMonth, shopCode, status);
 
-            var result = headers.Select(wpEstimatedReturnse => new ZalreFen.WpEstimatedReturns(wpEstimatedReturnse)).ToList();
+            var result = headers.Select(wpEstimatedReturnse => new Entities.Zalrefen.WpEstimatedReturns(wpEstimatedReturnse)).ToList();
 
             return result;
         }
@@ -279,7 +279,7 @@ namespace VTPortal.BLL.Management
             var result = new List<string>();
 
             var dao = new VTDAO.PlannedHourSalesInfrastructureService(m_session);
-            IList<_WpEstimatedReturns> headers = dao.GetEstimatedHeaderData(yearMonth, null, null);
+            IList<_WpEstimatedReturns> headers = dao.GetEstimatedHeaderData(yearMonth, null, (PlannedHourDbStatusEnum?)null);
             foreach (var estimatedReturnses in headers)
             {
                 var shop = estimatedReturnses.DimCode;

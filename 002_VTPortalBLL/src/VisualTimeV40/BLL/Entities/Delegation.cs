@@ -3,7 +3,6 @@ using NHibernate;
 using VTPortal.DAL.Entities;
 using VTPortal.BLL.Exceptions;
 using VTPortal.DAL.DAO;
-using VTPortal.DAL.Exceptions;
 
 namespace VTPortal.BLL.Entities
 {

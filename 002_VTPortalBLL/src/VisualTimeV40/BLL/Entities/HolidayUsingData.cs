@@ -1,6 +1,5 @@
 using System;
 using VTPortal.DAL.Entities;
-using VTPortal.DAL.Exceptions;
 using NHibernate;
 using VTPortal.DAL.DAO;
 

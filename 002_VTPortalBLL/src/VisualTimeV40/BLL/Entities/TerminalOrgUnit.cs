@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using VTPortal.DAL.Entities;
-using VTPortal.DAL.Exceptions;
 using VTPortal.BLL.Exceptions;
 using VTPortal.DAL.DAO;
 using Resources;

@@ -1,5 +1,4 @@
 using VTPortal.BLL.Exceptions;
-using VTPortal.DAL.Exceptions;
 using NHibernate;
 using Resources;
 using VTPortal.DAL.DAO;

@@ -7,50 +7,8 @@ namespace VTPortal.BLL.Rights
     /// <summary>
     /// Keresők megjelenési jogosultságainak objektuma
     /// </summary>
-    [Serializable]
-    public class SearchRights
+    public partial class SearchRights
     {
-        private bool m_isSzervezetiEgysegEnabled;
-        private bool m_isMunkakorEnabled;
-        private bool m_isKompetenciaEnabled;
-        private bool m_isKoltseghelyEnabled;
-        private bool m_isMunkaszamEnabled;
-        private bool m_isUTKEnabled;
-        private bool m_isUserGroupEnabled;
-        private bool m_isUzemEnabled;
-        private bool m_isKifizetohelyEnabled;
-        private bool m_isEvEnabled;
-        private bool m_isTargyhonaptolEnabled;
-        private bool m_isTargyhonapigEnabled;
-        private bool m_isDatumtolEnabled;
-        private bool m_isDatumigEnabled;
-        private bool m_isAdottNapigKilepettekEnabled;
-        private bool m_isTavolletJellegEnabled;
-        private bool m_isSzabadsagEnabled;
-        private bool m_isOtosBontasKeresoEnabled;
-        private bool m_isSzemelyreKeresoEnabled;
-        private bool m_isMunkaviszonyAllapotEnabled;
-        private bool m_isLetoltetlenEnabled;
-        private bool m_isJovahagyasEnabled;
-        private bool m_isLeadersEnabled;
-        private bool m_isAbsenceEnabled;
-        private bool m_isSignedEnabled;
-        private bool m_isKitoltesEnabled;
-        private bool m_isCorrectionListEnabled;
-        private bool m_isFirstLevelEnabled;
-        private bool m_isDifferenceEnabled;
-        private bool m_isDelegationEnabled;
-        private bool m_isTransmittedEnabled;
-
-        private ICollection<string> m_mySearchColumns;
-
-        private bool m_isBoolSzemelyreKeresoEnabled;
-        private bool m_isNevEnabled;
-        private bool m_isTajEnabled;
-        private bool m_isTorzsSzamEnabled;
-        private bool m_isSzuletesiIdoEnabled;
-        private bool m_isBelepesDatumaEnabled;
-
         private void SetRightsByDocumentUploadMode()
         {
             #region --- Otosbontás kereső ---

@@ -7,7 +7,6 @@ using VTPortal.Enums;
 using System.Data;
 using VTPortal.BLL.Management;
 using VTPortal.BLL.Entities.Zalrefen.PlanGeneration;
-using Telerik.Web.UI;
 
 namespace VTPortal.BLL.Entities.Zalrefen.Attendance
 {
@@ -78,7 +77,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                         overtimeEJ = 0;
                         if (m_param.IsCalculateOvertime && end > dummyDate)
                         {
-                            WpPlanGenerationManager.StartFinishWorkCorrectPeriod(dummyDate, end, out overtimeDE, out overtimeDU, out overtimeEJ, wp,
+                            WpPlanGenerationManager.StartFinishWorkCorrectPeriod(dummyDate, end, ref overtimeDE, ref overtimeDU, ref overtimeEJ, wp,
                                                                             false,
                                                                             m_templateRule.HourDivisionStartDE, 
                                                                             m_templateRule.HourDivisionStartDU, 
@@ -104,7 +103,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                                 overtimeEJ = 0;
                                 if (m_param.IsCalculateOvertime && dummyDate > startDate)
                                 {
-                                    WpPlanGenerationManager.StartFinishWorkCorrectPeriod(startDate, dummyDate, out overtimeDE, out overtimeDU, out overtimeEJ, wp,
+                                    WpPlanGenerationManager.StartFinishWorkCorrectPeriod(startDate, dummyDate, ref overtimeDE, ref overtimeDU, ref overtimeEJ, wp,
                                                                               false,
                                                                               m_templateRule.HourDivisionStartDE,
                                                                               m_templateRule.HourDivisionStartDU,
@@ -138,7 +137,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                     else
                     {
 
-                        WpPlanGenerationManager.StartFinishWorkCorrectPeriod(start, end, out dayShift, out swingShift, out nightShift, wp, 
+                        WpPlanGenerationManager.StartFinishWorkCorrectPeriod(start, end, ref dayShift, ref swingShift, ref nightShift, wp, 
                            true,
                             m_templateRule.HourDivisionStartDE,
                             m_templateRule.HourDivisionStartDU,

@@ -13,8 +13,7 @@ using NHibernate.Criterion;
 using VTPortal.Enums;
 using VTPortal.DAL.DAO;
 
-using Helper = VTPortalHelper.Helper;
-using Telerik.Web.UI;
+using Helper = VTPortal.Helper;
 
 
 namespace VTPortal.BLL.Entities.Zalrefen.Attendance

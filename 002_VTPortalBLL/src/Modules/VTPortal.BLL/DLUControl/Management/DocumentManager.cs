@@ -64,7 +64,7 @@ namespace VTPortal.BLL.Management
             
             foreach (User user in userList)
             {
-                IList<HwDocuments> daoList = PortalDocumentManager.GetDocumentsList(m_session, user.GetDalUser(), Convert.ToInt32(parameters.SelectedEv), Convert.ToInt32(parameters.SelectedTargyhonaptol), Convert.ToInt32(parameters.SelectedTargyhonapig),  parameters.SelectedDocumentsDownloadStatus, pageSize, pageNumber);
+                IList<HwDocuments> daoList = PortalDocumentManager.GetDocumentsList(m_session, user.GetDalUser(), Convert.ToInt32(parameters.SelectedEv), Convert.ToInt32(parameters.SelectedTargyhonaptol), Convert.ToInt32(parameters.SelectedTargyhonapig),  (DocumentsDownloadedStatusEnum)parameters.SelectedDocumentsDownloadStatus, pageSize, pageNumber);
                 if (daoList.Count > 0)
                 {
                     foreach (HwDocuments dao in daoList)
@@ -81,7 +81,7 @@ namespace VTPortal.BLL.Management
             int count = 0;
             foreach (User user in userList)
             {
-                count = count + PortalDocumentManager.GetDocumentsListCount(m_session, user.GetDalUser(),  Convert.ToInt32(parameters.SelectedEv), Convert.ToInt32(parameters.SelectedTargyhonaptol), Convert.ToInt32(parameters.SelectedTargyhonapig), parameters.SelectedDocumentsDownloadStatus);
+                count = count + PortalDocumentManager.GetDocumentsListCount(m_session, user.GetDalUser(),  Convert.ToInt32(parameters.SelectedEv), Convert.ToInt32(parameters.SelectedTargyhonaptol), Convert.ToInt32(parameters.SelectedTargyhonapig), (DocumentsDownloadedStatusEnum)parameters.SelectedDocumentsDownloadStatus);
             }
             return count;
         }

@@ -73,7 +73,7 @@ namespace VTPortal.BLL.Entities
                 {
                     m_HwAttendanceHour.HwAttendance = value.GetDalAttendance(); // 2007.08.04   MÓD
 
-                    if (!((ArrayList)value.AttendanceHourList).Contains(this))
+                    if (!value.AttendanceHourList.Contains(this))
                         value.AttendanceHourList.Add(this);
                 }
 

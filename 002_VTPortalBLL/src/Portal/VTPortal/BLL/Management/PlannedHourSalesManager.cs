@@ -13,6 +13,7 @@ using VTPortal.BLL.Entities;
 using ZalreFen.RulesLawController;
 using VTPortal.BLL.Localization;
 using WpEstimatedReturns = VTPortal.BLL.Entities.Zalrefen.WpEstimatedReturns;
+using WpEstimatedDailyReturns = VTPortal.DAL.Entities.WpEstimatedDailyReturns;
 
 namespace VTPortal.BLL.Management
 {

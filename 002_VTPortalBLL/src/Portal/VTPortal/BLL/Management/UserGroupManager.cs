@@ -8,6 +8,7 @@ using VTPortal.BLL.Localization;
 using VTPortal.DAL.DAO;
 using VTPortal.DAL.Entities;
 using VTPortal.Enums;
+using Language = VTPortal.BLL.Localization.Language;
 
 #endregion
 

@@ -6,7 +6,6 @@ using NHibernate;
 using VTPortal.BLL.Exceptions;
 using VTPortal.DAL.Entities;
 
-using Excel = VTPortalHelper.ExcelAccess;
 
 namespace VTPortal.BLL.Export
 {

@@ -255,6 +255,7 @@ namespace VTPortal
         public static readonly string DateTimeFormatString_timeWithColon4 = "HH:mm";
         public static readonly string DateTimeFormatString_datetimeDisplay = "yyyy.MM.dd HH:mm:ss";
         public const string END_OF_THE_TIME = "39991231";
+        public const string HiOkaMin1 = "-1";
 
         public static bool TryParseStringToDate(string strDate, out DateTime date)
         {
@@ -431,6 +432,11 @@ namespace VTPortal
                 return false;
 
             return true;
+        }
+
+        public static bool CheckListExists<T>(IList<T> list)
+        {
+            return list != null && list.Count > 0;
         }
 
         public static Enums.NapJellege StringToNapJellege(string data)

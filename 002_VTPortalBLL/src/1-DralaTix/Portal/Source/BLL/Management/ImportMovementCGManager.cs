@@ -147,7 +147,7 @@ namespace VTPortal.BLL.Management
             HwTerminal terminal = m_TerminalsList.FindLast(node => { return node.TerminalCode.ToUpper() == record.TerminalAzonositoja.ToUpper() && ((node.ValidFrom == null || record.MozgasIdopontjaDT >= node.ValidFrom.Value) && (node.ValidTo == null || record.MozgasIdopontjaDT <= node.ValidTo.Value)); });
             bool sikeresMuvelet = true;
 
-            if (terminal != null && terminal.Status == TerminalStatusEnum.Future && terminal.Type == TerminalTypeEnum.Edit && torzsber!=null)
+            if (terminal != null && terminal.Status == TerminalStatusEnum.Future && terminal.Type == (int)TerminalTypeEnum.Edit && torzsber!=null)
             {
                 if (prevMovement != null)
                 {
@@ -245,7 +245,7 @@ namespace VTPortal.BLL.Management
 
             HwTerminal terminal = m_TerminalsList.FindLast(node => { return node.TerminalCode.ToUpper() == record.TerminalAzonositoja.ToUpper() && ((node.ValidFrom == null || record.MozgasIdopontjaDT >= node.ValidFrom.Value) && (node.ValidTo == null || record.MozgasIdopontjaDT <= node.ValidTo.Value)); });
 
-            if (terminal != null && terminal.Status == TerminalStatusEnum.Future && terminal.Type == TerminalTypeEnum.Edit && torzsber!=null)
+            if (terminal != null && terminal.Status == TerminalStatusEnum.Future && terminal.Type == (int)TerminalTypeEnum.Edit && torzsber!=null)
             {
 
                 if (prevMovement != null)
@@ -682,7 +682,7 @@ namespace VTPortal.BLL.Management
                 if (fields.Length > 4)
                 {
                     //terminál valid?
-                    HwTerminal tmp = m_TerminalsList.FindLast(node=>{return node.TerminalCode.ToUpper()==fields[4] && ((node.ValidFrom==null || this.MozgasIdopontjaDT>=node.ValidFrom.Value) && (node.ValidTo==null || this.MozgasIdopontjaDT<=node.ValidTo.Value)) && node.Type==TerminalTypeEnum.Edit;});
+                    HwTerminal tmp = m_TerminalsList.FindLast(node=>{return node.TerminalCode.ToUpper()==fields[4] && ((node.ValidFrom==null || this.MozgasIdopontjaDT>=node.ValidFrom.Value) && (node.ValidTo==null || this.MozgasIdopontjaDT<=node.ValidTo.Value)) && node.Type==(int)TerminalTypeEnum.Edit;});
                     if (tmp==null)
                         m_valid=false;
                     PutTerminal(fields[4], fields.Length > 8 ? fields[8] : string.Empty);

@@ -2,7 +2,6 @@ using System;
 using NHibernate;
 using NHibernate.Criterion;
 using VTPortal.DAL.Entities;
-using VTPortal.DAL.Exceptions;
 using VTPortal.BLL.Exceptions;
 using VTPortal.DAL.DAO;
 using VTPortal.Enums;

@@ -20,6 +20,7 @@ using System.Linq;
 
 namespace VTPortal.BLL.Management
 {
+    using Parameters = VTPortal.BLL.Entities.Zalrefen.PlanGeneration.Parameters;
     public class WpPlanGenerationManager
     {
         public enum DayDirection
@@ -60,7 +61,7 @@ namespace VTPortal.BLL.Management
             parameter.End = dtEditPeriodEnd;
 
 
-            foreach (RuleSettings rulesettings in ((ArrayList)rulesettingsList))
+            foreach (RuleSettings rulesettings in rulesettingsList)
             {
                 if (!listfill.ContainsKey(rulesettings.RuleValue.WpRule.ControlName))
                 {
@@ -140,7 +141,7 @@ namespace VTPortal.BLL.Management
         {
             TemplateRule result = new TemplateRule();
             result.TemplateId = templateId;
-            foreach (RuleSettings rulesettings in (ArrayList)rulesettingsList)
+            foreach (RuleSettings rulesettings in rulesettingsList)
             {
                 if ("listWorkingDayDefinition" == rulesettings.RuleValue.WpRule.ControlName)
                 {

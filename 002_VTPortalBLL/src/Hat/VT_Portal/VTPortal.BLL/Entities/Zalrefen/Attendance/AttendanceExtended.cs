@@ -12,7 +12,6 @@ using VTPortal.Common.Extensions;
 using NHibernate.Criterion;
 using System.IO;
 using System.Xml.XPath;
-using Telerik.Web.UI;
 using ZalreFen.RulesLawController.Interface;
 using ZalreFen.RulesLawController;
 using VTPortal.BLL.Entities.Zalrefen.ShiftDetection;

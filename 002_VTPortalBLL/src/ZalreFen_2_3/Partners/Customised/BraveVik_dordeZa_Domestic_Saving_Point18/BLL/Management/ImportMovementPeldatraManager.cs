@@ -329,8 +329,8 @@ namespace VTPortal.BLL.Management
                         try
                         {
                             HwEntryPackage insertPackage = new HwEntryPackage();
-                            insertPackage.ReadingDate = DAL.Helper.DateToString(processDate);
-                            insertPackage.ReadingTime = DAL.Helper.TimeToString6(processDate);
+                            insertPackage.ReadingDate = Helper.DateToString(processDate);
+                            insertPackage.ReadingTime = Helper.TimeToString6(processDate);
                             insertPackage.FileName = fileNameOnly;
                             insertPackage.ProcessedRows = lines.Length;
                             insertPackage.FailedRows = failedRows + emptyRows;
@@ -432,7 +432,7 @@ namespace VTPortal.BLL.Management
         {
             
             #region Create HwEntryMovement
-            string nap = DAL.Helper.DateToString(record.MozgasIdopontjaDT);
+            string nap = Helper.DateToString(record.MozgasIdopontjaDT);
             
             HwEntryMovement lastHwEntryMovement = FindPreviousMovement(record);
 
@@ -456,8 +456,8 @@ namespace VTPortal.BLL.Management
                 insertMovement = new HwEntryMovement();                                
                 insertMovement.HwEntryPackage = insertPackage;
                 insertMovement.OpusJogviszonyber = m_OpusJogviszonybeList.FindLast(node => node.OpusTorzs.Torzssz.ToUpper() == record.DolgozoTorzsszama.ToUpper() && nap.CompareTo(node.Belepes) >= 0 && (String.IsNullOrWhiteSpace(node.Kilepes.Trim()) || nap.CompareTo(node.Kilepes.Trim()) <= 0));                
-                insertMovement.Day = DAL.Helper.DateToString(record.MozgasIdopontjaDT);
-                insertMovement.MoveIn = DAL.Helper.TimeToString6(record.MozgasIdopontjaDT);
+                insertMovement.Day = Helper.DateToString(record.MozgasIdopontjaDT);
+                insertMovement.MoveIn = Helper.TimeToString6(record.MozgasIdopontjaDT);
                 insertMovement.MoveOut = string.Empty;
                 insertMovement.Incomplete = incomplete;
 
@@ -497,7 +497,7 @@ namespace VTPortal.BLL.Management
         {
 
             #region Create HwEntryMovement
-            string nap = DAL.Helper.DateToString(record.MozgasIdopontjaDT);
+            string nap = Helper.DateToString(record.MozgasIdopontjaDT);
 
             HwEntryMovement lastHwEntryMovement = FindPreviousMovement(record);
             bool newMovement = true;
@@ -520,9 +520,9 @@ namespace VTPortal.BLL.Management
                 upsertMovement = new HwEntryMovement();
                 upsertMovement.HwEntryPackage = insertPackage;
                 upsertMovement.OpusJogviszonyber = m_OpusJogviszonybeList.FindLast(node => node.OpusTorzs.Torzssz.ToUpper() == record.DolgozoTorzsszama.ToUpper() && nap.CompareTo(node.Belepes) >= 0 && (String.IsNullOrWhiteSpace(node.Kilepes.Trim()) || nap.CompareTo(node.Kilepes.Trim()) <= 0));
-                upsertMovement.Day = DAL.Helper.DateToString(record.MozgasIdopontjaDT);
+                upsertMovement.Day = Helper.DateToString(record.MozgasIdopontjaDT);
                 upsertMovement.MoveIn = string.Empty;
-                upsertMovement.MoveOut = DAL.Helper.TimeToString6(record.MozgasIdopontjaDT);
+                upsertMovement.MoveOut = Helper.TimeToString6(record.MozgasIdopontjaDT);
                 upsertMovement.Incomplete = incomplete;
                 if (upsertMovement.OpusJogviszonyber != null)
                 {
@@ -533,7 +533,7 @@ namespace VTPortal.BLL.Management
             else
             {
                 upsertMovement = lastHwEntryMovement;
-                upsertMovement.MoveOut = DAL.Helper.TimeToString6(record.MozgasIdopontjaDT);
+                upsertMovement.MoveOut = Helper.TimeToString6(record.MozgasIdopontjaDT);
                 if (incomplete)
                 {
                     upsertMovement.Incomplete = true;
@@ -559,21 +559,21 @@ namespace VTPortal.BLL.Management
         private HwEntryMovement FindPreviousMovement(ImportRecord record)
         {
             HwEntryMovement lastHwEntryMovement = m_AddedMovements.FindLast(node => node.OpusJogviszonyber.OpusTorzs.Torzssz.ToUpper() == record.DolgozoTorzsszama.ToUpper() &&
-                        DAL.Helper.StrinDateToStringDateDisplay(node.Day) == record.MozgasIdopontja.Substring(0, DATE_LENGTH));
+                        Helper.StrinDateToStringDateDisplay(node.Day) == record.MozgasIdopontja.Substring(0, DATE_LENGTH));
             if (lastHwEntryMovement == null)
             {
                 lastHwEntryMovement = m_MovementsList.FindLast(node => node.OpusJogviszonyber.OpusTorzs.Torzssz.ToUpper() == record.DolgozoTorzsszama.ToUpper() &&
-                        DAL.Helper.StrinDateToStringDateDisplay(node.Day) == record.MozgasIdopontja.Substring(0, DATE_LENGTH));
+                        Helper.StrinDateToStringDateDisplay(node.Day) == record.MozgasIdopontja.Substring(0, DATE_LENGTH));
 
                 if (lastHwEntryMovement == null)
                 {
                     lastHwEntryMovement = m_AddedMovements.FindLast(node => node.OpusJogviszonyber.OpusTorzs.Torzssz.ToUpper() == record.DolgozoTorzsszama.ToUpper() &&
-                        DAL.Helper.StrinDateToStringDateDisplay(node.Day) == record.MozgasIdopontjaDT.Date.AddDays(-1).ToString(DATE_FORMAT));
+                        Helper.StrinDateToStringDateDisplay(node.Day) == record.MozgasIdopontjaDT.Date.AddDays(-1).ToString(DATE_FORMAT));
 
                     if (lastHwEntryMovement == null)
                     {
                         lastHwEntryMovement = m_MovementsList.FindLast(node => node.OpusJogviszonyber.OpusTorzs.Torzssz.ToUpper() == record.DolgozoTorzsszama.ToUpper() &&
-                            DAL.Helper.StrinDateToStringDateDisplay(node.Day) == record.MozgasIdopontjaDT.Date.AddDays(-1).ToString(DATE_FORMAT));
+                            Helper.StrinDateToStringDateDisplay(node.Day) == record.MozgasIdopontjaDT.Date.AddDays(-1).ToString(DATE_FORMAT));
                     }
                 }
             }
