@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using VTPortal.BLL.Management;
 using VTPortal.DAL.DAO;
 using Xunit;
 
@@ -18,7 +19,7 @@ namespace VTPortal.Tests
             if (s_started)
                 return;
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
-            Configurator.SetConfigFileName(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "hibernate.postgresql.cfg.xml"));
+            ManagerBase.SetupNHibernate(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "hibernate.postgresql.cfg.xml"));
             Configurator.GetSessionFactory();
             s_started = true;
         }
