@@ -18,7 +18,7 @@ namespace VTPortal.DAL.Entities.Mappings
             // STATUS is a number column (0 = PASSIVE, 1 = ACTIVE): store the enum as its integer value.
             Map(x => x.Status).Column("STATUS").CustomType<TerminalStatusEnum>();
             HasMany(x => x.HwEntryMovementDetailsList).KeyColumn("TERMINAL_ID").Inverse().LazyLoad().AsBag();
-            HasMany(x => x.HwTerminalOrgUnitList).KeyColumn("TERMINAL_ID").Inverse().LazyLoad().AsBag();
+            HasMany(x => x.HwTerminalOrgUnitList).KeyColumn("TERMINAL_ID").Inverse().LazyLoad().OrderBy("VALID_FROM").AsBag();
         }
     }
 }

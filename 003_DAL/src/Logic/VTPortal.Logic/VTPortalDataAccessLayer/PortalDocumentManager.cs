@@ -66,7 +66,7 @@ namespace VTPortal.DAL.DAO
             ICriteria criteria = session.CreateCriteria(typeof(HwDocuments))
                 .Add(Expression.Between("Targyho", from, to))
                 .Add(Restrictions.Eq("VtpUser", vtpUser));
-            if (downloadedStatus != DocumentsDownloadedStatusEnum.nincs)
+            if (downloadedStatus != DocumentsDownloadedStatusEnum.ALL)
             {
                 criteria = criteria.Add(Restrictions.Eq("Downloaded", Convert.ToInt32(downloadedStatus)));
             }
@@ -85,7 +85,7 @@ namespace VTPortal.DAL.DAO
             ICriteria criteria = session.CreateCriteria(typeof(HwDocuments))
                 .Add(Expression.Between("Targyho", from, to))
                 .Add(Restrictions.Eq("VtpUser", vtpUser));
-            if (downloadedStatus != DocumentsDownloadedStatusEnum.nincs)
+            if (downloadedStatus != DocumentsDownloadedStatusEnum.ALL)
             {
                 criteria = criteria.Add(Restrictions.Eq("Downloaded", Convert.ToInt32(downloadedStatus)));
             }

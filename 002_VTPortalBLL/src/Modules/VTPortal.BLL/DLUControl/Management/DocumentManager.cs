@@ -64,7 +64,7 @@ namespace VTPortal.BLL.Management
             
             foreach (User user in userList)
             {
-                IList<HwDocuments> daoList = PortalDocumentManager.GetDocumentsList(m_session, user.GetDalUser(), Convert.ToInt32(parameters.SelectedEv), Convert.ToInt32(parameters.SelectedTargyhonaptol), Convert.ToInt32(parameters.SelectedTargyhonapig),  (DocumentsDownloadedStatusEnum)parameters.SelectedDocumentsDownloadStatus, pageSize, pageNumber);
+                IList<HwDocuments> daoList = PortalDocumentManager.GetDocumentsList(m_session, user.GetDalUser(), Convert.ToInt32(parameters.SelectedEv), Convert.ToInt32(parameters.SelectedTargyhonaptol), Convert.ToInt32(parameters.SelectedTargyhonapig),  (DocumentsDownloadedStatusEnum)parameters.SelectedDocumentsDownloadStatus, pageNumber, pageSize);
                 if (daoList.Count > 0)
                 {
                     foreach (HwDocuments dao in daoList)
