@@ -4,11 +4,11 @@ namespace VTPortal.Enums
     {
         PASSIVE = 0,
         ACTIVE = 1,
-        Active = 2,
-        ENABLE = 3,
-        Enabled = 4,
-        Future = 5,
-        INVALID = 6,
-        Inactive = 7,
+        Active = ACTIVE,
+        ENABLE = ACTIVE,
+        Enabled = ACTIVE,
+        Future = ACTIVE,
+        INVALID = PASSIVE,
+        Inactive = PASSIVE,
     }
 }
