@@ -99,7 +99,7 @@ namespace VTPortal.BLL.Management
                             pBeginDate = pUsrStartDate;
                         }
 
-                        if (pBeginDate.Month == DateTime.Today.Month)
+                        if (pBeginDate.Month == DateTime.Today.Month && pBeginDate.Year == DateTime.Today.Year)
                         {
                             pEndDate = DateTime.Today.AddDays(-1);
                         }
@@ -354,7 +354,7 @@ namespace VTPortal.BLL.Management
                     period_start_date = usr_start_date;
                 }
 
-                if (period_start_date.Month == DateTime.Today.Month && is_timebank)
+                if (period_start_date.Month == DateTime.Today.Month && period_start_date.Year == DateTime.Today.Year && is_timebank)
                 {
                     period_end_date = DateTime.Today.AddDays(-1);
                 }
@@ -630,7 +630,7 @@ namespace VTPortal.BLL.Management
                 day = Helper.StringToDate(n.Datum);
                 dayly_hours = GetContractualWorkingHours(plan_rules, day);
 
-                if (n.DayType == DayTypeEnum.Normál)
+                if (n.DayType == DayTypeEnum.MU)
                 {
                     workinghours_bylaw += dayly_hours;
                     if (!m_workingHousrsLisByLawtByDay.ContainsKey(n.Datum))
@@ -638,7 +638,7 @@ namespace VTPortal.BLL.Management
                         m_workingHousrsLisByLawtByDay.Add(n.Datum, dayly_hours);
                     }
                 }
-                if (n.DayType == DayTypeEnum.Pihenőnap || n.DayType == DayTypeEnum.Szunnap)
+                if (n.DayType == DayTypeEnum.Pihenőnap || n.DayType == DayTypeEnum.SZ)
                 {
                     restday_bylaw++;
                 }
@@ -763,7 +763,7 @@ namespace VTPortal.BLL.Management
 
                     double breakInHours = is_include_break ? Math.Round(((plan_value.BreakDayShift + plan_value.BreakNightShift + plan_value.BreakSwingShift) / 60d), 2) : 0;
 
-                    if (plan_value.DayType == DayTypeEnum.Pihenőnap.ToString() || plan_value.DayType == DayTypeEnum.Szunnap.ToString())
+                    if (plan_value.DayType == "PI" || plan_value.DayType == "SZ")
                     {
                         if (plan_value.PlanDate >= act_day_begin)
                         {
@@ -771,7 +771,7 @@ namespace VTPortal.BLL.Management
                         }
                     }
 
-                    if (plan_value.DayType == DayTypeEnum.Pihenőnap.ToString() || plan_value.DayType == DayTypeEnum.Szunnap.ToString())
+                    if (plan_value.DayType == "PI" || plan_value.DayType == "SZ")
                     {
                             if (plan_value.PlanDate >= act_day_begin && plan_value.PlanDate > cum_act_day)
                             {
@@ -790,7 +790,7 @@ namespace VTPortal.BLL.Management
                     }
 
                     //ha távollét van ráütemezve
-                    if (plan_value.DayType == DayTypeEnum.Normál.ToString() && (plan_value.AbsenceType.Trim() != "-1") && (plan_value.AbsenceType.Trim() != "") && (plan_value.AbsenceType != "MN24" && plan_value.PlanDate >= act_day_begin))
+                    if (plan_value.DayType == "MU" && (plan_value.AbsenceType.Trim() != "-1") && (plan_value.AbsenceType.Trim() != "") && (plan_value.AbsenceType != "MN24" && plan_value.PlanDate >= act_day_begin))
                     {
                         double temp_working_hours = 0;
                         List<PlanValue> planValueListForThisDay = planValueList.FindAll(delegate(PlanValue n) { return n.PlanDate == plan_value.PlanDate; });
@@ -980,7 +980,7 @@ namespace VTPortal.BLL.Management
                     cum_working_hours += temp_abs_value;
                 }
 
-                if (existing_attendance.DayType == DayTypeEnum.Normál.ToString() && existing_attendance.AbsenceType.Trim() != "-1" &&
+                if (existing_attendance.DayType == "MU" && existing_attendance.AbsenceType.Trim() != "-1" &&
                     existing_attendance.AbsenceType.Trim() != "" && existing_attendance.WorkingHours == 0 && existing_attendance.AbsenceType != "MN24" && actual_day >= act_day_begin)
                 {
                     if (is_timebank || is_worktime_frame)
@@ -1067,7 +1067,7 @@ namespace VTPortal.BLL.Management
                     restday_bylaw = 0;
                 }
 
-                if (n.DayType == DayTypeEnum.Normál)
+                if (n.DayType == DayTypeEnum.MU)
                 {
                     dayly_hours = 0;
 
@@ -1093,7 +1093,7 @@ namespace VTPortal.BLL.Management
                     }
                 }
 
-                if (n.DayType == DayTypeEnum.Pihenőnap || n.DayType == DayTypeEnum.Szunnap)
+                if (n.DayType == DayTypeEnum.Pihenőnap || n.DayType == DayTypeEnum.SZ)
                 {
                     restday_bylaw++;
                     restday_bylaw_full++;
@@ -1175,13 +1175,13 @@ namespace VTPortal.BLL.Management
                 {
                     if (pszDate <= accountingPeriodInfoProperties_temp.WeekEndDate && pszDate >= accountingPeriodInfoProperties_temp.WeekStartDate)
                     {
-                        if (existing_attendance.DayType == DayTypeEnum.Normál.ToString() && !is_log_work_day)
+                        if (existing_attendance.DayType == "MU" && !is_log_work_day)
                         {
                             accountingPeriodInfoProperties_temp.WeekHoursAttendance += existing_attendance.WorkingHours + dayly_hours;
                             dayly_hours = 0;
                         }
 
-                        if (existing_attendance.DayType == DayTypeEnum.Normál.ToString() && existing_attendance.AbsenceType.Trim() != "-1" && 
+                        if (existing_attendance.DayType == "MU" && existing_attendance.AbsenceType.Trim() != "-1" && 
                             existing_attendance.AbsenceType.Trim() != "" && existing_attendance.AbsenceType != "MN24" && pszDate >= act_day_begin)
                         {
                             if (!is_absence_from_assignement)

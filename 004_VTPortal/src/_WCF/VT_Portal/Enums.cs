@@ -1167,7 +1167,7 @@ namespace VTPortal.Enums
         Számlanyitás = 17,
         Template = 18,
         WorkTime = 19,
-        Ütemterv = 20,
+        Ütemterv = RG_WORKTIME_PLAN_RULE,
     }
 
     public enum ScopeOfDutyEnum
