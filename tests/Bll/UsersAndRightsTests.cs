@@ -16,13 +16,16 @@ using Xunit;
 namespace VTPortal.Tests.Bll
 {
     // Jobs 1-4 and 27: log in and rights, users and passwords, user groups, employee master data, system parameters.
-    public class UsersAndRightsTests
+    public class UsersAndRightsTests : IDisposable
     {
         public UsersAndRightsTests()
         {
             Database.Start();
-            // The host's part: the request the login is made in.
-            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(new StringWriter()));
+        }
+
+        public void Dispose()
+        {
+            HttpContext.Current = null;
         }
 
         private static VtpUser NewUser(ISession session, string userName, VtpUserGroup group)
@@ -41,6 +44,60 @@ namespace VTPortal.Tests.Bll
             }
             PortalUserGroupManager.SaveUserGroup("0", session, group);
             return group;
+        }
+
+        /// <summary>Sets a system parameter (VTP_PARAMETER*, by name) as the parameter pages leave it, and drops the parameter caches.</summary>
+        private static void SetParameterRow(ISession session, string name, string value)
+        {
+            using (ITransaction tx = session.BeginTransaction())
+            {
+                VtpParameter parameter = PortalDataManager.GetParameterByName(session, name);
+                if (parameter == null)
+                {
+                    int maxId = session.QueryOver<VtpParameter>().Select(NHibernate.Criterion.Projections.Max<VtpParameter>(x => x.ParameterId)).SingleOrDefault<int>();
+                    parameter = new VtpParameter(Math.Max(maxId + 1, 21000), name, "EditControl") { ParameterGroup = (int)ParameterGroupEnum.PG_ALTALANOS, OrderNumber = 21000 };
+                    session.Save(parameter);
+                }
+                VtpParameterValues values = PortalDataManager.GetParameterValue(session, parameter.ParameterId) ?? new VtpParameterValues { VtpParameter = parameter };
+                values.Value = value;
+                session.SaveOrUpdate(values);
+                if (!PortalDataManager.GetParameterSettingsList(session).Any(s => s.VtpParameter.ParameterId == parameter.ParameterId))
+                {
+                    session.Save(new VtpParameterSettings { VtpParameter = parameter, VtpParameterValues = values, ModDate = Helper.DateToString(DateTime.Now), ModTime = "000000" });
+                }
+                tx.Commit();
+            }
+            ParameterManager.I.ResetAllParameters();
+        }
+
+        /// <summary>An employee (TORZS) with one employment (JOGVISZONYBER) in the unit.</summary>
+        private static OpusJogviszonyber NewEmployment(ISession session, string torzsszam, OpusEgyseg egyseg)
+        {
+            OpusTorzs torzs = new OpusTorzs { Torzssz = torzsszam, Nev = "Teszt " + torzsszam, Taj = "2" + torzsszam.Substring(1) + "0000", SzulIdo = "19800101" };
+            OpusJogviszonyber jogviszony = new OpusJogviszonyber { OpusTorzs = torzs, EgysegKod = egyseg.EgysegKod, Belepes = "20200101", Kilepes = " ", Torolt = "0" };
+            using (ITransaction tx = session.BeginTransaction())
+            {
+                session.Save(torzs);
+                session.Save(jogviszony);
+                tx.Commit();
+            }
+            torzs.OpusJogviszonyberList.Add(jogviszony);
+            return jogviszony;
+        }
+
+        private static OpusEgyseg NewEgyseg(ISession session, string kod)
+        {
+            OpusEgyseg egyseg = session.Get<OpusEgyseg>(kod);
+            if (egyseg == null)
+            {
+                egyseg = new OpusEgyseg { EgysegKod = kod, Nev = "Egység " + kod, Torolt = "0" };
+                using (ITransaction tx = session.BeginTransaction())
+                {
+                    session.Save(egyseg);
+                    tx.Commit();
+                }
+            }
+            return egyseg;
         }
 
         [Fact]
@@ -72,6 +129,9 @@ namespace VTPortal.Tests.Bll
             VtpUser admin = NewUser(pm.ISession, "u.admin", null);
             pm.LoggedUser = pm.GetUserById(admin.UserId);
             var service = new UserActivityService();
+            // The host's part: the request the login is made in (only here: without a hosted application,
+            // Mono's HttpRuntime.Cache cannot read its web configuration while a request is current).
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(new StringWriter()));
 
             service.UserLogged(pm.GetUserById(vtpUser.UserId));
             Assert.False(service.IsLockedUser(true, 2, "u.nagy"));
@@ -88,6 +148,78 @@ namespace VTPortal.Tests.Bll
             VtpUserActivity last = PortalUserManager.GetUserActivityByUsername("u.nagy", 1).Cast<VtpUserActivity>().Single();
             Assert.Equal((int)UserActivityService.LoggingStatus.Logged, last.Result);
             Assert.Equal("u.admin", last.ModUserName);
+        }
+        [Fact]
+        public void UserPasswordHistoryRefusesReuseAndUserIsMovedAndDeleted()
+        {
+            // Job 2: a changed password goes to the history; the old one is refused again; group change; delete.
+            PortalManager pm = new PortalManager();
+            SetParameterRow(pm.ISession, ParameterEnum.PASSWORD_HISTORY.ToString(), "1");
+            SetParameterRow(pm.ISession, ParameterEnum.MIN_NUMBER_OF_PASSWORD_REUSE.ToString(), "2");
+            VtpUserGroup group = NewGroup(pm.ISession, "U csoport új", null, null);
+            User user = new User(NewUser(pm.ISession, "u.szabo", null), pm.ISession, pm.Culture);
+
+            user.Password = Helper.EncryptPassword("Jelszo2");
+            user.SetUsergroup(new UserGroup(pm.ISession, group, pm.Culture), false);
+            Assert.Equal(UserSavingResult.RESULT_SUCCESS, user.Save("0"));
+
+            user.Password = Helper.EncryptPassword("Jelszo1");
+            Assert.Equal(UserSavingResult.RESULT_PASSWORDREUSING, user.Save("0"));
+            Assert.Equal(Helper.EncryptPassword("Jelszo2"), user.Password);
+
+            using (ISession session = Configurator.CreateSession())
+            {
+                VtpUser read = PortalUserManager.GetUser(session, "u.szabo");
+                Assert.Equal(Helper.EncryptPassword("Jelszo2"), read.Password);
+                Assert.Equal(group.UserGroupId, read.VtpUserGroup.UserGroupId);
+                Assert.Equal(new[] { Helper.EncryptPassword("Jelszo1") }, read.VtpPasswordHistorys.Select(h => h.Password));
+            }
+
+            user.Delete("0", true);
+            using (ISession session = Configurator.CreateSession())
+            {
+                Assert.Null(PortalUserManager.GetUser(session, "u.szabo"));
+            }
+        }
+
+        [Fact]
+        public void ForbiddenPasswordsAndDelegationsAreSavedAndDeleted()
+        {
+            // Job 2: the forbidden password list (KODOLO_J_WEBIV) and a manager's delegation to a unit.
+            PortalManager pm = new PortalManager();
+            PasswordForbidden forbidden = new PasswordForbidden(pm.Culture, new OpusKodoloJ());
+            forbidden.Password = "U-jelszo123";
+            forbidden.Insert(pm.ISession);
+            Assert.Contains(ParameterManager.GetForbiddenPasswordList(pm.ISession, pm.Culture), f => f.Password == "U-jelszo123");
+
+            OpusJogviszonyber jogviszony = NewEmployment(pm.ISession, "U0002", NewEgyseg(pm.ISession, "U01"));
+            VtpUser vtpUser = NewUser(pm.ISession, "u.toth", null);
+            vtpUser.OpusTorzs = jogviszony.OpusTorzs;
+            PortalUserManager.SaveUser("0", pm.ISession, vtpUser);
+            Delegation delegation = new Delegation
+            {
+                LegalRelationshipId = jogviszony.BerAzon,
+                Egyseg = new Egyseg(pm.ISession, NewEgyseg(pm.ISession, "U02"), pm.Culture),
+                ValidFrom = new DateTime(2024, 3, 1),
+            };
+            delegation.Save(pm.ISession, 7);
+
+            using (ISession session = Configurator.CreateSession())
+            {
+                User user = new User(PortalUserManager.GetUserById(session, vtpUser.UserId), session, pm.Culture);
+                Delegation read = Assert.Single(user.GetDelegationList());
+                Assert.Equal("U02", read.Egyseg.EgysegKod);
+                Assert.Equal(new DateTime(2024, 3, 1), read.ValidFrom);
+                Assert.Equal(7, read.ModUserId);
+            }
+
+            delegation.Delete(pm.ISession);
+            forbidden.Delete(pm.ISession);
+            using (ISession session = Configurator.CreateSession())
+            {
+                Assert.Null(new User(PortalUserManager.GetUserById(session, vtpUser.UserId), session, pm.Culture).GetDelegationList());
+                Assert.DoesNotContain(ParameterManager.GetForbiddenPasswordList(session, pm.Culture), f => f.Password == "U-jelszo123");
+            }
         }
     }
 }
