@@ -100,6 +100,69 @@ namespace VTPortal.Tests.Bll
             return egyseg;
         }
 
+        /// <summary>The Hungarian language row (VTP_LANGUAGE, culture "hu"), made once.</summary>
+        private static VtpLanguage HungarianLanguage(ISession session)
+        {
+            VtpLanguage language = PortalDataManager.GetLanguages(session).Cast<VtpLanguage>().FirstOrDefault(l => l.CultureName == "hu");
+            if (language == null)
+            {
+                language = new VtpLanguage { LanguageName = "Magyar", CultureName = "hu" };
+                using (ITransaction tx = session.BeginTransaction())
+                {
+                    session.Save(language);
+                    tx.Commit();
+                }
+            }
+            return language;
+        }
+
+        [Fact]
+        public void UserGroupIsSavedWithModuleRightsAndListColumnsAndDeleted()
+        {
+            // Job 3: a user group with its texts, a module right and the columns of a list; saved, read back, deleted.
+            PortalManager pm = new PortalManager();
+            HungarianLanguage(pm.ISession);
+            VtpModule vtpModule = pm.ISession.Get<VtpModule>(21001);
+            if (vtpModule == null)
+            {
+                vtpModule = new VtpModule(21001) { Description = "U modul", ClassName = "U.Modul" };
+                using (ITransaction tx = pm.ISession.BeginTransaction())
+                {
+                    pm.ISession.Save(vtpModule);
+                    tx.Commit();
+                }
+            }
+            var manager = new UserGroupManager(pm);
+            string columns = UserGroupListColumnEnum.Day + "," + UserGroupListColumnEnum.Shift;
+
+            UserGroup group = manager.CreateUserGroup("U csoport");
+            manager.CreateUserGroupHasModule(group, new Module(pm.ISession, vtpModule, pm.Culture, true), 2);
+            manager.CreateUserGroupListColumn(group, ListTitleEnum.Attendance.ToString(), columns);
+            Assert.True(group.Save("0"));
+            Assert.Equal("", manager.CreateUserGroup(null).Description);
+
+            using (ISession session = Configurator.CreateSession())
+            {
+                UserGroup read = new UserGroup(session, PortalUserGroupManager.GetUserGroupById(session, group.UserGroupId), pm.Culture);
+                Assert.Equal("U csoport", read.Description);
+                Assert.Equal(group.Languages.Select(l => "U csoport_" + l.LanguageName), read.UserGroupTexts.Select(t => t.Text));
+                UserGroupHasModule right = Assert.Single(read.ModuleList);
+                Assert.Equal(21001, right.ModuleId);
+                Assert.Equal(2, right.Permission);
+                Assert.Equal(columns.Split(','), read.GetColumnsForList(ListTitleEnum.Attendance));
+            }
+
+            group.Delete("0", false);
+            Assert.NotNull(PortalUserGroupManager.GetUserGroupById(pm.ISession, group.UserGroupId));
+            int groupId = group.UserGroupId;
+            group.Delete("0", true);
+            using (ISession session = Configurator.CreateSession())
+            {
+                Assert.Null(PortalUserGroupManager.GetUserGroupById(session, groupId));
+                Assert.Empty(session.QueryOver<VtpUserGroupHasModule>().Where(m => m.VtpUserGroup.UserGroupId == groupId).List());
+            }
+        }
+
         [Fact]
         public void UserGetsRoleAndSearchRightsFromItsGroup()
         {
