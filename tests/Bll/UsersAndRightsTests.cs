@@ -3,14 +3,17 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Web;
+using System.Web.UI.WebControls;
 using NHibernate;
 using VTPortal.BLL;
 using VTPortal.BLL.Entities;
 using VTPortal.BLL.Management;
+using VTPortal.BLL.Parameters;
 using VTPortal.BLL.Rights;
 using VTPortal.DAL.DAO;
 using VTPortal.DAL.Entities;
 using VTPortal.Enums;
+using VTPortal.Parameters;
 using Xunit;
 
 namespace VTPortal.Tests.Bll
@@ -46,6 +49,16 @@ namespace VTPortal.Tests.Bll
             return group;
         }
 
+        /// <summary>A new VTP_PARAMETER row; ids from 21000 on, each its own place (ORDER_NUMBER) in its group.</summary>
+        private static VtpParameter NewParameter(ISession session, string name, string controlType, ParameterGroupEnum group)
+        {
+            int maxId = session.QueryOver<VtpParameter>().Select(NHibernate.Criterion.Projections.Max<VtpParameter>(x => x.ParameterId)).SingleOrDefault<int>();
+            int id = Math.Max(maxId + 1, 21000);
+            VtpParameter parameter = new VtpParameter(id, name, controlType) { ParameterGroup = (int)group, OrderNumber = id };
+            session.Save(parameter);
+            return parameter;
+        }
+
         /// <summary>Sets a system parameter (VTP_PARAMETER*, by name) as the parameter pages leave it, and drops the parameter caches.</summary>
         private static void SetParameterRow(ISession session, string name, string value)
         {
@@ -54,9 +67,7 @@ namespace VTPortal.Tests.Bll
                 VtpParameter parameter = PortalDataManager.GetParameterByName(session, name);
                 if (parameter == null)
                 {
-                    int maxId = session.QueryOver<VtpParameter>().Select(NHibernate.Criterion.Projections.Max<VtpParameter>(x => x.ParameterId)).SingleOrDefault<int>();
-                    parameter = new VtpParameter(Math.Max(maxId + 1, 21000), name, "EditControl") { ParameterGroup = (int)ParameterGroupEnum.PG_ALTALANOS, OrderNumber = 21000 };
-                    session.Save(parameter);
+                    parameter = NewParameter(session, name, "EditControl", ParameterGroupEnum.PG_ALTALANOS);
                 }
                 VtpParameterValues values = PortalDataManager.GetParameterValue(session, parameter.ParameterId) ?? new VtpParameterValues { VtpParameter = parameter };
                 values.Value = value;
@@ -114,6 +125,106 @@ namespace VTPortal.Tests.Bll
                 }
             }
             return language;
+        }
+
+        [Fact]
+        public void SystemParametersAreListedChangedExportedAndReadByTheirGetters()
+        {
+            // Job 27: the parameter page lists a group, saves a changed value; the getters read it; a message text by mail type; the export.
+            PortalManager pm = new PortalManager();
+            ISession session = pm.ISession;
+            VtpLanguage hu = HungarianLanguage(session);
+            SetParameterRow(session, ParameterEnum.USER_CAN_TRY.ToString(), "3");
+            SetParameterRow(session, ParameterEnum.USER_IS_LOCKED.ToString(), "1");
+            var manager = new ParameterManager(pm);
+            Assert.Equal(3, pm.Parameters.UserCanTry());
+            Assert.True(pm.Parameters.IsAuditingLoginAttemptWithLock());
+
+            IDictionary<int, string> languages = manager.GetParametersLanguageList();
+            FilterItem canTry = manager.GetParametersByGroup(ParameterGroupEnum.PG_ALTALANOS, languages).Values.Single(f => f.Nev == ParameterEnum.USER_CAN_TRY.ToString());
+            Assert.Equal(FilterTypeEnum.EditControl, canTry.Type);
+            Assert.Equal("3", ((ListItem)((object[])canTry.ActualValue).Single()).Value);
+            canTry.ActualValue = new object[] { new ListItem("5", "5") };
+            manager.SetParameter((int)ParameterGroupEnum.PG_ALTALANOS, new Dictionary<int, FilterItem> { { 0, canTry } }, 7);
+            manager.ResetAllParameters();
+            Assert.Equal(5, pm.Parameters.UserCanTry());
+
+            // The editable message of a mail type (the "Editor" parameter's value = the mail type number).
+            string mailType = ((int)MailType.VEZETOI_SZEREPKORHOZ_BEOSZTOTT).ToString();
+            using (ITransaction tx = session.BeginTransaction())
+            {
+                VtpParameter editor = PortalDataManager.GetFirstVTPParameterByType(session, "Editor") ?? NewParameter(session, "U_EDITOR", "Editor", ParameterGroupEnum.PG_UZENETEK);
+                if (!PortalDataManager.GetParameterValueList(session, editor.ParameterId).Any(v => v.Value == mailType))
+                {
+                    session.Save(new VtpParameterValues { VtpParameter = editor, Value = mailType, ValueType = "W" });
+                }
+                tx.Commit();
+            }
+            int editorId = PortalDataManager.GetFirstVTPParameterByType(session, "Editor").ParameterId;
+            ParameterManager.SetEditorMessageText("7", editorId, mailType, "U: a vezetőnek nincs beosztottja", "L", hu.LanguageId, session);
+            MessageData message = manager.GetParametersMessageData(MailType.VEZETOI_SZEREPKORHOZ_BEOSZTOTT);
+            Assert.Equal("U: a vezetőnek nincs beosztottja", message.Text);
+            Assert.Equal(MessageRecepientTypeEnum.ForLeaders, message.RecepientType);
+
+            // The export writes into an existing file only.
+            string file = Path.Combine(Path.GetTempPath(), "U-parameters.bin");
+            File.Delete(file);
+            Assert.False(ParameterManager.ExportParameters(session, file));
+            File.WriteAllBytes(file, new byte[0]);
+            Assert.True(ParameterManager.ExportParameters(session, file));
+            using (FileStream stream = File.OpenRead(file))
+            {
+                var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                Assert.Equal(new Version(1, 0, 0, 0), formatter.Deserialize(stream));
+                var settings = (IList<VtpParameterSettings>)formatter.Deserialize(stream);
+                Assert.Contains(settings, x => x.VtpParameter.ParameterId == canTry.Parameter_id && x.VtpParameterValues.Value == "5");
+            }
+        }
+
+        [Fact]
+        public void EmployeeIsCreatedWithUserEmploymentsAndDeleted()
+        {
+            // Job 4: a new employee gets its e-mail row and, as set up, a portal user whose password is its birth date;
+            // then an employment with two periods, a change and the delete.
+            PortalManager pm = new PortalManager();
+            ISession session = pm.ISession;
+            VtpUserGroup group = NewGroup(session, "U csoport dolgozók", null, null);
+            SetParameterRow(session, ParameterEnum.CREATE_TORZS_WITH_USER_GENERATION.ToString(), "1");
+            SetParameterRow(session, ParameterEnum.CREATE_TORZS_WITH_USER_GENERATION_USERGROUPID.ToString(), group.UserGroupId.ToString());
+
+            Assert.False(PortalPersonManager.GetOpusTorzsExistByTAJ(session, "U40000004"));
+            OpusTorzs torzs = new OpusTorzs { Torzssz = "U0004", Nev = "U Kiss Ubul", Taj = "U40000004", SzulIdo = "19850312" };
+            PortalPersonManager.NewTorzs(session, torzs, "u.kiss@example.hu");
+            // The same TAJ number again: the check the employee page makes before NewTorzs.
+            Assert.True(PortalPersonManager.GetOpusTorzsExistByTAJ(session, "U40000004"));
+
+            OpusJogviszonyber jogviszony = new OpusJogviszonyber { Belepes = "20240101", EgysegKod = "U01", Kilepes = " " };
+            PortalPersonManager.NewJogviszonyber(session, jogviszony, torzs, new OpusJogvtort { Kezd = "20240101", Vege = "20240630", EgysegKod = "U01" });
+            PortalPersonManager.NewJogvtort(session, jogviszony, torzs, new OpusJogvtort { Kezd = "20240701", Vege = " ", EgysegKod = "U02" });
+            torzs.Nev = "U Kiss Ubul Péter";
+            PortalPersonManager.SaveTorzs(session, torzs, "u.kiss.peter@example.hu");
+
+            using (ISession read = Configurator.CreateSession())
+            {
+                VtpUser user = PortalUserManager.GetUserByTorzsszam(read, "U0004");
+                Assert.Equal("U Kiss Ubul", user.Username);
+                Assert.Equal(Helper.EncryptPassword("19850312"), user.Password);
+                Assert.Equal(group.UserGroupId, user.VtpUserGroup.UserGroupId);
+                Assert.Equal("U Kiss Ubul Péter", PortalPersonManager.GetOpusTorzsById(read, torzs.AzonK).Nev);
+                Assert.Equal("u.kiss.peter@example.hu", PortalPersonManager.GetOpusTorzsberById(read, torzs.AzonK).EMail);
+                Assert.True(PortalPersonManager.GetOpusJogviszonyberExistByAzonk(read, torzs.AzonK));
+                Assert.Equal("1", PortalUserManager.GetJogviszonyByBerAzon(read, jogviszony.BerAzon).Feor2);
+                Assert.Equal(new[] { "U01", "U02" }, PortalPersonManager.GetOpusJogvtortListByBerazon(read, jogviszony.BerAzon)
+                    .Cast<OpusJogvtort>().Select(t => t.EgysegKod));
+            }
+
+            PortalPersonManager.DeleteTorzs(session, torzs);
+            using (ISession read = Configurator.CreateSession())
+            {
+                Assert.Null(PortalPersonManager.GetOpusTorzsById(read, torzs.AzonK));
+                Assert.Null(PortalPersonManager.GetOpusTorzsberById(read, torzs.AzonK));
+            }
+            SetParameterRow(session, ParameterEnum.CREATE_TORZS_WITH_USER_GENERATION.ToString(), "0");
         }
 
         [Fact]
@@ -243,6 +354,7 @@ namespace VTPortal.Tests.Bll
             {
                 Assert.Null(PortalUserManager.GetUser(session, "u.szabo"));
             }
+            SetParameterRow(pm.ISession, ParameterEnum.PASSWORD_HISTORY.ToString(), "0");
         }
 
         [Fact]
