@@ -141,11 +141,12 @@ namespace VTPortal.Tests.Bll
             Assert.True(pm.Parameters.IsAuditingLoginAttemptWithLock());
 
             IDictionary<int, string> languages = manager.GetParametersLanguageList();
-            FilterItem canTry = manager.GetParametersByGroup(ParameterGroupEnum.PG_ALTALANOS, languages).Values.Single(f => f.Nev == ParameterEnum.USER_CAN_TRY.ToString());
+            ParameterGroupEnum group = (ParameterGroupEnum)PortalDataManager.GetParameterByName(session, ParameterEnum.USER_CAN_TRY.ToString()).ParameterGroup;
+            FilterItem canTry = manager.GetParametersByGroup(group, languages).Values.Single(f => f.Nev == ParameterEnum.USER_CAN_TRY.ToString());
             Assert.Equal(FilterTypeEnum.EditControl, canTry.Type);
             Assert.Equal("3", ((ListItem)((object[])canTry.ActualValue).Single()).Value);
             canTry.ActualValue = new object[] { new ListItem("5", "5") };
-            manager.SetParameter((int)ParameterGroupEnum.PG_ALTALANOS, new Dictionary<int, FilterItem> { { 0, canTry } }, 7);
+            manager.SetParameter((int)group, new Dictionary<int, FilterItem> { { 0, canTry } }, 7);
             manager.ResetAllParameters();
             Assert.Equal(5, pm.Parameters.UserCanTry());
 
