@@ -14,9 +14,9 @@ namespace VTPortal.Tests
         [Fact]
         public void DailyMinimumHoursOnAWorkday()
         {
-            Assert.Equal("", rules.Date1(false, false, DayTypeEnum.WORK, false, 4.0));
-            Assert.Equal("ERR_DATE1", rules.Date1(false, false, DayTypeEnum.WORK, false, 3.5));
-            Assert.Equal("", rules.Date1(false, false, DayTypeEnum.NON_WORKING_DAY, false, 3.5));
+            Assert.Equal("", rules.Date1(false, false, DayTypeEnum.MU, false, 4.0));
+            Assert.Equal("ERR_DATE1", rules.Date1(false, false, DayTypeEnum.MU, false, 3.5));
+            Assert.Equal("", rules.Date1(false, false, DayTypeEnum.FI, false, 3.5));
         }
 
         [Fact]

@@ -638,7 +638,7 @@ namespace VTPortal.BLL.Management
                         m_workingHousrsLisByLawtByDay.Add(n.Datum, dayly_hours);
                     }
                 }
-                if (n.DayType == DayTypeEnum.Pihenőnap || n.DayType == DayTypeEnum.Szunnap)
+                if (n.DayType == DayTypeEnum.PI || n.DayType == DayTypeEnum.Szunnap)
                 {
                     restday_bylaw++;
                 }
@@ -763,7 +763,7 @@ namespace VTPortal.BLL.Management
 
                     double breakInHours = is_include_break ? Math.Round(((plan_value.BreakDayShift + plan_value.BreakNightShift + plan_value.BreakSwingShift) / 60d), 2) : 0;
 
-                    if (plan_value.DayType == DayTypeEnum.Pihenőnap.ToString() || plan_value.DayType == DayTypeEnum.Szunnap.ToString())
+                    if (plan_value.DayType == DayTypeEnum.PI.ToString() || plan_value.DayType == DayTypeEnum.Szunnap.ToString())
                     {
                         if (plan_value.PlanDate >= act_day_begin)
                         {
@@ -771,7 +771,7 @@ namespace VTPortal.BLL.Management
                         }
                     }
 
-                    if (plan_value.DayType == DayTypeEnum.Pihenőnap.ToString() || plan_value.DayType == DayTypeEnum.Szunnap.ToString())
+                    if (plan_value.DayType == DayTypeEnum.PI.ToString() || plan_value.DayType == DayTypeEnum.Szunnap.ToString())
                     {
                             if (plan_value.PlanDate >= act_day_begin && plan_value.PlanDate > cum_act_day)
                             {
@@ -1093,7 +1093,7 @@ namespace VTPortal.BLL.Management
                     }
                 }
 
-                if (n.DayType == DayTypeEnum.Pihenőnap || n.DayType == DayTypeEnum.Szunnap)
+                if (n.DayType == DayTypeEnum.PI || n.DayType == DayTypeEnum.Szunnap)
                 {
                     restday_bylaw++;
                     restday_bylaw_full++;

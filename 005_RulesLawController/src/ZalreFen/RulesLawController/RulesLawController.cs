@@ -8,7 +8,7 @@ namespace ZalreFen.RulesLawController
         public string Date1(bool partTimeUnder4, bool beginSummerTime, DayTypeEnum dayType, bool absence, double workingHours)
         {
             if ((partTimeUnder4 == true) || (beginSummerTime == true) || 
-                ((dayType != DayTypeEnum.WORK) && (dayType != DayTypeEnum.WORK)) ||
+                ((dayType != DayTypeEnum.MU) && (dayType != DayTypeEnum.MU)) ||
                 (absence == true) || (workingHours >= 4.0))
                 return "";
             else 
@@ -55,7 +55,7 @@ namespace ZalreFen.RulesLawController
         public string Date6(bool partTimeUnder4, bool beginSummerTime, DayTypeEnum dayType, bool absence, double workingHours)
         {
             if ((partTimeUnder4 == true) || (beginSummerTime == false) || 
-                ((dayType != DayTypeEnum.WORK) && (dayType != DayTypeEnum.WORK)) ||
+                ((dayType != DayTypeEnum.MU) && (dayType != DayTypeEnum.MU)) ||
                 (absence == true) || (workingHours >= 3.0))
                 return "";
             else 
@@ -105,7 +105,7 @@ namespace ZalreFen.RulesLawController
         {
             if ((jobType == ScopeOfDutyEnum.CARE_WITHOUTNIGHT) || (jobType == ScopeOfDutyEnum.NIGHT_WORKER) || (jobType == ScopeOfDutyEnum.TRAINING) || 
                 (shiftType == ShiftDefinitionEnum.ON_CALL) || (shiftType == ShiftDefinitionEnum.BAKERY_SHIFT) || (workOnSunday == true) || 
-                (isSunday == false) || (dayType != DayTypeEnum.WORK) || (worktimeFrame == true) ||
+                (isSunday == false) || (dayType != DayTypeEnum.MU) || (worktimeFrame == true) ||
                 (partTime == WorktimeTypeEnum.PART_TIME_2013) ||
                 ((partTime == WorktimeTypeEnum.PART_TIME) && (weeklyHours <= 30.0)))
                 return "";
@@ -136,7 +136,7 @@ namespace ZalreFen.RulesLawController
         ///! Kontrolle auf Sonn- und Feiertagsarbeit 
         public string Date13(ScopeOfDutyEnum jobType, ShiftDefinitionEnum shiftType, bool workOnHoliday, bool publicHoliday, DayTypeEnum dayType)
         {
-            if ((workOnHoliday == true) || (shiftType == ShiftDefinitionEnum.BAKERY_SHIFT) || (dayType != DayTypeEnum.WORK) || 
+            if ((workOnHoliday == true) || (shiftType == ShiftDefinitionEnum.BAKERY_SHIFT) || (dayType != DayTypeEnum.MU) || 
                 (publicHoliday == false) || (jobType == ScopeOfDutyEnum.TRAINING))
                 return "";
             else 
@@ -262,7 +262,7 @@ namespace ZalreFen.RulesLawController
         public string Date23(ScopeOfDutyEnum jobType, ShiftDefinitionEnum shiftType, bool workOnHoliday, DayTypeEnum dayTypeLegal, DayTypeEnum dayType)
         { 
             if ((jobType == ScopeOfDutyEnum.NIGHT_SENIOR) || (shiftType == ShiftDefinitionEnum.BAKERY_SHIFT) || (workOnHoliday == true) ||
-                (dayTypeLegal != DayTypeEnum.NON_WORKING_DAY) || (dayType == DayTypeEnum.NON_WORKING_DAY))
+                (dayTypeLegal != DayTypeEnum.FI) || (dayType == DayTypeEnum.FI))
                 return "";
             else
                 return "ERR_DATE23";

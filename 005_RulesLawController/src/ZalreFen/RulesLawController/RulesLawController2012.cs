@@ -11,7 +11,7 @@ namespace ZalreFen.RulesLawController
             if ((jobType == ScopeOfDutyEnum.CARE_WITHOUTNIGHT) || (jobType == ScopeOfDutyEnum.NIGHT_WORKER) || (jobType == ScopeOfDutyEnum.TRAINING) || 
                 (shiftType == ShiftDefinitionEnum.BAKERY_SHIFT) || (shiftType == ShiftDefinitionEnum.ON_CALL) || 
                 (shiftType == ShiftDefinitionEnum.ON_CALL_ALTERNATING) || (workOnSunday == true) || 
-                (isSunday == false) || (dayType != DayTypeEnum.WORK) ||
+                (isSunday == false) || (dayType != DayTypeEnum.MU) ||
                 (partTime == WorktimeTypeEnum.PART_TIME_2013) ||
                 ((partTime == WorktimeTypeEnum.PART_TIME) && (weeklyHours <= 30.0)))
                 return "";

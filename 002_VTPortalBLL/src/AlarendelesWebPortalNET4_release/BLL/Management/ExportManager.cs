@@ -296,18 +296,18 @@ namespace VTPortal.BLL.Management
 
                         switch (nap.DayType)
                         {
-                            case DayTypeEnum.Munkanap:
+                            case DayTypeEnum.MU:
                                 normWorkHours += currHours;
                                 break;
-                            case DayTypeEnum.Pihenonap:
-                            case DayTypeEnum.Munkaszuneti:
+                            case DayTypeEnum.PI:
+                            case DayTypeEnum.FI:
                                 normalWorkHours += currHours;
                                 break;
                             default:
                                 break;
                         }
 
-                        if (att.DayType == DayTypeEnum.Munkaszuneti.ToString() || att.DayType == DayTypeEnum.Pihenonap.ToString())
+                        if (att.DayType == DayTypeEnum.FI.ToString() || att.DayType == DayTypeEnum.PI.ToString())
                         {
                             jogviszonyHours += currHours;
                         }

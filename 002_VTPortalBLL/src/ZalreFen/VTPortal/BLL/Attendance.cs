@@ -181,7 +181,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
 
             bool isInFIPFPeriod168 = (Helper.StringToTime(m_currenAttendanceExtendedMainRowList[0].StartWork).CompareTo(Helper.StringToTime(m_templateRule.HourDivisionStartEJ)) >= 0
                                       && m_FIPFSF_168POTLEK24List != null && m_FIPFSF_168POTLEK24List.Count > 0 && (IsSFFIPF(m_currenAttendanceExtendedMainRowList[0].DayType.ToString()) ||
-                                                                                                 (m_currenAttendanceExtendedMainRowList[0].DayType == DayTypeEnum.NormalWorkingDay.ToString() && IsSFFIPF(m_nextDayType))));
+                                                                                                 (m_currenAttendanceExtendedMainRowList[0].DayType == DayTypeEnum.MU.ToString() && IsSFFIPF(m_nextDayType))));
 
 			#region ALAPIDŐ
 			// MŰSZAKPÓTLÉK 25% ALAPOZOTT- skip_168
@@ -552,9 +552,9 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                     {                        
                         foreach (PlanValue planvalue in PlanValueList)
                         {
-                            if (planvalue.DayType == DayTypeEnum.NormalWorkingDay.ToString())
+                            if (planvalue.DayType == DayTypeEnum.MU.ToString())
                             {
-                                if (m_hwAttendance.DayType == DayTypeEnum.NormalWorkingDay.ToString())
+                                if (m_hwAttendance.DayType == DayTypeEnum.MU.ToString())
                                 {
                                     if (!planvalue.IsAbsence)
                                     {
@@ -627,7 +627,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                     {
                         foreach (PlanValue planvalue in PlanValueList)
                         {
-                            if (!planvalue.IsAbsence && planvalue.DayType == DayTypeEnum.NormalWorkingDay.ToString())
+                            if (!planvalue.IsAbsence && planvalue.DayType == DayTypeEnum.MU.ToString())
                             {
                                 arrive2 = Helper.StringToTimeNull(planvalue.StartWork);
                                 leave2 = Helper.StringToTimeNull(planvalue.FinishWork);

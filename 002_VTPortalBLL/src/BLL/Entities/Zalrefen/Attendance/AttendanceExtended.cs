@@ -501,7 +501,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
         {
             bool result = false;
 
-            if ((m_templateRule != null) && dayType != DayTypeEnum.Munkanap.ToString() && m_nextDayType == DayTypeEnum.Munkanap.ToString())
+            if ((m_templateRule != null) && dayType != DayTypeEnum.MU.ToString() && m_nextDayType == DayTypeEnum.MU.ToString())
             {
                 if (Helper.StringToTime(start).CompareTo(Helper.StringToTime(m_templateRule.HourDivisionStartEJ)) >= 0)
                 {
@@ -516,7 +516,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
         {
             bool result = false;
 
-            if (m_templateRule != null && dayType == DayTypeEnum.Munkanap.ToString() && m_nextDayType != DayTypeEnum.Munkanap.ToString())
+            if (m_templateRule != null && dayType == DayTypeEnum.MU.ToString() && m_nextDayType != DayTypeEnum.MU.ToString())
             {
                 if (Helper.StringToTime(start).CompareTo(Helper.StringToTime(m_templateRule.HourDivisionStartEJ)) >= 0)
                 {
@@ -548,9 +548,9 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
 
             if (m_currenAttendanceExtendedMainRowList != null && Shared == "0" && PlanValueList != null && PlanValueList.Count == 1)
             {
-                if (PlanValueList[0].DayType != DayTypeEnum.Munkanap.ToString())
+                if (PlanValueList[0].DayType != DayTypeEnum.MU.ToString())
                 {
-                    if (mainRow.DayType == ((int)DayTypeEnum.Munkanap).ToString())
+                    if (mainRow.DayType == ((int)DayTypeEnum.MU).ToString())
                     {
                         return mainRow.DayShift + mainRow.SwingShift + mainRow.NightShift;
                     }
@@ -667,9 +667,9 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                     bool responsibleHetvegi = false;
                     foreach (AttendanceExtendedMainRow attendanceMainRow in m_currenAttendanceExtendedMainRowList)
                     {
-                        dayShift += attendanceMainRow.DayShift + (shiftHetvegi && attendanceMainRow.DayType != DayTypeEnum.Munkanap.ToString() ? 0 : attendanceMainRow.OvertimeDayShift);
-                        swingShift += attendanceMainRow.SwingShift + (shiftHetvegi && attendanceMainRow.DayType != DayTypeEnum.Munkanap.ToString() ? 0 : attendanceMainRow.OvertimeSwingShift);
-                        nightShift += attendanceMainRow.NightShift + (shiftHetvegi && attendanceMainRow.DayType != DayTypeEnum.Munkanap.ToString() ? 0 : attendanceMainRow.OvertimeNightShift);
+                        dayShift += attendanceMainRow.DayShift + (shiftHetvegi && attendanceMainRow.DayType != DayTypeEnum.MU.ToString() ? 0 : attendanceMainRow.OvertimeDayShift);
+                        swingShift += attendanceMainRow.SwingShift + (shiftHetvegi && attendanceMainRow.DayType != DayTypeEnum.MU.ToString() ? 0 : attendanceMainRow.OvertimeSwingShift);
+                        nightShift += attendanceMainRow.NightShift + (shiftHetvegi && attendanceMainRow.DayType != DayTypeEnum.MU.ToString() ? 0 : attendanceMainRow.OvertimeNightShift);
 
                         if (m_sundayAllowance24TypeList.Contains(shiftAllowanceDetection.Jogcim) && dayShift + swingShift + nightShift > 0 && attendanceMainRow.StartWork.Trim() != "" && attendanceMainRow.FinishWork.Trim() != "")
                         {

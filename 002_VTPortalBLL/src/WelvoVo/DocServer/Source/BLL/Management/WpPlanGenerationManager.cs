@@ -587,7 +587,7 @@ namespace VTPortal.BLL.Management
             foreach (PlanValue pv in resultList)
             {
                 if (pv.PlanDate >= parameter.Begin && pv.PlanDate <= parameter.End &&
-                    pv.WorkType == 1 && pv.DayType == DayTypeEnum.Standard.ToString())
+                    pv.WorkType == 1 && pv.DayType == DayTypeEnum.MU.ToString())
                 {
                     PlanValue newPv = new PlanValue(culture, plan, pv.PlanDate, naptarDict[pv.PlanDate], frameList.ContainsKey(pv.PlanDate));
                     newPv.WorkType = 6;
@@ -604,7 +604,7 @@ namespace VTPortal.BLL.Management
 
         private static void GenerateOvertimeHour(Parameters parameter, PlanValue planValue, string DEStart, string DUStart, string EJStart, WorktimePlanRuleProperties wp)
         {
-            if (parameter.IsCalculateOvertime && planValue.DayType == DayTypeEnum.Standard.ToString())
+            if (parameter.IsCalculateOvertime && planValue.DayType == DayTypeEnum.MU.ToString())
             {
                 if (planValue.WorkType == 1 || planValue.WorkType == 6)
                 {
@@ -667,7 +667,7 @@ namespace VTPortal.BLL.Management
 
         private static void GenerateCompensateHour(Parameters parameter, PlanValue planValue, string DEStart, string DUStart, string EJStart, WorktimePlanRuleProperties wp)
         {
-            if (planValue.DayType == DayTypeEnum.Standard.ToString())
+            if (planValue.DayType == DayTypeEnum.MU.ToString())
             {
                 if (planValue.WorkType == 1 || planValue.WorkType == 6)
                 {
@@ -714,9 +714,9 @@ namespace VTPortal.BLL.Management
 
             int planValueShiftTypeOverride = (int)(ShiftTypeEnum)Enum.Parse(typeof(ShiftTypeEnum), shiftOrder[shiftNumber % shiftOrder.Length]);
 
-            bool overrideNightSundayShift = ((planValue.DayType != DayTypeEnum.Standard.ToString() && planValue.PlanDate.DayOfWeek == DayOfWeek.Sunday && parameter.IsSundayNightShift) && planValueShiftTypeOverride == (int)ShiftTypeEnum.EJ);
+            bool overrideNightSundayShift = ((planValue.DayType != DayTypeEnum.MU.ToString() && planValue.PlanDate.DayOfWeek == DayOfWeek.Sunday && parameter.IsSundayNightShift) && planValueShiftTypeOverride == (int)ShiftTypeEnum.EJ);
 
-            bool ommitNightShift = (planValue.DayType == DayTypeEnum.Standard.ToString() && planValue.ShiftType == (int)ShiftTypeEnum.EJ && planValue.PlanDate.DayOfWeek == DayOfWeek.Friday && parameter.IsSundayNightShift);
+            bool ommitNightShift = (planValue.DayType == DayTypeEnum.MU.ToString() && planValue.ShiftType == (int)ShiftTypeEnum.EJ && planValue.PlanDate.DayOfWeek == DayOfWeek.Friday && parameter.IsSundayNightShift);
 
             if (ommitNightShift)
             {
@@ -733,7 +733,7 @@ namespace VTPortal.BLL.Management
                 return;
 
             }
-            if (planValue.DayType == DayTypeEnum.Standard.ToString() || overrideNightSundayShift)
+            if (planValue.DayType == DayTypeEnum.MU.ToString() || overrideNightSundayShift)
             {
                 if (planValue.WorkType == 1 || planValue.WorkType == 6)
                 {
@@ -1071,7 +1071,7 @@ namespace VTPortal.BLL.Management
 
         private static void GenerateWorkShift(Parameters parameter, PlanValue planValue)
         {
-            if (planValue.DayType == DayTypeEnum.Standard.ToString())
+            if (planValue.DayType == DayTypeEnum.MU.ToString())
             {
                 if (planValue.WorkType == 1 || planValue.WorkType == 6)
                 {
