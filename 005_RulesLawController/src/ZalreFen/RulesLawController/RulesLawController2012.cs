@@ -76,7 +76,7 @@ namespace ZalreFen.RulesLawController
                 return "ERR_DATE19";
         }
 
-        public virtual string Date19(ScopeOfDutyEnum jobType, ShiftDefinitionEnum shiftType, bool collectiveAgreement, double restHours)
+        public override string Date19(ScopeOfDutyEnum jobType, ShiftDefinitionEnum shiftType, bool collectiveAgreement, double restHours)
         {
             return "";
         }
