@@ -88,7 +88,7 @@ namespace VTPortal.DAL.DAO
         public IList<WpLotteryHistory> GetLotteryHistories(long lotteryId)
         {
             ICriteria crit = session.CreateCriteria(typeof(WpLotteryHistory));
-            crit.Add(Restrictions.Eq("LotteryId", lotteryId)).AddOrder(new Order("CalendarId", true));
+            crit.Add(Restrictions.Eq("WpLottery.LotteryId", lotteryId)).AddOrder(new Order("HistoryId", true));
             IList<WpLotteryHistory> results = crit.List<WpLotteryHistory>();
             return results;
         }
