@@ -219,7 +219,10 @@ namespace VTPortal.Tests.Bll
                     .Cast<OpusJogvtort>().Select(t => t.EgysegKod));
             }
 
+            VtpUser generated = PortalUserManager.GetUserByTorzsszam(session, "U0004");
             PortalPersonManager.DeleteTorzs(session, torzs);
+            // DeleteTorzs leaves the generated user; the user page deletes it, as the portal would.
+            PortalUserManager.DeleteUser("0", session, generated, true);
             using (ISession read = Configurator.CreateSession())
             {
                 Assert.Null(PortalPersonManager.GetOpusTorzsById(read, torzs.AzonK));
