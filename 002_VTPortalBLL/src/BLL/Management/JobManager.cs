@@ -375,7 +375,7 @@ namespace VTPortal.BLL.Management
                 {
                     foreach (HwAttendance att in attendanceByBerazon[jb.BerAzon])
                     {
-                        if (att.DayType.ToUpper() == NapJellege.TENYLEGES_MUNKANAP.ToString())
+                        if (att.DayType.ToUpper() == NapJellege.MU.ToString())
                         {
                             if (att.AbsenceTypeFlag == 0 || att.AbsenceTypeFlag == 2)
                             {

@@ -522,18 +522,12 @@ namespace VTPortal.Enums
         Mü = 11,
         SzN = 12,
         Szabadsag = 13,
-        TENYLEGES_MUNKANAP = MU,
         Ün = 15,
         Ünü = 16,
         IH = 17,
         IrM = 18,
         KI = 19,
-        Munkanap = MU,
-        Munkarendes_Munkanap = MU,
         Normal = 22,
-        Work = MU,
-        Workday = MU,
-        Working = MU,
     }
 
     public enum OccuranceEnum

@@ -407,7 +407,7 @@ namespace VTPortal.BLL.Entities
             {
                 if (!string.IsNullOrEmpty(userGroup.StartTime))
                 {
-                    if (m_napJellege == NapJellege.Working)
+                    if (m_napJellege == NapJellege.MU)
                     {
                         m_peremKezd = Helper.StringToTimeNull(userGroup.StartTime);
                     }
@@ -419,7 +419,7 @@ namespace VTPortal.BLL.Entities
 
                 if (!string.IsNullOrEmpty(userGroup.EndTime))
                 {
-                    if (m_napJellege == NapJellege.Working)
+                    if (m_napJellege == NapJellege.MU)
                     {
                         m_peremVeg = Helper.StringToTimeNull(userGroup.EndTime);
                     }
@@ -435,7 +435,7 @@ namespace VTPortal.BLL.Entities
         {
             if (m_hwAttendance != null)
             {
-                if (m_napJellege == NapJellege.Working)
+                if (m_napJellege == NapJellege.MU)
                 {
                     if (m_planValue != null)
                     {
@@ -533,7 +533,7 @@ namespace VTPortal.BLL.Entities
                 }
                 else
                 {
-                    if (m_napJellege == NapJellege.Working)
+                    if (m_napJellege == NapJellege.MU)
                     {
                         if (userGroup.ArrivePlanned != null && !planGenrated)
                         {
@@ -570,7 +570,7 @@ namespace VTPortal.BLL.Entities
 
         private void SetAbsence(HwAttendance hwAttendance, bool isZalreFenConnection)
         {
-            if (m_opusBerHianyzas != null && m_napJellege == NapJellege.Working)
+            if (m_opusBerHianyzas != null && m_napJellege == NapJellege.MU)
             {
                 if (m_absenceRecordType == AttendanceAbsenceRecordTypeEnum.ZalreFen || m_absenceRecordType == AttendanceAbsenceRecordTypeEnum.ZalreFenModified)
                 {
@@ -621,7 +621,7 @@ namespace VTPortal.BLL.Entities
                 {
                     if (m_hwHoliday.HolidayStatus == ((int)SzabadsagAllapotokEnum.Jovahagyott).ToString() || m_hwHoliday.HolidayStatus == ((int)SzabadsagAllapotokEnum.HaziSzabadsag).ToString())
                     {
-                        if (m_napJellege == NapJellege.Working && (m_absenceRecordType == AttendanceAbsenceRecordTypeEnum.PortalGeneral || m_absenceRecordType == AttendanceAbsenceRecordTypeEnum.PortalTransmitted))
+                        if (m_napJellege == NapJellege.MU && (m_absenceRecordType == AttendanceAbsenceRecordTypeEnum.PortalGeneral || m_absenceRecordType == AttendanceAbsenceRecordTypeEnum.PortalTransmitted))
                         {
                             m_hianyzas = m_holidayEntitlement;
                             AbsenceTypeFlag = AttendanceTypeFlag.FullStack;
@@ -638,7 +638,7 @@ namespace VTPortal.BLL.Entities
                 }
                 else if (m_hwAttendance != null && !hwAttendance.AbsenceType.Equals("-1") && !string.IsNullOrEmpty(hwAttendance.AbsenceType) && !hwAttendance.AbsenceType.Equals(" "))
                 {
-                    if (m_napJellege == NapJellege.Working)
+                    if (m_napJellege == NapJellege.MU)
                     {
                         if (m_absenceRecordType == AttendanceAbsenceRecordTypeEnum.PortalGeneral || m_absenceRecordType == AttendanceAbsenceRecordTypeEnum.PortalTransmitted)
                         {
@@ -673,7 +673,7 @@ namespace VTPortal.BLL.Entities
             }
             else
             {
-                if (m_napJellege == NapJellege.Working)
+                if (m_napJellege == NapJellege.MU)
                 {
                     m_munkakSzunet = userGroup.WorkTimeBreak;
                 }
@@ -764,7 +764,7 @@ namespace VTPortal.BLL.Entities
 
         private void SetDataBeforeApprove(ref bool saveRequired, VtpUserGroup userGroup)
         {
-            if (m_napJellege == NapJellege.Working)
+            if (m_napJellege == NapJellege.MU)
             {
                 if (m_planValue != null)
                 {
@@ -969,7 +969,7 @@ namespace VTPortal.BLL.Entities
 
         private void HandlePlanGenerated(VtpUserGroup userGroup)
         {
-            if (this.NapJellege == NapJellege.Working)
+            if (this.NapJellege == NapJellege.MU)
             {
                 string arrivePlanned = "090000";
                 double hours = 8;
@@ -1277,7 +1277,7 @@ namespace VTPortal.BLL.Entities
             {
                 if (m_hianyzas == "-1" && m_erkezes != null)
                 {
-                    if (m_napJellege == NapJellege.Working)
+                    if (m_napJellege == NapJellege.MU)
                     {
                         return Helper.TimeToStringDisplay(m_erkezes);
                     }
@@ -1331,7 +1331,7 @@ namespace VTPortal.BLL.Entities
                 {
                     if (m_hianyzas == "-1" && m_erkezesTerv != null)
                     {
-                        if (m_napJellege == NapJellege.Working)
+                        if (m_napJellege == NapJellege.MU)
                         {
                             return Helper.TimeToStringDisplay(m_erkezesTerv);
                         }
@@ -1385,7 +1385,7 @@ namespace VTPortal.BLL.Entities
             {
                 if (m_hianyzas == "-1" && m_tavozas != null)
                 {
-                    if (m_napJellege == NapJellege.Working)
+                    if (m_napJellege == NapJellege.MU)
                     {
                         return Helper.TimeToStringDisplay(m_tavozas);
                     }
@@ -1436,7 +1436,7 @@ namespace VTPortal.BLL.Entities
                 {
                     if (m_hianyzas == "-1" && m_tavozasTerv != null)
                     {
-                        if (m_napJellege == NapJellege.Working)
+                        if (m_napJellege == NapJellege.MU)
                         {
                             return Helper.TimeToStringDisplay(m_tavozasTerv);
                         }
@@ -1489,7 +1489,7 @@ namespace VTPortal.BLL.Entities
                     || !(m_opusBerHianyzas != null && m_hianyzas != m_opusBerHianyzas.HiOka || m_opusBerHianyzas == null && m_hianyzas != "-1" || m_hianyzas == "-1" && m_opusBerHianyzas != null))
                     && m_absenceRecordType != AttendanceAbsenceRecordTypeEnum.ZalreFen
                     && m_absenceRecordType != AttendanceAbsenceRecordTypeEnum.ZalreFenModified
-                    && (m_napJellege == NapJellege.Working || m_absenceOnWeekendEnabled)
+                    && (m_napJellege == NapJellege.MU || m_absenceOnWeekendEnabled)
                     && !Jovahagyva
                     && (m_hwHoliday == null || m_hwHoliday.HolidayStatus != ((int)SzabadsagAllapotokEnum.HaziSzabadsag).ToString())
                     && (m_hwHoliday == null || m_hwHoliday.HolidayStatus != ((int)SzabadsagAllapotokEnum.Jovahagyott).ToString()))
@@ -1521,7 +1521,7 @@ namespace VTPortal.BLL.Entities
         {
             get
             {
-                if (m_napJellege != NapJellege.Working || m_userGroup.WorkTimeBreak != 0)
+                if (m_napJellege != NapJellege.MU || m_userGroup.WorkTimeBreak != 0)
                     return true;
                 return false;
             }
@@ -1551,7 +1551,7 @@ namespace VTPortal.BLL.Entities
 
                 if (!m_isSummaryAttendance)
                 {
-                    if (m_napJellege == NapJellege.Working)
+                    if (m_napJellege == NapJellege.MU)
                     {
                         if (m_hianyzas == "-1")
                         {
@@ -1721,7 +1721,7 @@ namespace VTPortal.BLL.Entities
                     {
                         if (m_isOvertimeCalculated && m_isTervezettVisible)
                         {
-                            if (m_napJellege == NapJellege.Working && m_hianyzas == "-1")
+                            if (m_napJellege == NapJellege.MU && m_hianyzas == "-1")
                             {
                                 if (TervezettOra == 0)
                                 {
@@ -1798,7 +1798,7 @@ namespace VTPortal.BLL.Entities
             {
                 if (m_isOvertimeCalculated)
                 {
-                    if (m_napJellege != NapJellege.Working)
+                    if (m_napJellege != NapJellege.MU)
                     {
                         return false;
                     }
@@ -1875,7 +1875,7 @@ namespace VTPortal.BLL.Entities
                 {
                     if (m_hianyzas == "-1" && m_peremKezd != null)
                     {
-                        if (m_napJellege == NapJellege.Working)
+                        if (m_napJellege == NapJellege.MU)
                         {
                             return Helper.TimeToStringDisplay(m_peremKezd);
                         }
@@ -1899,7 +1899,7 @@ namespace VTPortal.BLL.Entities
                 {
                     if (m_hianyzas == "-1" && m_peremVeg != null)
                     {
-                        if (m_napJellege == NapJellege.Working)
+                        if (m_napJellege == NapJellege.MU)
                         {
                             return Helper.TimeToStringDisplay(m_peremVeg);
                         }
@@ -1925,7 +1925,7 @@ namespace VTPortal.BLL.Entities
                 }
                 else
                 {
-                    if (m_napJellege != NapJellege.Working)
+                    if (m_napJellege != NapJellege.MU)
                     {
                         return false;
                     }
@@ -1965,7 +1965,7 @@ namespace VTPortal.BLL.Entities
                 }
                 else
                 {
-                    if (m_napJellege != NapJellege.Working)
+                    if (m_napJellege != NapJellege.MU)
                     {
                         return false;
                     }
@@ -1981,7 +1981,7 @@ namespace VTPortal.BLL.Entities
                 if (!m_isSummaryAttendance)
                 {
                     double peremOra = 0;
-                    if (m_hianyzas == "-1" && m_napJellege == NapJellege.Working)
+                    if (m_hianyzas == "-1" && m_napJellege == NapJellege.MU)
                     {
                         DateTime? peremKezd;
                         DateTime? peremVeg;
@@ -2001,7 +2001,7 @@ namespace VTPortal.BLL.Entities
         {
             get
             {
-                if (m_standbyType == StandbyTypeEnum.Ugyeleti || m_napJellege != NapJellege.Working)
+                if (m_standbyType == StandbyTypeEnum.Ugyeleti || m_napJellege != NapJellege.MU)
                 {
                     return false;
                 }
@@ -2015,7 +2015,7 @@ namespace VTPortal.BLL.Entities
             {
                 if (!m_isSummaryAttendance)
                 {
-                    if (m_standbyType == StandbyTypeEnum.Ugyeleti || m_napJellege != NapJellege.Working)
+                    if (m_standbyType == StandbyTypeEnum.Ugyeleti || m_napJellege != NapJellege.MU)
                     {
                         return m_hwAttendance.StandbyHours;
                     }
@@ -2938,7 +2938,7 @@ namespace VTPortal.BLL.Entities
 
                     AbsenceHours = 0;
                 }
-                if (NapJellege != NapJellege.Working)
+                if (NapJellege != NapJellege.MU)
                 {
                     Erkezes = null;
                     Tavozas = null;
@@ -2953,7 +2953,7 @@ namespace VTPortal.BLL.Entities
         {
             if (m_attendanceTypeFlagChangedToNoneOrHour && m_hwAttendance != null && m_userGroup != null)
             {
-                if (m_napJellege == NapJellege.Working)
+                if (m_napJellege == NapJellege.MU)
                 {
                     MunkaSzunet = m_userGroup.WorkTimeBreak;
                 }
@@ -3176,7 +3176,7 @@ namespace VTPortal.BLL.Entities
                 if (m_hwAttendance.WorktimeFrame == "0")
                 {
                     double tarifaleOra = 0;
-                    if (NapJellege == NapJellege.Working)
+                    if (NapJellege == NapJellege.MU)
                     {
                         if (ErkezesTerv != null && TavozasTerv != null)
                         {
@@ -3362,7 +3362,7 @@ namespace VTPortal.BLL.Entities
                     m_tavozastervReadOnly = true;
                 }
 
-                if (m_napJellege != NapJellege.Working)
+                if (m_napJellege != NapJellege.MU)
                 {
                     saveRequired = saveRequired || ErkezesTerv != null;
                     saveRequired = saveRequired || TavozasTerv != null;
@@ -3383,7 +3383,7 @@ namespace VTPortal.BLL.Entities
             , bool isApprovedHoliday)
         {
             bool approvable = false;
-            if (napjellege == NapJellege.Working)
+            if (napjellege == NapJellege.MU)
             {
                 if (absenceTypeFlag == AttendanceTypeFlag.None)
                 {

@@ -49,7 +49,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                         else
                         {
                             if (m_hianyzas == Helper.HiOkaMin1)
-                                if (m_tavozasTerv != null && m_napJellege == NapJellege.Workday)
+                                if (m_tavozasTerv != null && m_napJellege == NapJellege.MU)
                                 {
                                     m_tavozasTervDisplayCache = Helper.TimeToStringDisplay(m_tavozasTerv.Value);
 
@@ -797,7 +797,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                     if (m_absenceRecordType == AttendanceAbsenceRecordTypeEnum.Partial || m_absenceRecordType == AttendanceAbsenceRecordTypeEnum.Full)
                         return true;
      
-                    if (m_napJellege == NapJellege.Workday || m_absenceOnWeekendEnabled)
+                    if (m_napJellege == NapJellege.MU || m_absenceOnWeekendEnabled)
                     {
                         if (!Jovahagyva)
                         {
@@ -836,7 +836,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
         {
             get
             {
-                if (m_napJellege != NapJellege.Workday)
+                if (m_napJellege != NapJellege.MU)
                     return true;
                 else
                     return (m_userGroup.WorkTimeBreak != 0);   
@@ -950,7 +950,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
             {
                 if (m_isOvertimeCalculated)
                 {
-                    if (m_napJellege != NapJellege.Workday)
+                    if (m_napJellege != NapJellege.MU)
                         return false;
                     else
                         return true;
@@ -1020,7 +1020,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                 if (m_standbyType == StandbyTypeEnum.JustMembers)
                     return false;
 
-                if (m_napJellege != NapJellege.Workday)
+                if (m_napJellege != NapJellege.MU)
                     return false;
                 else
                     return true;
@@ -1042,7 +1042,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                 if (m_standbyType == StandbyTypeEnum.JustMembers)
                     return false;
 
-                if (m_napJellege != NapJellege.Workday)
+                if (m_napJellege != NapJellege.MU)
                     return false;
                 else
                     return true;
@@ -1062,7 +1062,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
         {
             get 
             {
-                if (m_standbyType == StandbyTypeEnum.JustMembers || m_napJellege != NapJellege.Workday)
+                if (m_standbyType == StandbyTypeEnum.JustMembers || m_napJellege != NapJellege.MU)
                     return false;
                 else
                     return true;

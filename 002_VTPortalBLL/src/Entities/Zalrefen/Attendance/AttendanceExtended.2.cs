@@ -497,7 +497,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
 
         private void SetAbsence(HwAttendance hwAttendance)
         {
-            if (m_opusBerHianyzas != null && m_napJellege == NapJellege.Work)
+            if (m_opusBerHianyzas != null && m_napJellege == NapJellege.MU)
             {
                 if (m_absenceRecordType == AttendanceAbsenceRecordTypeEnum.ManualFixedByCreator || m_absenceRecordType == AttendanceAbsenceRecordTypeEnum.ManualFixedByUser)
                 {
@@ -520,7 +520,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
             }
             else if (m_hwHoliday != null && ((m_hwHoliday.HolidayStatus == ((int)HolidayStatusEnum.APPLIED).ToString()) || (m_hwHoliday.HolidayStatus == ((int)HolidayStatusEnum.APPLIEDAFTER).ToString())))
             {
-                if (m_napJellege == NapJellege.Work && (m_absenceRecordType == AttendanceAbsenceRecordTypeEnum.OriginalFixedByCreator || m_absenceRecordType == AttendanceAbsenceRecordTypeEnum.OriginalFixedByUser))
+                if (m_napJellege == NapJellege.MU && (m_absenceRecordType == AttendanceAbsenceRecordTypeEnum.OriginalFixedByCreator || m_absenceRecordType == AttendanceAbsenceRecordTypeEnum.OriginalFixedByUser))
                 {
                     m_hianyzas = m_holidayEntitlement;
                     AbsenceTypeFlag = AttendanceTypeFlag.Manual;
@@ -532,7 +532,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                 if (m_hwAttendance != null && !hwAttendance.AbsenceType.Equals("-1") &&
                     !String.IsNullOrEmpty(hwAttendance.AbsenceType) && !String.IsNullOrEmpty(hwAttendance.AbsenceType) && !hwAttendance.AbsenceType.Equals(" "))
                 {
-                    if (m_napJellege == NapJellege.Work)
+                    if (m_napJellege == NapJellege.MU)
                     {
                         if (m_absenceRecordType == AttendanceAbsenceRecordTypeEnum.OriginalFixedByCreator || m_absenceRecordType == AttendanceAbsenceRecordTypeEnum.OriginalFixedByUser)
                         {
@@ -553,7 +553,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
             }
             else
             {
-                if (m_napJellege == NapJellege.Work)
+                if (m_napJellege == NapJellege.MU)
                 {
                     m_munkakSzunet = userGroup.WorkTimeBreak;
                 }
@@ -660,7 +660,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
 
         private void HandlePlanGenerated(VtpUserGroup userGroup)
         {
-            if (this.NapJellege == NapJellege.Work)
+            if (this.NapJellege == NapJellege.MU)
             {
                 String erkezesTerv = "090000";
                 double rogziteottMunkaora = 8;
@@ -750,7 +750,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                     {
                         if(this.m_hianyzas == "-1" && m_erkezes.HasValue)
                         {
-                            if(m_napJellege == NapJellege.Work)
+                            if(m_napJellege == NapJellege.MU)
                             {
                                 m_erkezesDisplayCache = Helper.TimeToStringDisplay(m_erkezes.Value);
                                 return m_erkezesDisplayCache;
@@ -806,7 +806,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                         }
                         else if (this.m_hianyzas == "-1" && m_erkezesTerv.HasValue)
                         {
-                            if (m_napJellege == NapJellege.Work)
+                            if (m_napJellege == NapJellege.MU)
                             {
                                 m_erkezesTervDisplayCache = Helper.TimeToStringDisplay(m_erkezesTerv.Value);
                                 return m_erkezesTervDisplayCache;
@@ -870,7 +870,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                     {
                         if(m_hianyzas == "-1" && m_tavozas.HasValue)
                         {
-                            if(m_napJellege == NapJellege.Work)
+                            if(m_napJellege == NapJellege.MU)
                             {
                                 m_tavozasDisplayCache = Helper.TimeToStringDisplay(m_tavozas.Value);
                                 return m_tavozasDisplayCache;

@@ -202,7 +202,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
 			HandleDifferenceDetailsRow(diffCalculatedEnt);
 
 
-			if (dayType == NapJellege.Munkanap.ToString())
+			if (dayType == NapJellege.MU.ToString())
 			{
 				#region MASTER_TIME
 

@@ -170,7 +170,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                 }
 
                 //IR4530
-                if (m_napJellege != NapJellege.Munkarendes_Munkanap)
+                if (m_napJellege != NapJellege.MU)
                 {
                     isChanged |= (ErkezesTerv != null);
                     ErkezesTerv = null;
@@ -218,7 +218,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
             if (incompleteEntryMovementEntitlement != null && incompleteEntryMovementEntitlement.Trim() != "" && absence == incompleteEntryMovementEntitlement)
                 return false;
 
-            if (napjellege == NapJellege.Munkarendes_Munkanap)
+            if (napjellege == NapJellege.MU)
             {
                 if (absenceTypeFlag == AttendanceTypeFlag.Attendance)
                 {
