@@ -247,7 +247,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                 newRow.AbsenceHour = m_hwAttendance.AbsenceHours;
                 newRow.DayType = m_hwAttendance.DayType;
                 newRow.BreakDayShift = m_hwAttendance.WorktimeBreak;
-                newRow.WorkType = PlanWorkTypeEnum.MunkaidoTenyleges;
+                newRow.WorkType = PlanWorkTypeEnum.WORK_TIME;
                 m_currenAttendanceExtendedMainRowList.Add(newRow);
                 isPresent = false; // nem jár hozzá jelenlétidíj
             }
@@ -256,10 +256,10 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                 AttendanceExtendedMainRow newRow;
                 foreach (PlanValue plan in planValueList)
                 {
-                    if (plan.WorkType == (Int16)PlanWorkTypeEnum.MunkaidoTenyleges || plan.WorkType == (Int16)PlanWorkTypeEnum.Osztott )
+                    if (plan.WorkType == (Int16)PlanWorkTypeEnum.WORK_TIME || plan.WorkType == (Int16)PlanWorkTypeEnum.SHARED )
                     {
                         newRow = new AttendanceExtendedMainRow(plan, NapiMunkaido);
-                        if (plan.WorkType == (Int16)PlanWorkTypeEnum.Osztott)
+                        if (plan.WorkType == (Int16)PlanWorkTypeEnum.SHARED)
                         {
                             sharedCount++;
                             m_hwAttendance.Shared = "1";
@@ -522,7 +522,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
 
                 newRow.DayType = dayType;
                 newRow.BreakDayShift = m_hwAttendance.WorktimeBreak;
-                newRow.WorkType = PlanWorkTypeEnum.MunkaidoTenyleges;
+                newRow.WorkType = PlanWorkTypeEnum.WORK_TIME;
                 attendanceExtendedMainRowList.Add(newRow);
                 isPresent = false; // nem jár hozzá jelenlétidíj
             }
