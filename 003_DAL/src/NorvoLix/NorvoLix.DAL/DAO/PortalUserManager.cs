@@ -732,7 +732,7 @@ namespace VTPortal.DAL.DAO
 
             if (crit.GetCriteriaByAlias("OpusEgyseg") == null)
             {
-                crit.CreateAlias("OpusTorzs.OpusJogviszonyberList.OpusEgyseg", "OpusEgyseg");
+                crit.CreateAlias("OpusJogviszonyberList.OpusEgyseg", "OpusEgyseg");
             }
             string Today = Helper.DateToString(DateTime.Now);
 
