@@ -375,7 +375,7 @@ namespace VTPortal.BLL.Entities
             SystemTrace.Debug("BLL.Holiday", "Save " + this.m_hwHoli.HolidayStatus + " : " + this.m_hwHoli.Day);
             this.m_hwHoli.ModDate = Helper.DateToString(DateTime.Now);
             this.m_hwHoli.ModTime = Helper.TimeToString6(DateTime.Now);
-            this.m_hwHoli.DayType = this.m_napJellege.ToString();
+            this.m_hwHoli.DayType = this.m_napJellege == NapJellege.MU ? "MU" : this.m_napJellege.ToString();
 
             this.m_hwHolidayHistory.HolidayVeto = this.m_hwHoli.HolidayVetoStatus;
 

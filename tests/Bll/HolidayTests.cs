@@ -1,0 +1,215 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using NHibernate;
+using NHibernate.Criterion;
+using VTPortal.BLL.Entities;
+using VTPortal.BLL.Entities.HolidayMatrix;
+using VTPortal.BLL.Exceptions;
+using VTPortal.BLL.Management;
+using VTPortal.BLL.Parameters;
+using VTPortal.DAL.DAO;
+using VTPortal.DAL.Entities;
+using VTPortal.Enums;
+using Xunit;
+
+namespace VTPortal.Tests.Bll
+{
+    // Jobs 8-11: holiday request and its checks, decision messages, holiday passes, statistics/history/matrix.
+    public class HolidayTests
+    {
+        private const int Year = 2031;
+        private const string MailDir = "/tmp/vtportal-mail/new";
+
+        public HolidayTests()
+        {
+            Database.Start();
+            Calendar(Year);
+        }
+
+        #region Fixture
+
+        private static void Save(params object[] entities)
+        {
+            using (ISession session = Configurator.CreateSession())
+            using (ITransaction tx = session.BeginTransaction())
+            {
+                foreach (object entity in entities)
+                    session.Save(entity);
+                tx.Commit();
+            }
+        }
+
+        // The calendar of a whole year (NAPTAR is shared: only missing days are written) and the payroll month.
+        private static void Calendar(int year)
+        {
+            using (ISession session = Configurator.CreateSession())
+            using (ITransaction tx = session.BeginTransaction())
+            {
+                var existing = new HashSet<string>(PortalHolidayManager.GetNaptarList(session, year + "0101", year + "1231").Select(n => n.Datum));
+                for (DateTime d = new DateTime(year, 1, 1); d.Year == year; d = d.AddDays(1))
+                {
+                    if (!existing.Contains(d.ToString("yyyyMMdd")))
+                    {
+                        string jelleg = d.DayOfWeek == DayOfWeek.Sunday ? "PI" : d.DayOfWeek == DayOfWeek.Saturday ? "SZ" : "MU";
+                        session.Save(new OpusNaptar { Datum = d.ToString("yyyyMMdd"), Ev = year, Jelleg = jelleg });
+                    }
+                }
+                if (session.CreateCriteria(typeof(OpusBgenerator)).SetMaxResults(1).List().Count == 0)
+                    session.Save(new OpusBgenerator { Targyho = DateTime.Now.ToString("yyyyMM") });
+                tx.Commit();
+            }
+        }
+
+        // An employee (mail address userName@example.hu) with one employment, the yearly holiday entitlement and a portal user.
+        private static User Employee(PortalManager pm, string torzsszam, string userName, int entitlement)
+        {
+            var torzs = new OpusTorzs { Torzssz = torzsszam, Nev = "Nagy " + torzsszam, Taj = "111111110", SzulIdo = "19800101" };
+            Save(torzs);
+            var jogviszonyber = new OpusJogviszonyber { OpusTorzs = torzs, Belepes = "20200101", Kilepes = " ", Torolt = "0", EgysegKod = "H01" };
+            var group = new VtpUserGroup { Description = "H " + userName, Role = (int)RoleTypeEnum.Worker };
+            Save(jogviszonyber, group);
+            Save(new OpusTorzsber { AzonK = torzs.AzonK, EMail = userName + "@example.hu" },
+                 new OpusSzabadsag { BerAzon = jogviszonyber.BerAzon, Ev = Year, FizIdo = entitlement },
+                 new VtpUser { Username = userName, Password = "x", OpusTorzs = torzs, VtpUserGroup = group });
+            return new User(PortalUserManager.GetUser(pm.ISession, userName.ToUpper()), pm.ISession, pm.Culture);
+        }
+
+        private static SearchFilterParams Months(int from, int to)
+        {
+            return new SearchFilterParams { SelectedEv = Year.ToString(), SelectedTargyhonaptol = from.ToString(), SelectedTargyhonapig = to.ToString() };
+        }
+
+        // The holiday days as the holiday page shows them, set to a state and saved.
+        private static IDictionary<DateTime, Holiday> SaveHolidays(PortalManager pm, User user, SzabadsagAllapotokEnum state, params DateTime[] days)
+        {
+            IDictionary<DateTime, Holiday> list = new HolidayManager(pm).GetHolidayLists(Months(days.Min().Month, days.Max().Month), user)[user.BerAzon];
+            foreach (DateTime day in days)
+            {
+                list[day].SzabadsagAllapot = state;
+                list[day].Save(user, user.UserId, pm.ISession, new AttendanceManager(pm) { LoggedUser = user }, null, null, null, null);
+            }
+            return list;
+        }
+
+        private static int NextParameterId(ISession session)
+        {
+            return (session.CreateCriteria(typeof(VtpParameter)).SetProjection(Projections.Max("ParameterId")).UniqueResult<int?>() ?? 0) + 1;
+        }
+
+        // A system parameter (VTP_PARAMETER*, shared: the row of the name is reused, its setting points to the new value).
+        private static void Parameter(ParameterEnum name, string value)
+        {
+            using (ISession session = Configurator.CreateSession())
+            using (ITransaction tx = session.BeginTransaction())
+            {
+                VtpParameter parameter = PortalDataManager.GetVTPParameterByName(session, name.ToString());
+                if (parameter == null)
+                {
+                    parameter = new VtpParameter { ParameterId = NextParameterId(session), ControlName = name.ToString(), ControlType = "TextBox" };
+                    session.Save(parameter);
+                }
+                var parameterValue = new VtpParameterValues { VtpParameter = parameter, Value = value, ValueType = " " };
+                session.Save(parameterValue);
+                IList<VtpParameterSettings> settings = session.CreateCriteria(typeof(VtpParameterSettings))
+                    .Add(Restrictions.Eq("VtpParameter", parameter)).List<VtpParameterSettings>();
+                if (settings.Count == 0)
+                    settings.Add(new VtpParameterSettings { VtpParameter = parameter });
+                foreach (VtpParameterSettings setting in settings)
+                {
+                    setting.VtpParameterValues = parameterValue;
+                    session.SaveOrUpdate(setting);
+                }
+                tx.Commit();
+            }
+            ParameterManager.I.ResetAllParameters();
+        }
+
+        // A message text of the "Editor" parameter in Hungarian; valueType W = to the worker.
+        private static void MessageTemplate(MailType mailType, string valueType, string text)
+        {
+            using (ISession session = Configurator.CreateSession())
+            using (ITransaction tx = session.BeginTransaction())
+            {
+                VtpLanguage hu = session.CreateCriteria(typeof(VtpLanguage)).Add(Restrictions.Eq("CultureName", "hu")).SetMaxResults(1).UniqueResult<VtpLanguage>();
+                if (hu == null)
+                {
+                    hu = new VtpLanguage { LanguageName = "Magyar", CultureName = "hu" };
+                    session.Save(hu);
+                }
+                VtpParameter editor = PortalDataManager.GetFirstVTPParameterByType(session, "Editor");
+                if (editor == null)
+                {
+                    editor = new VtpParameter { ParameterId = NextParameterId(session), ControlName = "EDITOR_MESSAGES", ControlType = "Editor" };
+                    session.Save(editor);
+                }
+                VtpParameterValues value = session.CreateCriteria(typeof(VtpParameterValues)).Add(Restrictions.Eq("VtpParameter", editor))
+                    .Add(Restrictions.Eq("Value", ((int)mailType).ToString())).SetMaxResults(1).UniqueResult<VtpParameterValues>()
+                    ?? new VtpParameterValues { VtpParameter = editor, Value = ((int)mailType).ToString() };
+                value.ValueType = valueType;
+                session.SaveOrUpdate(value);
+                VtpParameterText parameterText = session.CreateCriteria(typeof(VtpParameterText)).Add(Restrictions.Eq("VtpParameterValues", value))
+                    .Add(Restrictions.Eq("Language", hu)).SetMaxResults(1).UniqueResult<VtpParameterText>()
+                    ?? new VtpParameterText { VtpParameterValues = value, Language = hu };
+                parameterText.Text = text;
+                session.SaveOrUpdate(parameterText);
+                tx.Commit();
+            }
+        }
+
+        #endregion
+
+        [Fact]
+        public void HolidayRequestIsCheckedSavedAndListed()
+        {
+            // Job 8: the employee asks for three days; the checks pass, the days are saved and listed again.
+            MessageTemplate(MailType.FigyelmeztetesSzabadsagOsszerendeles, "A", "{2}: {0} of {1} days taken");
+            var pm = new PortalManager();
+            User user = Employee(pm, "H0001", "h.nagy", 24);
+            pm.LoggedUser = user;
+            DateTime[] days = { new DateTime(Year, 3, 10), new DateTime(Year, 3, 11), new DateTime(Year, 3, 12) };
+
+            IDictionary<int, IDictionary<DateTime, Holiday>> lists = new HolidayManager(pm).GetHolidayLists(Months(3, 3), user);
+            foreach (DateTime day in days)
+            {
+                lists[user.BerAzon][day].SzabadsagAllapot = SzabadsagAllapotokEnum.SZABADSAG_ALLAPOT_DOLGOZO_ALTAL_TERVEZETT_NEM_VELEMENYEZETT;
+                lists[user.BerAzon][day].Modified = true;
+            }
+            var byUser = new Dictionary<User, IDictionary<int, IDictionary<DateTime, Holiday>>> { { user, lists } };
+            var errors = new List<string>();
+            var warnings = new List<string>();
+            var attendanceManager = new AttendanceManager(pm) { LoggedUser = user };
+            var service = new HolidayRegisterService();
+            user.CheckHolidayExceedOrPassed(byUser, Year, errors);
+            service.CheckHolidayApportionment(warnings, pm, byUser, Year, user);
+            service.CheckHolidayBerConflictHoliday(attendanceManager, pm, byUser, null, null, null, null, user);
+            Assert.Empty(errors);
+            Assert.Equal(new[] { string.Format("Nagy H0001: 0 of {0} days taken", 24 * DateTime.Now.Month / 12) }, warnings);
+
+            foreach (DateTime day in days)
+                lists[user.BerAzon][day].Save(user, user.UserId, pm.ISession, attendanceManager, null, null, null, null);
+
+            IDictionary<DateTime, Holiday> listed = new HolidayManager(new PortalManager()).GetHolidayLists(Months(3, 3), user)[user.BerAzon];
+            Assert.Equal(days, listed.Where(h => h.Value.SzabadsagAllapot == SzabadsagAllapotokEnum.SZABADSAG_ALLAPOT_DOLGOZO_ALTAL_TERVEZETT_NEM_VELEMENYEZETT).Select(h => h.Key));
+            Assert.Equal(SzabadsagAllapotokEnum.SZABADSAG_ALLAPOT_NINCS, listed[new DateTime(Year, 3, 13)].SzabadsagAllapot);
+        }
+
+        [Fact]
+        public void HolidayRequestOverTheEntitlementIsRefused()
+        {
+            // Job 8, mistake: three days asked with two days of entitlement.
+            MessageTemplate(MailType.SAVE_USER_NOT_ENOUGH_HOLIDAY, "A", "{2}: {0} days asked, {1} days due");
+            var pm = new PortalManager();
+            User user = Employee(pm, "H0002", "h.kiss", 2);
+            IDictionary<int, IDictionary<DateTime, Holiday>> lists = new HolidayManager(pm).GetHolidayLists(Months(4, 4), user);
+            foreach (int day in new[] { 7, 8, 9 })
+                lists[user.BerAzon][new DateTime(Year, 4, day)].SzabadsagAllapot = SzabadsagAllapotokEnum.SZABADSAG_ALLAPOT_DOLGOZO_ALTAL_TERVEZETT_NEM_VELEMENYEZETT;
+
+            var errors = new List<string>();
+            user.CheckHolidayExceedOrPassed(new Dictionary<User, IDictionary<int, IDictionary<DateTime, Holiday>>> { { user, lists } }, Year, errors);
+
+            Assert.Equal(new[] { "Nagy H0002 (h.kiss): 3 days asked, 2 days due" }, errors);
+        }
+    }
+}
