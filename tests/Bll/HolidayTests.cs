@@ -158,6 +158,21 @@ namespace VTPortal.Tests.Bll
             }
         }
 
+        // The mails of the SMTP sink to an address, received after the given moment: headers and the decoded (base64) body.
+        private static IList<string> MailsTo(string address, DateTime since)
+        {
+            var mails = new List<string>();
+            foreach (string file in Directory.GetFiles(MailDir).Where(f => File.GetLastWriteTimeUtc(f) >= since))
+            {
+                string text = File.ReadAllText(file).Replace("\r\n", "\n");
+                int split = text.IndexOf("\n\n", StringComparison.Ordinal);
+                string headers = text.Substring(0, split);
+                if (headers.Contains("To: " + address))
+                    mails.Add(headers + "\n\n" + System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(text.Substring(split + 2))));
+            }
+            return mails;
+        }
+
         #endregion
 
         [Fact]
@@ -210,6 +225,50 @@ namespace VTPortal.Tests.Bll
             user.CheckHolidayExceedOrPassed(new Dictionary<User, IDictionary<int, IDictionary<DateTime, Holiday>>> { { user, lists } }, Year, errors);
 
             Assert.Equal(new[] { "Nagy H0002 (h.kiss): 3 days asked, 2 days due" }, errors);
+        }
+        [Fact]
+        public void HolidayDecisionIsMailedToTheEmployee()
+        {
+            // Job 9: the accepted days of the decision go to the employee by mail (SMTP sink).
+            Parameter(ParameterEnum.EMAIL_SMTP_SERVER, "127.0.0.1:2525");
+            Parameter(ParameterEnum.SEND_EMAIL_EVERY_MESSAGE, "1");
+            MessageTemplate(MailType.RequestHolidayAccepted, "W", "Elfogadott szabadság: <%holidaylines%> (<%displayname%>, <%torzsszam%>)");
+            var pm = new PortalManager();
+            User user = Employee(pm, "H0003", "h.toth", 24);
+            pm.LoggedUser = user;
+            IDictionary<DateTime, Holiday> list = new HolidayManager(pm).GetHolidayLists(Months(4, 4), user)[user.BerAzon];
+            list[new DateTime(Year, 4, 14)].SzabadsagAllapot = SzabadsagAllapotokEnum.Szabadsag;
+            list[new DateTime(Year, 4, 15)].SzabadsagAllapot = SzabadsagAllapotokEnum.Szabadsag;
+
+            DateTime start = DateTime.UtcNow.AddSeconds(-1);
+            var jobManager = new JobManager(pm);
+            jobManager.HolidaysForMessagingInit();
+            foreach (Holiday holiday in list.Values)
+                jobManager.HolidaysForMessagingSort(holiday);
+            MessageResult result = jobManager.HolidaysForMessagingSend(user, user);
+
+            Assert.Equal(MessageResult.OkMailAndPhone, result);
+            string mail = Assert.Single(MailsTo("h.toth@example.hu", start));
+            Assert.Contains("Elfogadott szabadság: <br/><b>2031.04.14</b><br/><b>2031.04.15</b> (Nagy H0003, H0003)", mail);
+        }
+
+        [Fact]
+        public void HolidayDecisionWithoutMessageTextIsNotSent()
+        {
+            // Job 9, mistake: the message of a refusal has no text.
+            MessageTemplate(MailType.RequestHolidayRefused, "W", "");
+            var pm = new PortalManager();
+            User user = Employee(pm, "H0004", "h.szabo", 24);
+            Holiday holiday = new HolidayManager(pm).GetHolidayLists(Months(4, 4), user)[user.BerAzon][new DateTime(Year, 4, 16)];
+            holiday.SzabadsagAllapot = SzabadsagAllapotokEnum.SzabadsagTorolve;
+
+            DateTime start = DateTime.UtcNow.AddSeconds(-1);
+            var jobManager = new JobManager(pm);
+            jobManager.HolidaysForMessagingInit();
+            jobManager.HolidaysForMessagingSort(holiday);
+
+            Assert.Equal(MessageResult.ErrorOnMailTemplate, jobManager.HolidaysForMessagingSend(user, user));
+            Assert.Empty(MailsTo("h.szabo@example.hu", start));
         }
     }
 }
