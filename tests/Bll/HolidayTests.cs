@@ -256,6 +256,7 @@ namespace VTPortal.Tests.Bll
         public void HolidayDecisionWithoutMessageTextIsNotSent()
         {
             // Job 9, mistake: the message of a refusal has no text.
+            Parameter(ParameterEnum.EMAIL_SMTP_SERVER, "127.0.0.1:2525");
             MessageTemplate(MailType.RequestHolidayRefused, "W", "");
             var pm = new PortalManager();
             User user = Employee(pm, "H0004", "h.szabo", 24);
@@ -269,6 +270,70 @@ namespace VTPortal.Tests.Bll
 
             Assert.Equal(MessageResult.ErrorOnMailTemplate, jobManager.HolidaysForMessagingSend(user, user));
             Assert.Empty(MailsTo("h.szabo@example.hu", start));
+        }
+        [Fact]
+        public void HolidayPassIsIssuedPrintedAndRevoked()
+        {
+            // Job 10: the approved days around a weekend make one block; its pass is issued, printed, found and revoked.
+            var pm = new PortalManager();
+            User user = Employee(pm, "H0005", "h.varga", 24);
+            pm.LoggedUser = user;
+            SaveHolidays(pm, user, SzabadsagAllapotokEnum.Jovahagyott, new DateTime(Year, 5, 8), new DateTime(Year, 5, 9), new DateTime(Year, 5, 12));
+            var holidayManager = new HolidayManager(pm);
+            var users = new List<User> { user };
+
+            HolidayBlock block = Assert.Single(HolidayBlock.GetPassBlockListByUserList(-1, pm.ISession, users, Year, HolidayBlockFilterEnum.Mind, holidayManager));
+            Assert.Equal(new[] { "3", "H0005" }, new[] { block.HolidayBlockDaysDisplay, block.TorzsSzamDisplay });
+            Assert.True(holidayManager.SaveHolidayPassIssue(block, user.UserId));
+            Assert.False(holidayManager.SaveHolidayPassIssue(block, user.UserId));   // mistake: issued twice
+            Assert.True(block.Print(pm.LoggedUseId, pm.ISession, user.UserId));
+
+            HolidayPass pass = new HolidayManager(new PortalManager()).GetHolidayPassById(block.PassId);
+            Assert.Equal(new object[] { "20310508", "20310512", 3, user.UserId, 0 }, new object[] { pass.Begin, pass.End, pass.Days, pass.IssueUserId, pass.RevokeUserId });
+            HolidayBlock issued = Assert.Single(HolidayBlock.GetRevokeBlockListByUserList(users, Year, HolidayBlockFilterEnum.Mind));
+            Assert.Equal(block.PassId, issued.PassId);
+            Assert.True(holidayManager.SaveHolidayPassRevoke(issued, pm.ISession, user.UserId));
+
+            using (ISession session = Configurator.CreateSession())
+            {
+                HwHolidayPass stored = PortalHolidayManager.GetHolidayPassById(session, block.PassId);
+                Assert.Equal(new object[] { user.UserId, DateTime.Now.ToString("yyyyMMdd"), 1 }, new object[] { stored.RevokeUserId, stored.RevokeDate, stored.HwHolidayPassPrintList.Count });
+            }
+            Assert.Empty(HolidayBlock.GetRevokeBlockListByUserList(users, Year, HolidayBlockFilterEnum.Mind));
+        }
+        [Fact]
+        public void HolidayStatisticsHistoryAndYearlyMatrix()
+        {
+            // Job 11: two approved days in March, one in May, two payroll holiday days in February.
+            var pm = new PortalManager();
+            User user = Employee(pm, "H0006", "h.molnar", 24);
+            pm.LoggedUser = user;
+            SaveHolidays(pm, user, SzabadsagAllapotokEnum.Jovahagyott, new DateTime(Year, 3, 10), new DateTime(Year, 3, 11), new DateTime(Year, 5, 5));
+            Save(new OpusBerHianyzas(0, user.BerAzon, user.Torzs.GetDalTorzs().AzonK, pm.Parameters.GetHolidayEntitlement(), "20310203", "20310204", "203102", "0", " ", " ", " ", " ", " ", 0));
+            var holidayManager = new HolidayManager(pm);
+            var users = new List<User> { user };
+
+            Dictionary<int, HolidayStatistics> statistics = holidayManager.GetHolidaystatisticsForDiagram(users, new SearchFilterParams { SelectedEv = Year.ToString() });
+            Assert.Equal(new[] { 0, 0, 2, 2, 3, 3, 3, 3, 3, 3, 3, 3 }, statistics.OrderBy(m => m.Key).Select(m => m.Value.UsedHolidayCount));
+            Assert.All(statistics.Values, m => Assert.Equal(24, m.UsableHolidayCount));
+
+            IList<HolidayHistory> history = holidayManager.GetHolidayHistoryList(user, Year)[user.BerAzon];
+            Assert.Equal(new[] { "20310310:1", "20310311:1", "20310505:1" }, history.Select(h => h.Day + ":" + h.ActStatus));
+
+            HolidayMatrixDetails row = Assert.Single(new AttendanceManager(pm) { LoggedUser = user }
+                .GetHolidayMatrixHeadByUserlist(pm.ISession, pm.Culture, users, Year, "H01", true, pm).DetailsList);
+            Assert.Equal(new[] { "H0006", "24", "2", "2", "1", "5", "19" }, new[] { row.TorzsSzam, row.Base, row.II, row.III, row.V, row.Summary, row.Remainder });
+        }
+
+        [Fact]
+        public void HolidayStatisticsOfAYearWithoutCalendarAreRefused()
+        {
+            // Job 11, mistake: a year the calendar does not hold.
+            var pm = new PortalManager();
+            User user = Employee(pm, "H0007", "h.farkas", 24);
+
+            var error = Assert.Throws<BLLException>(() => new HolidayManager(pm).GetHolidaystatisticsForDiagram(new List<User> { user }, new SearchFilterParams { SelectedEv = "2087" }));
+            Assert.Equal("Nincs adat az OPUS naptárban a(z) 2087. évre.", error.Message);
         }
     }
 }
