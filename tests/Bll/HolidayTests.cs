@@ -8,7 +8,6 @@ using VTPortal.BLL.Entities;
 using VTPortal.BLL.Entities.HolidayMatrix;
 using VTPortal.BLL.Exceptions;
 using VTPortal.BLL.Management;
-using VTPortal.BLL.Parameters;
 using VTPortal.DAL.DAO;
 using VTPortal.DAL.Entities;
 using VTPortal.Enums;
@@ -199,6 +198,7 @@ namespace VTPortal.Tests.Bll
             user.CheckHolidayExceedOrPassed(byUser, Year, errors);
             service.CheckHolidayApportionment(warnings, pm, byUser, Year, user);
             service.CheckHolidayBerConflictHoliday(attendanceManager, pm, byUser, null, null, null, null, user);
+            service.CheckHolidayBerConflictNotHoliday(attendanceManager, pm, byUser, null, null, null, null, user);
             Assert.Empty(errors);
             Assert.Equal(new[] { string.Format("Nagy H0001: 0 of {0} days taken", 24 * DateTime.Now.Month / 12) }, warnings);
 
@@ -226,6 +226,7 @@ namespace VTPortal.Tests.Bll
 
             Assert.Equal(new[] { "Nagy H0002 (h.kiss): 3 days asked, 2 days due" }, errors);
         }
+
         [Fact]
         public void HolidayDecisionIsMailedToTheEmployee()
         {
@@ -271,6 +272,7 @@ namespace VTPortal.Tests.Bll
             Assert.Equal(MessageResult.ErrorOnMailTemplate, jobManager.HolidaysForMessagingSend(user, user));
             Assert.Empty(MailsTo("h.szabo@example.hu", start));
         }
+
         [Fact]
         public void HolidayPassIsIssuedPrintedAndRevoked()
         {
@@ -301,6 +303,7 @@ namespace VTPortal.Tests.Bll
             }
             Assert.Empty(HolidayBlock.GetRevokeBlockListByUserList(users, Year, HolidayBlockFilterEnum.Mind));
         }
+
         [Fact]
         public void HolidayStatisticsHistoryAndYearlyMatrix()
         {
