@@ -89,8 +89,8 @@ namespace VTPortal.BLL.Entities
             HolidayToHistory(hwHoliday, this.m_hwHolidayHistory);
             if (hwHoliday.HolidayStatus != "-1" && hwHoliday.HolidayStatus.Trim() != String.Empty)
             {
-                this.m_napJellege = NapJellege.IrM;
-                this.m_hwHoli.DayType = NapJellege.IrM.ToString();
+                this.m_napJellege = NapJellege.MU;
+                this.m_hwHoli.DayType = NapJellege.MU.ToString();
             }
             if (elofeldExt != null && elofeldExt.Count > 0)
             {
@@ -110,7 +110,7 @@ namespace VTPortal.BLL.Entities
             this.m_berStatusz = BerStatusz.Undefined;
             AttendanceAbsenceRecordTypeEnum absenceRecordTypeEnum = PortalManager.GetAbsenceRecordType(opusBerHianyzas);
             
-            if (this.m_napJellege == NapJellege.IrM)
+            if (this.m_napJellege == NapJellege.MU)
             {
                 if (opusBerHianyzas != null)
                 {
@@ -556,7 +556,7 @@ namespace VTPortal.BLL.Entities
                         attendance.AbsenceHours = attendance.GetAbsenceHoursByPlanValue();
                         attendance.AbsenceTypeFlag = AttendanceTypeFlag.Absence;
                         attendance.Hianyzas = m_holidayEntitlement;
-                        attendance.NapJellege = NapJellege.IrM;
+                        attendance.NapJellege = NapJellege.MU;
                         attendance.Jovahagyva = true;
                         attendance.Erkezes = null;
                         attendance.Tavozas = null;

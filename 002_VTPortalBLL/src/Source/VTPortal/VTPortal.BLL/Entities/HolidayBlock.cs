@@ -274,7 +274,7 @@ namespace VTPortal.BLL.Entities
                 foreach (DateTime key in unorderedHolidayList.Keys)
                 {
                     c++;
-                    if (unorderedHolidayList[key].NapJellege == NapJellege.Szabadsag)
+                    if (unorderedHolidayList[key].NapJellege == NapJellege.MU)
                     {
                         if (!szabadsagAllapotokList.Contains(unorderedHolidayList[key].SzabadsagAllapot))
                         {

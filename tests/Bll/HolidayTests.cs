@@ -1,0 +1,342 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using NHibernate;
+using NHibernate.Criterion;
+using VTPortal.BLL.Entities;
+using VTPortal.BLL.Entities.HolidayMatrix;
+using VTPortal.BLL.Exceptions;
+using VTPortal.BLL.Management;
+using VTPortal.DAL.DAO;
+using VTPortal.DAL.Entities;
+using VTPortal.Enums;
+using Xunit;
+
+namespace VTPortal.Tests.Bll
+{
+    // Jobs 8-11: holiday request and its checks, decision messages, holiday passes, statistics/history/matrix.
+    public class HolidayTests
+    {
+        private const int Year = 2031;
+        private const string MailDir = "/tmp/vtportal-mail/new";
+
+        public HolidayTests()
+        {
+            Database.Start();
+            Calendar(Year);
+        }
+
+        #region Fixture
+
+        private static void Save(params object[] entities)
+        {
+            using (ISession session = Configurator.CreateSession())
+            using (ITransaction tx = session.BeginTransaction())
+            {
+                foreach (object entity in entities)
+                    session.Save(entity);
+                tx.Commit();
+            }
+        }
+
+        // The calendar of a whole year (NAPTAR is shared: only missing days are written) and the payroll month.
+        private static void Calendar(int year)
+        {
+            using (ISession session = Configurator.CreateSession())
+            using (ITransaction tx = session.BeginTransaction())
+            {
+                var existing = new HashSet<string>(PortalHolidayManager.GetNaptarList(session, year + "0101", year + "1231").Select(n => n.Datum));
+                for (DateTime d = new DateTime(year, 1, 1); d.Year == year; d = d.AddDays(1))
+                {
+                    if (!existing.Contains(d.ToString("yyyyMMdd")))
+                    {
+                        string jelleg = d.DayOfWeek == DayOfWeek.Sunday ? "PI" : d.DayOfWeek == DayOfWeek.Saturday ? "SZ" : "MU";
+                        session.Save(new OpusNaptar { Datum = d.ToString("yyyyMMdd"), Ev = year, Jelleg = jelleg });
+                    }
+                }
+                if (session.CreateCriteria(typeof(OpusBgenerator)).SetMaxResults(1).List().Count == 0)
+                    session.Save(new OpusBgenerator { Targyho = DateTime.Now.ToString("yyyyMM") });
+                tx.Commit();
+            }
+        }
+
+        // An employee (mail address userName@example.hu) with one employment, the yearly holiday entitlement and a portal user.
+        private static User Employee(PortalManager pm, string torzsszam, string userName, int entitlement)
+        {
+            var torzs = new OpusTorzs { Torzssz = torzsszam, Nev = "Nagy " + torzsszam, Taj = "111111110", SzulIdo = "19800101" };
+            Save(torzs);
+            var jogviszonyber = new OpusJogviszonyber { OpusTorzs = torzs, Belepes = "20200101", Kilepes = " ", Torolt = "0", EgysegKod = "H01" };
+            var group = new VtpUserGroup { Description = "H " + userName, Role = (int)RoleTypeEnum.Worker };
+            Save(jogviszonyber, group);
+            Save(new OpusTorzsber { AzonK = torzs.AzonK, EMail = userName + "@example.hu" },
+                 new OpusSzabadsag { BerAzon = jogviszonyber.BerAzon, Ev = Year, FizIdo = entitlement },
+                 new VtpUser { Username = userName, Password = "x", OpusTorzs = torzs, VtpUserGroup = group });
+            return new User(PortalUserManager.GetUser(pm.ISession, userName.ToUpper()), pm.ISession, pm.Culture);
+        }
+
+        private static SearchFilterParams Months(int from, int to)
+        {
+            return new SearchFilterParams { SelectedEv = Year.ToString(), SelectedTargyhonaptol = from.ToString(), SelectedTargyhonapig = to.ToString() };
+        }
+
+        // The holiday days as the holiday page shows them, set to a state and saved.
+        private static IDictionary<DateTime, Holiday> SaveHolidays(PortalManager pm, User user, SzabadsagAllapotokEnum state, params DateTime[] days)
+        {
+            IDictionary<DateTime, Holiday> list = new HolidayManager(pm).GetHolidayLists(Months(days.Min().Month, days.Max().Month), user)[user.BerAzon];
+            foreach (DateTime day in days)
+            {
+                list[day].SzabadsagAllapot = state;
+                list[day].Save(user, user.UserId, pm.ISession, new AttendanceManager(pm) { LoggedUser = user }, null, null, null, null);
+            }
+            return list;
+        }
+
+        private static int NextParameterId(ISession session)
+        {
+            return (session.CreateCriteria(typeof(VtpParameter)).SetProjection(Projections.Max("ParameterId")).UniqueResult<int?>() ?? 0) + 1;
+        }
+
+        // A system parameter (VTP_PARAMETER*, shared: the row of the name is reused, its setting points to the new value).
+        private static void Parameter(ParameterEnum name, string value)
+        {
+            using (ISession session = Configurator.CreateSession())
+            using (ITransaction tx = session.BeginTransaction())
+            {
+                VtpParameter parameter = PortalDataManager.GetVTPParameterByName(session, name.ToString());
+                if (parameter == null)
+                {
+                    parameter = new VtpParameter { ParameterId = NextParameterId(session), ControlName = name.ToString(), ControlType = "TextBox" };
+                    session.Save(parameter);
+                }
+                var parameterValue = new VtpParameterValues { VtpParameter = parameter, Value = value, ValueType = " " };
+                session.Save(parameterValue);
+                IList<VtpParameterSettings> settings = session.CreateCriteria(typeof(VtpParameterSettings))
+                    .Add(Restrictions.Eq("VtpParameter", parameter)).List<VtpParameterSettings>();
+                if (settings.Count == 0)
+                    settings.Add(new VtpParameterSettings { VtpParameter = parameter });
+                foreach (VtpParameterSettings setting in settings)
+                {
+                    setting.VtpParameterValues = parameterValue;
+                    session.SaveOrUpdate(setting);
+                }
+                tx.Commit();
+            }
+            ParameterManager.I.ResetAllParameters();
+        }
+
+        // A message text of the "Editor" parameter in Hungarian; valueType W = to the worker.
+        private static void MessageTemplate(MailType mailType, string valueType, string text)
+        {
+            using (ISession session = Configurator.CreateSession())
+            using (ITransaction tx = session.BeginTransaction())
+            {
+                VtpLanguage hu = session.CreateCriteria(typeof(VtpLanguage)).Add(Restrictions.Eq("CultureName", "hu")).SetMaxResults(1).UniqueResult<VtpLanguage>();
+                if (hu == null)
+                {
+                    hu = new VtpLanguage { LanguageName = "Magyar", CultureName = "hu" };
+                    session.Save(hu);
+                }
+                VtpParameter editor = PortalDataManager.GetFirstVTPParameterByType(session, "Editor");
+                if (editor == null)
+                {
+                    editor = new VtpParameter { ParameterId = NextParameterId(session), ControlName = "EDITOR_MESSAGES", ControlType = "Editor" };
+                    session.Save(editor);
+                }
+                VtpParameterValues value = session.CreateCriteria(typeof(VtpParameterValues)).Add(Restrictions.Eq("VtpParameter", editor))
+                    .Add(Restrictions.Eq("Value", ((int)mailType).ToString())).SetMaxResults(1).UniqueResult<VtpParameterValues>()
+                    ?? new VtpParameterValues { VtpParameter = editor, Value = ((int)mailType).ToString() };
+                value.ValueType = valueType;
+                session.SaveOrUpdate(value);
+                VtpParameterText parameterText = session.CreateCriteria(typeof(VtpParameterText)).Add(Restrictions.Eq("VtpParameterValues", value))
+                    .Add(Restrictions.Eq("Language", hu)).SetMaxResults(1).UniqueResult<VtpParameterText>()
+                    ?? new VtpParameterText { VtpParameterValues = value, Language = hu };
+                parameterText.Text = text;
+                session.SaveOrUpdate(parameterText);
+                tx.Commit();
+            }
+        }
+
+        // The mails of the SMTP sink to an address, received after the given moment: headers and the decoded (base64) body.
+        private static IList<string> MailsTo(string address, DateTime since)
+        {
+            var mails = new List<string>();
+            foreach (string file in Directory.GetFiles(MailDir).Where(f => File.GetLastWriteTimeUtc(f) >= since))
+            {
+                string text = File.ReadAllText(file).Replace("\r\n", "\n");
+                int split = text.IndexOf("\n\n", StringComparison.Ordinal);
+                string headers = text.Substring(0, split);
+                if (headers.Contains("To: " + address))
+                    mails.Add(headers + "\n\n" + System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(text.Substring(split + 2))));
+            }
+            return mails;
+        }
+
+        #endregion
+
+        [Fact]
+        public void HolidayRequestIsCheckedSavedAndListed()
+        {
+            // Job 8: the employee asks for three days; the checks pass, the days are saved and listed again.
+            MessageTemplate(MailType.FigyelmeztetesSzabadsagOsszerendeles, "A", "{2}: {0} of {1} days taken");
+            var pm = new PortalManager();
+            User user = Employee(pm, "H0001", "h.nagy", 24);
+            pm.LoggedUser = user;
+            DateTime[] days = { new DateTime(Year, 3, 10), new DateTime(Year, 3, 11), new DateTime(Year, 3, 12) };
+
+            IDictionary<int, IDictionary<DateTime, Holiday>> lists = new HolidayManager(pm).GetHolidayLists(Months(3, 3), user);
+            foreach (DateTime day in days)
+            {
+                lists[user.BerAzon][day].SzabadsagAllapot = SzabadsagAllapotokEnum.SZABADSAG_ALLAPOT_DOLGOZO_ALTAL_TERVEZETT_NEM_VELEMENYEZETT;
+                lists[user.BerAzon][day].Modified = true;
+            }
+            var byUser = new Dictionary<User, IDictionary<int, IDictionary<DateTime, Holiday>>> { { user, lists } };
+            var errors = new List<string>();
+            var warnings = new List<string>();
+            var attendanceManager = new AttendanceManager(pm) { LoggedUser = user };
+            var service = new HolidayRegisterService();
+            user.CheckHolidayExceedOrPassed(byUser, Year, errors);
+            service.CheckHolidayApportionment(warnings, pm, byUser, Year, user);
+            service.CheckHolidayBerConflictHoliday(attendanceManager, pm, byUser, null, null, null, null, user);
+            service.CheckHolidayBerConflictNotHoliday(attendanceManager, pm, byUser, null, null, null, null, user);
+            Assert.Empty(errors);
+            Assert.Equal(new[] { string.Format("Nagy H0001: 0 of {0} days taken", 24 * DateTime.Now.Month / 12) }, warnings);
+
+            foreach (DateTime day in days)
+                lists[user.BerAzon][day].Save(user, user.UserId, pm.ISession, attendanceManager, null, null, null, null);
+
+            IDictionary<DateTime, Holiday> listed = new HolidayManager(new PortalManager()).GetHolidayLists(Months(3, 3), user)[user.BerAzon];
+            Assert.Equal(days, listed.Where(h => h.Value.SzabadsagAllapot == SzabadsagAllapotokEnum.SZABADSAG_ALLAPOT_DOLGOZO_ALTAL_TERVEZETT_NEM_VELEMENYEZETT).Select(h => h.Key));
+            Assert.Equal(SzabadsagAllapotokEnum.SZABADSAG_ALLAPOT_NINCS, listed[new DateTime(Year, 3, 13)].SzabadsagAllapot);
+        }
+
+        [Fact]
+        public void HolidayRequestOverTheEntitlementIsRefused()
+        {
+            // Job 8, mistake: three days asked with two days of entitlement.
+            MessageTemplate(MailType.SAVE_USER_NOT_ENOUGH_HOLIDAY, "A", "{2}: {0} days asked, {1} days due");
+            var pm = new PortalManager();
+            User user = Employee(pm, "H0002", "h.kiss", 2);
+            IDictionary<int, IDictionary<DateTime, Holiday>> lists = new HolidayManager(pm).GetHolidayLists(Months(4, 4), user);
+            foreach (int day in new[] { 7, 8, 9 })
+                lists[user.BerAzon][new DateTime(Year, 4, day)].SzabadsagAllapot = SzabadsagAllapotokEnum.SZABADSAG_ALLAPOT_DOLGOZO_ALTAL_TERVEZETT_NEM_VELEMENYEZETT;
+
+            var errors = new List<string>();
+            user.CheckHolidayExceedOrPassed(new Dictionary<User, IDictionary<int, IDictionary<DateTime, Holiday>>> { { user, lists } }, Year, errors);
+
+            Assert.Equal(new[] { "Nagy H0002 (h.kiss): 3 days asked, 2 days due" }, errors);
+        }
+
+        [Fact]
+        public void HolidayDecisionIsMailedToTheEmployee()
+        {
+            // Job 9: the accepted days of the decision go to the employee by mail (SMTP sink).
+            Parameter(ParameterEnum.EMAIL_SMTP_SERVER, "127.0.0.1:2525");
+            Parameter(ParameterEnum.SEND_EMAIL_EVERY_MESSAGE, "1");
+            MessageTemplate(MailType.RequestHolidayAccepted, "W", "Elfogadott szabadság: <%holidaylines%> (<%displayname%>, <%torzsszam%>)");
+            var pm = new PortalManager();
+            User user = Employee(pm, "H0003", "h.toth", 24);
+            pm.LoggedUser = user;
+            IDictionary<DateTime, Holiday> list = new HolidayManager(pm).GetHolidayLists(Months(4, 4), user)[user.BerAzon];
+            list[new DateTime(Year, 4, 14)].SzabadsagAllapot = SzabadsagAllapotokEnum.Szabadsag;
+            list[new DateTime(Year, 4, 15)].SzabadsagAllapot = SzabadsagAllapotokEnum.Szabadsag;
+
+            DateTime start = DateTime.UtcNow.AddSeconds(-1);
+            var jobManager = new JobManager(pm);
+            jobManager.HolidaysForMessagingInit();
+            foreach (Holiday holiday in list.Values)
+                jobManager.HolidaysForMessagingSort(holiday);
+            MessageResult result = jobManager.HolidaysForMessagingSend(user, user);
+
+            Assert.Equal(MessageResult.OkMailAndPhone, result);
+            string mail = Assert.Single(MailsTo("h.toth@example.hu", start));
+            Assert.Contains("Elfogadott szabadság: <br/><b>2031.04.14</b><br/><b>2031.04.15</b> (Nagy H0003, H0003)", mail);
+        }
+
+        [Fact]
+        public void HolidayDecisionWithoutMessageTextIsNotSent()
+        {
+            // Job 9, mistake: the message of a refusal has no text.
+            Parameter(ParameterEnum.EMAIL_SMTP_SERVER, "127.0.0.1:2525");
+            MessageTemplate(MailType.RequestHolidayRefused, "W", "");
+            var pm = new PortalManager();
+            User user = Employee(pm, "H0004", "h.szabo", 24);
+            Holiday holiday = new HolidayManager(pm).GetHolidayLists(Months(4, 4), user)[user.BerAzon][new DateTime(Year, 4, 16)];
+            holiday.SzabadsagAllapot = SzabadsagAllapotokEnum.SzabadsagTorolve;
+
+            DateTime start = DateTime.UtcNow.AddSeconds(-1);
+            var jobManager = new JobManager(pm);
+            jobManager.HolidaysForMessagingInit();
+            jobManager.HolidaysForMessagingSort(holiday);
+
+            Assert.Equal(MessageResult.ErrorOnMailTemplate, jobManager.HolidaysForMessagingSend(user, user));
+            Assert.Empty(MailsTo("h.szabo@example.hu", start));
+        }
+
+        [Fact]
+        public void HolidayPassIsIssuedPrintedAndRevoked()
+        {
+            // Job 10: the approved days around a weekend make one block; its pass is issued, printed, found and revoked.
+            var pm = new PortalManager();
+            User user = Employee(pm, "H0005", "h.varga", 24);
+            pm.LoggedUser = user;
+            SaveHolidays(pm, user, SzabadsagAllapotokEnum.Jovahagyott, new DateTime(Year, 5, 8), new DateTime(Year, 5, 9), new DateTime(Year, 5, 12));
+            var holidayManager = new HolidayManager(pm);
+            var users = new List<User> { user };
+
+            HolidayBlock block = Assert.Single(HolidayBlock.GetPassBlockListByUserList(-1, pm.ISession, users, Year, HolidayBlockFilterEnum.Mind, holidayManager));
+            Assert.Equal(new[] { "3", "H0005" }, new[] { block.HolidayBlockDaysDisplay, block.TorzsSzamDisplay });
+            Assert.True(holidayManager.SaveHolidayPassIssue(block, user.UserId));
+            Assert.False(holidayManager.SaveHolidayPassIssue(block, user.UserId));   // mistake: issued twice
+            Assert.True(block.Print(pm.LoggedUseId, pm.ISession, user.UserId));
+
+            HolidayPass pass = new HolidayManager(new PortalManager()).GetHolidayPassById(block.PassId);
+            Assert.Equal(new object[] { "20310508", "20310512", 3, user.UserId, 0 }, new object[] { pass.Begin, pass.End, pass.Days, pass.IssueUserId, pass.RevokeUserId });
+            HolidayBlock issued = Assert.Single(HolidayBlock.GetRevokeBlockListByUserList(users, Year, HolidayBlockFilterEnum.Mind));
+            Assert.Equal(block.PassId, issued.PassId);
+            Assert.True(holidayManager.SaveHolidayPassRevoke(issued, pm.ISession, user.UserId));
+
+            using (ISession session = Configurator.CreateSession())
+            {
+                HwHolidayPass stored = PortalHolidayManager.GetHolidayPassById(session, block.PassId);
+                Assert.Equal(new object[] { user.UserId, DateTime.Now.ToString("yyyyMMdd"), 1 }, new object[] { stored.RevokeUserId, stored.RevokeDate, stored.HwHolidayPassPrintList.Count });
+            }
+            Assert.Empty(HolidayBlock.GetRevokeBlockListByUserList(users, Year, HolidayBlockFilterEnum.Mind));
+        }
+
+        [Fact]
+        public void HolidayStatisticsHistoryAndYearlyMatrix()
+        {
+            // Job 11: two approved days in March, one in May, two payroll holiday days in February.
+            var pm = new PortalManager();
+            User user = Employee(pm, "H0006", "h.molnar", 24);
+            pm.LoggedUser = user;
+            SaveHolidays(pm, user, SzabadsagAllapotokEnum.Jovahagyott, new DateTime(Year, 3, 10), new DateTime(Year, 3, 11), new DateTime(Year, 5, 5));
+            Save(new OpusBerHianyzas(0, user.BerAzon, user.Torzs.GetDalTorzs().AzonK, pm.Parameters.GetHolidayEntitlement(), "20310203", "20310204", "203102", "0", " ", " ", " ", " ", " ", 0));
+            var holidayManager = new HolidayManager(pm);
+            var users = new List<User> { user };
+
+            Dictionary<int, HolidayStatistics> statistics = holidayManager.GetHolidaystatisticsForDiagram(users, new SearchFilterParams { SelectedEv = Year.ToString() });
+            Assert.Equal(new[] { 0, 0, 2, 2, 3, 3, 3, 3, 3, 3, 3, 3 }, statistics.OrderBy(m => m.Key).Select(m => m.Value.UsedHolidayCount));
+            Assert.All(statistics.Values, m => Assert.Equal(24, m.UsableHolidayCount));
+
+            IList<HolidayHistory> history = holidayManager.GetHolidayHistoryList(user, Year)[user.BerAzon];
+            Assert.Equal(new[] { "20310310:1", "20310311:1", "20310505:1" }, history.Select(h => h.Day + ":" + h.ActStatus));
+
+            HolidayMatrixDetails row = Assert.Single(new AttendanceManager(pm) { LoggedUser = user }
+                .GetHolidayMatrixHeadByUserlist(pm.ISession, pm.Culture, users, Year, "H01", true, pm).DetailsList);
+            Assert.Equal(new[] { "H0006", "24", "2", "2", "1", "5", "19" }, new[] { row.TorzsSzam, row.Base, row.II, row.III, row.V, row.Summary, row.Remainder });
+        }
+
+        [Fact]
+        public void HolidayStatisticsOfAYearWithoutCalendarAreRefused()
+        {
+            // Job 11, mistake: a year the calendar does not hold.
+            var pm = new PortalManager();
+            User user = Employee(pm, "H0007", "h.farkas", 24);
+
+            var error = Assert.Throws<BLLException>(() => new HolidayManager(pm).GetHolidaystatisticsForDiagram(new List<User> { user }, new SearchFilterParams { SelectedEv = "2087" }));
+            Assert.Equal("Nincs adat az OPUS naptárban a(z) 2087. évre.", error.Message);
+        }
+    }
+}
