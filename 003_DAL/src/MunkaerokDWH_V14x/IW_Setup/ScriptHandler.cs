@@ -98,6 +98,10 @@ namespace VTPortal.DAL.Setup
 			{
 				return "\\\\";
 			}
+			if (dialect is PostgreSQLDialect)
+			{
+				return ";\\s*$";
+			}
 			throw new Exception("Unknown database type.");
 		}
 	}
