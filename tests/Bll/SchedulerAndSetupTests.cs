@@ -1,12 +1,16 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Web;
 using System.Web.Hosting;
 using NHibernate;
+using NHibernate.Criterion;
 using VTPortal.BLL.Management;
 using VTPortal.BLL.Setup;
 using VTPortal.DAL.DAO;
+using VTPortal.DAL.Entities;
+using VTPortal.Enums;
 using Xunit;
 
 namespace VTPortal.Tests.Bll
@@ -24,6 +28,137 @@ namespace VTPortal.Tests.Bll
             AppDomain.CurrentDomain.SetData(".appPath", appPath + Path.DirectorySeparatorChar);
             AppDomain.CurrentDomain.SetData(".appVPath", "/");
             HttpContext.Current = new HttpContext(new SimpleWorkerRequest("default.aspx", "", new StringWriter()));
+        }
+
+        // A generated portal user of an employee (TORZS, TORZSBER with the mail address, JOGVISZONYBER since 2020).
+        private static OpusJogviszonyber NewEmployeeUser(ISession session, string torzsszam, string email)
+        {
+            using (ITransaction tx = session.BeginTransaction())
+            {
+                OpusTorzs torzs = new OpusTorzs { Torzssz = torzsszam, Nev = "Teszt " + torzsszam, Taj = "111111110", SzulIdo = "19800101" };
+                session.Save(torzs);
+                session.Save(new OpusTorzsber { AzonK = torzs.AzonK, EMail = email });
+                OpusJogviszonyber jogviszony = new OpusJogviszonyber { OpusTorzs = torzs, Belepes = "20200101", Torolt = "0" };
+                session.Save(jogviszony);
+                tx.Commit();
+                VtpUser user = PortalUserManager.CreateUser(torzsszam.ToLower(), null, "x", 90, 0, 0, 0, 0);
+                user.OpusTorzs = torzs;
+                PortalUserManager.SaveUser("0", session, user);
+                return jogviszony;
+            }
+        }
+
+        // A VTP_PARAMETER row of the given name (made if missing) whose setting holds the given value.
+        private static VtpParameter SetParameter(ISession session, string name, string controlType, string value)
+        {
+            using (ITransaction tx = session.BeginTransaction())
+            {
+                VtpParameter parameter = session.CreateCriteria<VtpParameter>().Add(Restrictions.Eq("ControlName", name)).SetMaxResults(1).UniqueResult<VtpParameter>();
+                if (parameter == null)
+                {
+                    int id = session.CreateQuery("select coalesce(max(p.ParameterId), 0) from VtpParameter p").UniqueResult<int>() + 1;
+                    parameter = new VtpParameter(id, name, controlType);
+                    session.Save(parameter);
+                }
+                if (value != null)
+                {
+                    VtpParameterSettings setting = session.CreateCriteria<VtpParameterSettings>().Add(Restrictions.Eq("VtpParameter", parameter)).SetMaxResults(1).UniqueResult<VtpParameterSettings>();
+                    if (setting == null)
+                    {
+                        VtpParameterValues newValue = new VtpParameterValues { VtpParameter = parameter, ValueType = "S", Value = value };
+                        session.Save(newValue);
+                        session.Save(new VtpParameterSettings { VtpParameter = parameter, VtpParameterValues = newValue, ModDate = "20200101", ModTime = "000000" });
+                    }
+                    else
+                    {
+                        setting.VtpParameterValues.Value = value;
+                    }
+                }
+                tx.Commit();
+                return parameter;
+            }
+        }
+
+        // The Hungarian text of a mail type among the values of the (first) "Editor" parameter, made if missing.
+        private static void SetMessageText(ISession session, MailType mailType, string text)
+        {
+            VtpParameter editor = PortalDataManager.GetFirstVTPParameterByType(session, "Editor") ?? SetParameter(session, "M_UZENETEK", "Editor", null);
+            using (ITransaction tx = session.BeginTransaction())
+            {
+                VtpLanguage hu = session.CreateCriteria<VtpLanguage>().Add(Restrictions.Eq("CultureName", "hu")).SetMaxResults(1).UniqueResult<VtpLanguage>();
+                if (hu == null)
+                {
+                    hu = new VtpLanguage { LanguageName = "Magyar", CultureName = "hu" };
+                    session.Save(hu);
+                }
+                string code = ((int)mailType).ToString();
+                if (!session.CreateCriteria<VtpParameterValues>().Add(Restrictions.Eq("VtpParameter", editor)).Add(Restrictions.Eq("Value", code)).List().Cast<object>().Any())
+                {
+                    VtpParameterValues value = new VtpParameterValues { VtpParameter = editor, ValueType = "A", Value = code };
+                    session.Save(value);
+                    session.Save(new VtpParameterText { VtpParameterValues = value, Language = hu, Text = text });
+                }
+                tx.Commit();
+            }
+        }
+
+        private static string[] MailsTo(string address)
+        {
+            return Directory.GetFiles("/tmp/vtportal-mail/new").Select(File.ReadAllText).Where(m => m.Contains("To: " + address)).ToArray();
+        }
+
+        [Fact]
+        public void ScheduledRunMailsTheDueRemindersAndReadsTheUploadedMovements()
+        {
+            // Job 26: the scheduler service's run (JobManager.RunAllActiveJobs) with its event log.
+            string address = "m.utemezo." + DateTime.Now.Ticks + "@example.hu";
+            OpusJogviszonyber jogviszony;
+            using (ISession session = Configurator.CreateSession())
+            {
+                jogviszony = NewEmployeeUser(session, "M0026", address);
+                SetParameter(session, ParameterEnum.EMAIL_SMTP_SERVER.ToString(), "TextBox", "127.0.0.1:2525");
+                SetParameter(session, ParameterEnum.JobStartMessageTime.ToString(), "TextBox", "00:00");
+                // Both reminders fall due on the last workday (NAPTAR 'MU') before the 1st of this month: 4 January 1999 at the latest.
+                SetParameter(session, ParameterEnum.FirstScanningDate.ToString(), "TextBox", "1");
+                SetParameter(session, ParameterEnum.SecondScanningDate.ToString(), "TextBox", "1");
+                SetParameter(session, ParameterEnum.JobScheduleOnlyAlertIfFillingNotReady.ToString(), "TextBox", "0");
+                SetMessageText(session, MailType.Closing, "Kérjük, zárja le a havi jelenléti ívét.");
+                SetMessageText(session, MailType.ScheduledGenaralMailBodyEmployeesApproved, "Kérjük, hagyja jóvá a havi jelenléti ívét.");
+                if (session.Get<OpusNaptar>("19990104") == null)
+                    using (ITransaction tx = session.BeginTransaction())
+                    {
+                        session.Save(new OpusNaptar { Datum = "19990104", Ev = 1999, Jelleg = "MU" });
+                        tx.Commit();
+                    }
+            }
+            // The parameter caches: settings (ClearCache) and the values read by name (ResetAllParameters).
+            ParameterManager.ClearCache();
+            ParameterManager.I.ResetAllParameters();
+            // The uploader's folder (a fixed Windows path in the code: a plain relative name on Linux).
+            string uploadFolder = Path.Combine(Directory.GetCurrentDirectory(), @"C:\Inetpub\wwwroot\vtportaluploader\uploadfolder");
+            Directory.CreateDirectory(uploadFolder);
+            string upload = Path.Combine(uploadFolder, "M_belepes.txt");
+            File.WriteAllText(upload, "2024-05-06 07:55:00\tKAPU-IN\tM0026\n2024-05-06 16:10:00\tKAPU-OUT\tM0026\n");
+            EventLog eventLog = new EventLog("Application", ".", "VTPortalScheduler");
+
+            new JobManager().RunAllActiveJobs(eventLog);
+
+            Assert.Single(MailsTo(address));
+            Assert.False(File.Exists(upload));
+            using (ISession session = Configurator.CreateSession())
+            {
+                HwEntryMovement movement = session.CreateCriteria<HwEntryMovement>().Add(Restrictions.Eq("OpusJogviszonyber", jogviszony)).UniqueResult<HwEntryMovement>();
+                Assert.Equal(("20240506", "075500", "161000"), (movement.Day, movement.MoveIn, movement.MoveOut));
+                Assert.Equal("M_belepes.txt", movement.HwEntryPackage.FileName);
+            }
+            // The next run mails the second reminder; after that this month's reminders are out: a run mails nothing.
+            new JobManager().RunAllActiveJobs(eventLog);
+            new JobManager().RunAllActiveJobs(eventLog);
+            Assert.Equal(2, MailsTo(address).Length);
+            string today = Helper.DateToString(DateTime.Today);
+            var history = new JobManager(new PortalManager()).GetMessageHistoryList(0, today, today, 0, 0).Where(m => m.EmailAddress == address).OrderBy(m => m.MessageId);
+            Assert.Equal(new[] { (int)MailType.Closing, (int)MailType.ScheduledGenaralMailBodyEmployeesApproved }, history.Select(m => m.MessageType));
+            Assert.All(history, m => Assert.Equal(MessageScheduleMode.SCHEDULED, m.Scheduled));
         }
 
         [Fact]

@@ -68,7 +68,7 @@ namespace VTPortal.BLL.Management
             string mailName = this.Parameters.GetMailSmtpUser();
 
 
-            m_smtpClient.UseDefaultCredentials = true;            
+            m_smtpClient.Credentials = CredentialCache.DefaultNetworkCredentials;            
 
             if (mailName != null && mailName.Trim() != "")
             {

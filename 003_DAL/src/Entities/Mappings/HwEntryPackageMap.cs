@@ -15,7 +15,7 @@ namespace VTPortal.DAL.Entities.Mappings
             Map(x => x.ProcessedRows).Column("PROCESSED_ROWS");
             Map(x => x.FailedRows).Column("FAILED_ROWS");
             Map(x => x.SavedRows).Column("SAVED_ROWS");
-            HasMany(x => x.HwEntryMovementList).KeyColumn("PACKAGE_ID").Inverse().LazyLoad().AsBag();
+            HasMany(x => x.HwEntryMovementList).KeyColumn("PACKAGE_ID").Inverse().LazyLoad().AsBag().Cascade.All();
         }
     }
 }

@@ -67,10 +67,10 @@ namespace VTPortal.DAL.DAO
             ICriteria cri = session.CreateCriteria(typeof(HwMessage));
             cri.Add(Restrictions.Eq("SendUserId", -1))
                 .Add(Restrictions.Eq("Scheduled", 1))
-                .Add(Restrictions.Eq("MessageType", 34))
+                .Add(Restrictions.Eq("MessageType", (int)Enums.MailType.Closing))
                 .SetProjection(Projections.Max("SendDate"));
             System.Collections.IList lst = cri.List();
-            if (lst != null && lst.Count > 0)
+            if (lst != null && lst.Count > 0 && lst[0] != null)
             {
                 return Helper.StringToDate(lst[0] as string);
             }
@@ -83,11 +83,11 @@ namespace VTPortal.DAL.DAO
             cri.Add(Restrictions.Eq("SendUserId", -1))
                 .Add(Restrictions.Eq("Scheduled", 1))
                 .Add(Restrictions.Or(
-                         Restrictions.Eq("MessageType", 18),
-                         Restrictions.Eq("MessageType", 17)))
+                         Restrictions.Eq("MessageType", (int)Enums.MailType.ScheduledGenaralMailBodyEmployeesApproved),
+                         Restrictions.Eq("MessageType", (int)Enums.MailType.ScheduledGenaralMailBodyLeaderApproved)))
                 .SetProjection(Projections.Max("SendDate"));
             System.Collections.IList lst = cri.List();
-            if (lst != null && lst.Count > 0)
+            if (lst != null && lst.Count > 0 && lst[0] != null)
             {
                 return Helper.StringToDate(lst[0] as string);
             }

@@ -1,12 +1,12 @@
 namespace VTPortal.Enums
 {
     /// <summary>
-    /// HW_MESSAGE.MESSAGE_TYPE of the system mails JobManager defines for other addressees; the other
-    /// values of that column are the MailType codes, so these follow them.
+    /// HW_MESSAGE.SCHEDULED of the system mails JobManager defines for other addressees (PortalJobManager.CreateMessage's
+    /// "scheduled" argument): 1 = scheduled, as PortalJobManager, JobMail and Message read it.
     /// </summary>
     public enum MessageType
     {
-        SystemMailToOther = 64,
-        SystemMailToOtherScheduled = 65,
+        SystemMailToOther = 0,
+        SystemMailToOtherScheduled = 1,
     }
 }
