@@ -880,7 +880,7 @@ namespace VTPortal.BLL.Management
                             int torzIndex = torzsszamList.IndexOf(date.Key.DisplayTorzssz);
                             DateTime currDate = startdate;
                             int cell_index = 3;
-                            while (currDate < enddate)
+                            while (currDate <= enddate)
                             {
                                 if (!date.Value.ContainsKey(currDate))
                                 {
