@@ -7,6 +7,6 @@ namespace VTPortal.Enums
         YES,
         AutomaticGenerated = YES,
         ManualGenerated = NO,
-        Generated = 4,
+        Generated = YES,
     }
 }
