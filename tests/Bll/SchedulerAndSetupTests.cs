@@ -124,12 +124,15 @@ namespace VTPortal.Tests.Bll
                 SetParameter(session, ParameterEnum.JobScheduleOnlyAlertIfFillingNotReady.ToString(), "TextBox", "0");
                 SetMessageText(session, MailType.Closing, "Kérjük, zárja le a havi jelenléti ívét.");
                 SetMessageText(session, MailType.ScheduledGenaralMailBodyEmployeesApproved, "Kérjük, hagyja jóvá a havi jelenléti ívét.");
-                if (session.Get<OpusNaptar>("19990104") == null)
-                    using (ITransaction tx = session.BeginTransaction())
-                    {
+                using (ITransaction tx = session.BeginTransaction())
+                {
+                    if (session.Get<OpusNaptar>("19990104") == null)
                         session.Save(new OpusNaptar { Datum = "19990104", Ev = 1999, Jelleg = "MU" });
-                        tx.Commit();
-                    }
+                    // The scheduler's history: reminders it last sent long ago.
+                    foreach (MailType sent in new[] { MailType.Closing, MailType.ScheduledGenaralMailBodyEmployeesApproved })
+                        session.Save(new HwMessage { EmailAddress = "m.korabbi@example.hu", SendUserId = -1, Scheduled = 1, MessageType = (int)sent, SendDate = "19980101", SendTime = "000000" });
+                    tx.Commit();
+                }
             }
             // The parameter caches: settings (ClearCache) and the values read by name (ResetAllParameters).
             ParameterManager.ClearCache();
