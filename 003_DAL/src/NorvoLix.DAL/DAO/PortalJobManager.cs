@@ -108,7 +108,7 @@ namespace VTPortal.DAL.DAO
         {
             ICriteria cri = session.CreateCriteria(typeof(HwMessage));
             cri.SetMaxResults(1);
-            cri.Add(Restrictions.Eq("MessageID", messageID));
+            cri.Add(Restrictions.Eq("MessageId", messageID));
             return cri.UniqueResult<HwMessage>();
         }
 
