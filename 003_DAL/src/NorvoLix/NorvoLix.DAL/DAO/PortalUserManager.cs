@@ -1087,7 +1087,7 @@ namespace VTPortal.DAL.DAO
             }
             if (criteria.GetCriteriaByAlias("OpusEgyseg") == null)
             {
-                criteria.CreateAlias("OpusTorzs.OpusJogviszonyberList.OpusEgyseg", "OpusEgyseg");
+                criteria.CreateAlias("OpusJogviszonyberList.OpusEgyseg", "OpusEgyseg");
             }
 
             criteria.Add(Expression.Like("OpusEgyseg.EgysegKod", like));
@@ -1109,7 +1109,7 @@ namespace VTPortal.DAL.DAO
             }
             if (criteria.GetCriteriaByAlias("OpusJogvtortList") == null)
             {
-                criteria.CreateAlias("OpusTorzs.OpusJogviszonyberList.OpusJogvtortList", "OpusJogvtortList");
+                criteria.CreateAlias("OpusJogviszonyberList.OpusJogvtortList", "OpusJogvtortList");
             }
             criteria.Add(Expression.Eq("OpusJogvtortList.AKOD5", Convert.ToInt32(like)))
             .Add(Expression.Or(Expression.Eq("OpusJogvtortList.Vege", " "), Expression.Eq("OpusJogvtortList.Vege", "")));
@@ -1136,7 +1136,7 @@ namespace VTPortal.DAL.DAO
             }
             if (criteria.GetCriteriaByAlias("OpusJogvAdatokList") == null)
             {
-                criteria.CreateAlias("OpusTorzs.OpusJogviszonyberList.OpusJogvAdatokList", "OpusJogvAdatokList");
+                criteria.CreateAlias("OpusJogviszonyberList.OpusJogvAdatokList", "OpusJogvAdatokList");
             }
             criteria.Add(Expression.Eq("OpusJogvAdatokList.AdatKod", Convert.ToInt32(like)))
             .Add(Expression.Eq("OpusJogvAdatokList.AdatCsoport", kompetenciaCsoport))
