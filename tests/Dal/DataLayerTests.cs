@@ -74,6 +74,29 @@ namespace VTPortal.Tests.Dal
         }
 
         [Fact]
+        public void UsersAreFoundByTheUnitOfTheirEmployment()
+        {
+            // The user search's unit filter joins user -> employee -> employments -> unit.
+            using (ISession session = Configurator.CreateSession())
+            {
+                OpusTorzs torzs = NewTorzs(session, "T1002");
+                using (ITransaction tx = session.BeginTransaction())
+                {
+                    session.Save(new OpusEgyseg { EgysegKod = "T-E1", Nev = "T egység", Torolt = "0" });
+                    session.Save(new OpusJogviszonyber { OpusTorzs = torzs, EgysegKod = "T-E1", Belepes = "20240101", Torolt = "0" });
+                    session.Save(new VtpUser { Username = "t.szabo", Password = "x", OpusTorzs = torzs });
+                    tx.Commit();
+                }
+            }
+            using (ISession session = Configurator.CreateSession())
+            {
+                var inUnit = PortalUserManager.ApplyCriteria_User_Egyseg(session.CreateCriteria(typeof(VtpUser)), new SearchFilterParams { SelectedSzervezetiEgyseg = "T-E1" }).List<VtpUser>();
+                Assert.Equal("t.szabo", Assert.Single(inUnit).Username);
+                Assert.Empty(PortalUserManager.ApplyCriteria_User_Egyseg(session.CreateCriteria(typeof(VtpUser)), new SearchFilterParams { SelectedSzervezetiEgyseg = "T-E9" }).List<VtpUser>());
+            }
+        }
+
+        [Fact]
         public void AbsencesReadThroughBothMappingFamiliesOnOneSession()
         {
             using (ISession session = Configurator.CreateSession())
