@@ -790,7 +790,7 @@ namespace VTPortal.BLL.Management
                     }
 
                     //ha távollét van ráütemezve
-                    if (plan_value.DayType == "MU" && (plan_value.AbsenceType.Trim() != "-1") && (plan_value.AbsenceType.Trim() != "") && (plan_value.AbsenceType != "MN24" && plan_value.PlanDate >= act_day_begin))
+                    if (plan_value.DayType == DayTypeEnum.MU.ToString() && (plan_value.AbsenceType.Trim() != "-1") && (plan_value.AbsenceType.Trim() != "") && (plan_value.AbsenceType != "MN24" && plan_value.PlanDate >= act_day_begin))
                     {
                         double temp_working_hours = 0;
                         List<PlanValue> planValueListForThisDay = planValueList.FindAll(delegate(PlanValue n) { return n.PlanDate == plan_value.PlanDate; });
@@ -980,7 +980,7 @@ namespace VTPortal.BLL.Management
                     cum_working_hours += temp_abs_value;
                 }
 
-                if (existing_attendance.DayType == "MU" && existing_attendance.AbsenceType.Trim() != "-1" &&
+                if (existing_attendance.DayType == DayTypeEnum.MU.ToString() && existing_attendance.AbsenceType.Trim() != "-1" &&
                     existing_attendance.AbsenceType.Trim() != "" && existing_attendance.WorkingHours == 0 && existing_attendance.AbsenceType != "MN24" && actual_day >= act_day_begin)
                 {
                     if (is_timebank || is_worktime_frame)
@@ -1175,13 +1175,13 @@ namespace VTPortal.BLL.Management
                 {
                     if (pszDate <= accountingPeriodInfoProperties_temp.WeekEndDate && pszDate >= accountingPeriodInfoProperties_temp.WeekStartDate)
                     {
-                        if (existing_attendance.DayType == "MU" && !is_log_work_day)
+                        if (existing_attendance.DayType == DayTypeEnum.MU.ToString() && !is_log_work_day)
                         {
                             accountingPeriodInfoProperties_temp.WeekHoursAttendance += existing_attendance.WorkingHours + dayly_hours;
                             dayly_hours = 0;
                         }
 
-                        if (existing_attendance.DayType == "MU" && existing_attendance.AbsenceType.Trim() != "-1" && 
+                        if (existing_attendance.DayType == DayTypeEnum.MU.ToString() && existing_attendance.AbsenceType.Trim() != "-1" && 
                             existing_attendance.AbsenceType.Trim() != "" && existing_attendance.AbsenceType != "MN24" && pszDate >= act_day_begin)
                         {
                             if (!is_absence_from_assignement)
