@@ -19,7 +19,6 @@ namespace VTPortal.Tests.Bll
     public class HolidayTests
     {
         private const int Year = 2031;
-        private const string MailDir = "/tmp/vtportal-mail/new";
 
         public HolidayTests()
         {
@@ -92,85 +91,6 @@ namespace VTPortal.Tests.Bll
             return list;
         }
 
-        private static int NextParameterId(ISession session)
-        {
-            return (session.CreateCriteria(typeof(VtpParameter)).SetProjection(Projections.Max("ParameterId")).UniqueResult<int?>() ?? 0) + 1;
-        }
-
-        // A system parameter (VTP_PARAMETER*, shared: the row of the name is reused, its setting points to the new value).
-        private static void Parameter(ParameterEnum name, string value)
-        {
-            using (ISession session = Configurator.CreateSession())
-            using (ITransaction tx = session.BeginTransaction())
-            {
-                VtpParameter parameter = PortalDataManager.GetVTPParameterByName(session, name.ToString());
-                if (parameter == null)
-                {
-                    parameter = new VtpParameter { ParameterId = NextParameterId(session), ControlName = name.ToString(), ControlType = "TextBox" };
-                    session.Save(parameter);
-                }
-                var parameterValue = new VtpParameterValues { VtpParameter = parameter, Value = value, ValueType = " " };
-                session.Save(parameterValue);
-                IList<VtpParameterSettings> settings = session.CreateCriteria(typeof(VtpParameterSettings))
-                    .Add(Restrictions.Eq("VtpParameter", parameter)).List<VtpParameterSettings>();
-                if (settings.Count == 0)
-                    settings.Add(new VtpParameterSettings { VtpParameter = parameter });
-                foreach (VtpParameterSettings setting in settings)
-                {
-                    setting.VtpParameterValues = parameterValue;
-                    session.SaveOrUpdate(setting);
-                }
-                tx.Commit();
-            }
-            ParameterManager.I.ResetAllParameters();
-        }
-
-        // A message text of the "Editor" parameter in Hungarian; valueType W = to the worker.
-        private static void MessageTemplate(MailType mailType, string valueType, string text)
-        {
-            using (ISession session = Configurator.CreateSession())
-            using (ITransaction tx = session.BeginTransaction())
-            {
-                VtpLanguage hu = session.CreateCriteria(typeof(VtpLanguage)).Add(Restrictions.Eq("CultureName", "hu")).SetMaxResults(1).UniqueResult<VtpLanguage>();
-                if (hu == null)
-                {
-                    hu = new VtpLanguage { LanguageName = "Magyar", CultureName = "hu" };
-                    session.Save(hu);
-                }
-                VtpParameter editor = PortalDataManager.GetFirstVTPParameterByType(session, "Editor");
-                if (editor == null)
-                {
-                    editor = new VtpParameter { ParameterId = NextParameterId(session), ControlName = "EDITOR_MESSAGES", ControlType = "Editor" };
-                    session.Save(editor);
-                }
-                VtpParameterValues value = session.CreateCriteria(typeof(VtpParameterValues)).Add(Restrictions.Eq("VtpParameter", editor))
-                    .Add(Restrictions.Eq("Value", ((int)mailType).ToString())).SetMaxResults(1).UniqueResult<VtpParameterValues>()
-                    ?? new VtpParameterValues { VtpParameter = editor, Value = ((int)mailType).ToString() };
-                value.ValueType = valueType;
-                session.SaveOrUpdate(value);
-                VtpParameterText parameterText = session.CreateCriteria(typeof(VtpParameterText)).Add(Restrictions.Eq("VtpParameterValues", value))
-                    .Add(Restrictions.Eq("Language", hu)).SetMaxResults(1).UniqueResult<VtpParameterText>()
-                    ?? new VtpParameterText { VtpParameterValues = value, Language = hu };
-                parameterText.Text = text;
-                session.SaveOrUpdate(parameterText);
-                tx.Commit();
-            }
-        }
-
-        // The mails of the SMTP sink to an address, received after the given moment: headers and the decoded (base64) body.
-        private static IList<string> MailsTo(string address, DateTime since)
-        {
-            var mails = new List<string>();
-            foreach (string file in Directory.GetFiles(MailDir).Where(f => File.GetLastWriteTimeUtc(f) >= since))
-            {
-                string text = File.ReadAllText(file).Replace("\r\n", "\n");
-                int split = text.IndexOf("\n\n", StringComparison.Ordinal);
-                string headers = text.Substring(0, split);
-                if (headers.Contains("To: " + address))
-                    mails.Add(headers + "\n\n" + System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(text.Substring(split + 2))));
-            }
-            return mails;
-        }
 
         #endregion
 
@@ -178,7 +98,7 @@ namespace VTPortal.Tests.Bll
         public void HolidayRequestIsCheckedSavedAndListed()
         {
             // Job 8: the employee asks for three days; the checks pass, the days are saved and listed again.
-            MessageTemplate(MailType.FigyelmeztetesSzabadsagOsszerendeles, "A", "{2}: {0} of {1} days taken");
+            Fixture.MessageTemplate(MailType.FigyelmeztetesSzabadsagOsszerendeles, "A", "{2}: {0} of {1} days taken");
             var pm = new PortalManager();
             User user = Employee(pm, "H0001", "h.nagy", 24);
             pm.LoggedUser = user;
@@ -214,7 +134,7 @@ namespace VTPortal.Tests.Bll
         public void HolidayRequestOverTheEntitlementIsRefused()
         {
             // Job 8, mistake: three days asked with two days of entitlement.
-            MessageTemplate(MailType.SAVE_USER_NOT_ENOUGH_HOLIDAY, "A", "{2}: {0} days asked, {1} days due");
+            Fixture.MessageTemplate(MailType.SAVE_USER_NOT_ENOUGH_HOLIDAY, "A", "{2}: {0} days asked, {1} days due");
             var pm = new PortalManager();
             User user = Employee(pm, "H0002", "h.kiss", 2);
             IDictionary<int, IDictionary<DateTime, Holiday>> lists = new HolidayManager(pm).GetHolidayLists(Months(4, 4), user);
@@ -231,9 +151,9 @@ namespace VTPortal.Tests.Bll
         public void HolidayDecisionIsMailedToTheEmployee()
         {
             // Job 9: the accepted days of the decision go to the employee by mail (SMTP sink).
-            Parameter(ParameterEnum.EMAIL_SMTP_SERVER, "127.0.0.1:2525");
-            Parameter(ParameterEnum.SEND_EMAIL_EVERY_MESSAGE, "1");
-            MessageTemplate(MailType.RequestHolidayAccepted, "W", "Elfogadott szabadság: <%holidaylines%> (<%displayname%>, <%torzsszam%>)");
+            Fixture.Parameter(ParameterEnum.EMAIL_SMTP_SERVER, "127.0.0.1:2525");
+            Fixture.Parameter(ParameterEnum.SEND_EMAIL_EVERY_MESSAGE, "1");
+            Fixture.MessageTemplate(MailType.RequestHolidayAccepted, "W", "Elfogadott szabadság: <%holidaylines%> (<%displayname%>, <%torzsszam%>)");
             var pm = new PortalManager();
             User user = Employee(pm, "H0003", "h.toth", 24);
             pm.LoggedUser = user;
@@ -249,7 +169,7 @@ namespace VTPortal.Tests.Bll
             MessageResult result = jobManager.HolidaysForMessagingSend(user, user);
 
             Assert.Equal(MessageResult.OkMailAndPhone, result);
-            string mail = Assert.Single(MailsTo("h.toth@example.hu", start));
+            string mail = Assert.Single(Fixture.MailsTo("h.toth@example.hu", start));
             Assert.Contains("Elfogadott szabadság: <br/><b>2031.04.14</b><br/><b>2031.04.15</b> (Nagy H0003, H0003)", mail);
         }
 
@@ -257,8 +177,8 @@ namespace VTPortal.Tests.Bll
         public void HolidayDecisionWithoutMessageTextIsNotSent()
         {
             // Job 9, mistake: the message of a refusal has no text.
-            Parameter(ParameterEnum.EMAIL_SMTP_SERVER, "127.0.0.1:2525");
-            MessageTemplate(MailType.RequestHolidayRefused, "W", "");
+            Fixture.Parameter(ParameterEnum.EMAIL_SMTP_SERVER, "127.0.0.1:2525");
+            Fixture.MessageTemplate(MailType.RequestHolidayRefused, "W", "");
             var pm = new PortalManager();
             User user = Employee(pm, "H0004", "h.szabo", 24);
             Holiday holiday = new HolidayManager(pm).GetHolidayLists(Months(4, 4), user)[user.BerAzon][new DateTime(Year, 4, 16)];
@@ -270,7 +190,7 @@ namespace VTPortal.Tests.Bll
             jobManager.HolidaysForMessagingSort(holiday);
 
             Assert.Equal(MessageResult.ErrorOnMailTemplate, jobManager.HolidaysForMessagingSend(user, user));
-            Assert.Empty(MailsTo("h.szabo@example.hu", start));
+            Assert.Empty(Fixture.MailsTo("h.szabo@example.hu", start));
         }
 
         [Fact]

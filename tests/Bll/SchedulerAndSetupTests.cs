@@ -48,65 +48,6 @@ namespace VTPortal.Tests.Bll
             }
         }
 
-        // A VTP_PARAMETER row of the given name (made if missing) whose setting holds the given value.
-        private static VtpParameter SetParameter(ISession session, string name, string controlType, string value)
-        {
-            using (ITransaction tx = session.BeginTransaction())
-            {
-                VtpParameter parameter = session.CreateCriteria<VtpParameter>().Add(Restrictions.Eq("ControlName", name)).SetMaxResults(1).UniqueResult<VtpParameter>();
-                if (parameter == null)
-                {
-                    int id = session.CreateQuery("select coalesce(max(p.ParameterId), 0) from VtpParameter p").UniqueResult<int>() + 1;
-                    parameter = new VtpParameter(id, name, controlType);
-                    session.Save(parameter);
-                }
-                if (value != null)
-                {
-                    VtpParameterSettings setting = session.CreateCriteria<VtpParameterSettings>().Add(Restrictions.Eq("VtpParameter", parameter)).SetMaxResults(1).UniqueResult<VtpParameterSettings>();
-                    if (setting == null)
-                    {
-                        VtpParameterValues newValue = new VtpParameterValues { VtpParameter = parameter, ValueType = "S", Value = value };
-                        session.Save(newValue);
-                        session.Save(new VtpParameterSettings { VtpParameter = parameter, VtpParameterValues = newValue, ModDate = "20200101", ModTime = "000000" });
-                    }
-                    else
-                    {
-                        setting.VtpParameterValues.Value = value;
-                    }
-                }
-                tx.Commit();
-                return parameter;
-            }
-        }
-
-        // The Hungarian text of a mail type among the values of the (first) "Editor" parameter, made if missing.
-        private static void SetMessageText(ISession session, MailType mailType, string text)
-        {
-            VtpParameter editor = PortalDataManager.GetFirstVTPParameterByType(session, "Editor") ?? SetParameter(session, "M_UZENETEK", "Editor", null);
-            using (ITransaction tx = session.BeginTransaction())
-            {
-                VtpLanguage hu = session.CreateCriteria<VtpLanguage>().Add(Restrictions.Eq("CultureName", "hu")).SetMaxResults(1).UniqueResult<VtpLanguage>();
-                if (hu == null)
-                {
-                    hu = new VtpLanguage { LanguageName = "Magyar", CultureName = "hu" };
-                    session.Save(hu);
-                }
-                string code = ((int)mailType).ToString();
-                if (!session.CreateCriteria<VtpParameterValues>().Add(Restrictions.Eq("VtpParameter", editor)).Add(Restrictions.Eq("Value", code)).List().Cast<object>().Any())
-                {
-                    VtpParameterValues value = new VtpParameterValues { VtpParameter = editor, ValueType = "A", Value = code };
-                    session.Save(value);
-                    session.Save(new VtpParameterText { VtpParameterValues = value, Language = hu, Text = text });
-                }
-                tx.Commit();
-            }
-        }
-
-        private static string[] MailsTo(string address)
-        {
-            return Directory.GetFiles("/tmp/vtportal-mail/new").Select(File.ReadAllText).Where(m => m.Contains("To: " + address)).ToArray();
-        }
-
         [Fact]
         public void ScheduledRunMailsTheDueRemindersAndReadsTheUploadedMovements()
         {
@@ -116,14 +57,14 @@ namespace VTPortal.Tests.Bll
             using (ISession session = Configurator.CreateSession())
             {
                 jogviszony = NewEmployeeUser(session, "M0026", address);
-                SetParameter(session, ParameterEnum.EMAIL_SMTP_SERVER.ToString(), "TextBox", "127.0.0.1:2525");
-                SetParameter(session, ParameterEnum.JobStartMessageTime.ToString(), "TextBox", "00:00");
+                Fixture.Parameter(ParameterEnum.EMAIL_SMTP_SERVER, "127.0.0.1:2525");
+                Fixture.Parameter(ParameterEnum.JobStartMessageTime, "00:00");
                 // Both reminders fall due on the last workday (NAPTAR 'MU') before the 1st of this month: 4 January 1999 at the latest.
-                SetParameter(session, ParameterEnum.FirstScanningDate.ToString(), "TextBox", "1");
-                SetParameter(session, ParameterEnum.SecondScanningDate.ToString(), "TextBox", "1");
-                SetParameter(session, ParameterEnum.JobScheduleOnlyAlertIfFillingNotReady.ToString(), "TextBox", "0");
-                SetMessageText(session, MailType.Closing, "Kérjük, zárja le a havi jelenléti ívét.");
-                SetMessageText(session, MailType.ScheduledGenaralMailBodyEmployeesApproved, "Kérjük, hagyja jóvá a havi jelenléti ívét.");
+                Fixture.Parameter(ParameterEnum.FirstScanningDate, "1");
+                Fixture.Parameter(ParameterEnum.SecondScanningDate, "1");
+                Fixture.Parameter(ParameterEnum.JobScheduleOnlyAlertIfFillingNotReady, "0");
+                Fixture.MessageTemplate(MailType.Closing, "A", "Kérjük, zárja le a havi jelenléti ívét.");
+                Fixture.MessageTemplate(MailType.ScheduledGenaralMailBodyEmployeesApproved, "A", "Kérjük, hagyja jóvá a havi jelenléti ívét.");
                 using (ITransaction tx = session.BeginTransaction())
                 {
                     if (session.Get<OpusNaptar>("19990104") == null)
@@ -134,9 +75,6 @@ namespace VTPortal.Tests.Bll
                     tx.Commit();
                 }
             }
-            // The parameter caches: settings (ClearCache) and the values read by name (ResetAllParameters).
-            ParameterManager.ClearCache();
-            ParameterManager.I.ResetAllParameters();
             // The uploader's folder (a fixed Windows path in the code: a plain relative name on Linux).
             string uploadFolder = Path.Combine(Directory.GetCurrentDirectory(), @"C:\Inetpub\wwwroot\vtportaluploader\uploadfolder");
             Directory.CreateDirectory(uploadFolder);
@@ -146,7 +84,7 @@ namespace VTPortal.Tests.Bll
 
             new JobManager().RunAllActiveJobs(eventLog);
 
-            Assert.Single(MailsTo(address));
+            Assert.Single(Fixture.MailsTo(address));
             Assert.False(File.Exists(upload));
             using (ISession session = Configurator.CreateSession())
             {
@@ -157,7 +95,7 @@ namespace VTPortal.Tests.Bll
             // The next run mails the second reminder; after that this month's reminders are out: a run mails nothing.
             new JobManager().RunAllActiveJobs(eventLog);
             new JobManager().RunAllActiveJobs(eventLog);
-            Assert.Equal(2, MailsTo(address).Length);
+            Assert.Equal(2, Fixture.MailsTo(address).Count);
             string today = Helper.DateToString(DateTime.Today);
             var history = new JobManager(new PortalManager()).GetMessageHistoryList(0, today, today, 0, 0).Where(m => m.EmailAddress == address).OrderBy(m => m.MessageId);
             Assert.Equal(new[] { (int)MailType.Closing, (int)MailType.ScheduledGenaralMailBodyEmployeesApproved }, history.Select(m => m.MessageType));
