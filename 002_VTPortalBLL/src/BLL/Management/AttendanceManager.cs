@@ -633,7 +633,7 @@ namespace VTPortal.BLL.Management
                 DateTime timestamp = Helper.StringToDate(n.Datum);
                 if (timestamp.CompareTo(dateStart) >= 0 && timestamp.CompareTo(dateEnd) < 0)
                 {
-                    if (n.Jelleg == NapJellege.M.ToString() || n.Jelleg == NapJellege.I.ToString())
+                    if (n.Jelleg == NapJellege.MU.ToString() || n.Jelleg == NapJellege.FI.ToString())
                     {
                         if (folyJarDict.ContainsKey(timestamp))
                         {
@@ -2149,7 +2149,7 @@ namespace VTPortal.BLL.Management
                             if (att == null)
                             {
                                 NapJellege dayType = GetDayType(planValues, mkrend, naptar);
-                                if (dayType != NapJellege.M)
+                                if (dayType != NapJellege.MU)
                                 {
                                     CreateApprovedAttendanceWithElofeldExt(naptar, dayType, usr, costCenter, plant);
                                     approvedCount++;
@@ -2213,7 +2213,7 @@ namespace VTPortal.BLL.Management
 
         private NapJellege GetDayType(IList<PlanValue> planValueList, OpusMunkarend opusMunkarend, OpusNaptar opusNaptar)
         {
-            NapJellege retVal = NapJellege.M;
+            NapJellege retVal = NapJellege.MU;
             if (planValueList != null && planValueList.Count > 0)
             {
                 retVal = (NapJellege)Enum.Parse(typeof(NapJellege), planValueList[0].DayType);
@@ -2246,14 +2246,25 @@ namespace VTPortal.BLL.Management
             att.WorktimeBreak = 0;
             att.Status = "1";
             PortalHolidayManager.SaveAttendance("1", m_session, att, false);
-            CreateElofeldExtNotMU(Helper.StringToDate(opusNaptar.Datum), att);
+            OpusElofeldExt elofeldExt = CreateElofeldExtNotMU(Helper.StringToDate(opusNaptar.Datum), att);
+            NHibernate.ITransaction transaction = m_session.BeginTransaction();
+            try
+            {
+                m_session.Save(elofeldExt);
+                transaction.Commit();
+            }
+            catch
+            {
+                transaction.Rollback();
+                throw;
+            }
             return att;
         }
 
         public static bool IsApprovablePar(int atadva, NapJellege napjellege, AttendanceTypeFlag absenceTypeFlag, DateTime? erkezes, DateTime? tavozas, AttendanceAbsenceRecordTypeEnum absenceRecordtype, bool isApprovedHoliday)
         {
             bool retVal = false;
-            if (napjellege == NapJellege.M)
+            if (napjellege == NapJellege.MU)
             {
                 if (absenceTypeFlag == default(AttendanceTypeFlag))
                 {
@@ -2458,7 +2469,7 @@ namespace VTPortal.BLL.Management
         {
             if (block.Column3 != string.Empty)
             {
-                if (attendance.NapJellege == NapJellege.M || attendance.Hianyzas == "-1")
+                if (attendance.NapJellege == NapJellege.MU || attendance.Hianyzas == "-1")
                 {
                     if (endDate == string.Empty)
                     {
@@ -2503,7 +2514,7 @@ namespace VTPortal.BLL.Management
             if (block.Column3 == string.Empty)
             {
                 block.Column3 = attendance.DatumDisplay;
-                if (attendance.NapJellege == NapJellege.M)
+                if (attendance.NapJellege == NapJellege.MU)
                 {
                     block.Column5 = "1";
                 }
@@ -2512,7 +2523,7 @@ namespace VTPortal.BLL.Management
 
         private static void UpdateBlock(string actualAbsence, Entities.AttendanceGeneralLeavingData block, Attendance attendance, ref string endDate)
         {
-            if (attendance.NapJellege == NapJellege.M)
+            if (attendance.NapJellege == NapJellege.MU)
             {
                 if (block.Column5 == string.Empty)
                 {
