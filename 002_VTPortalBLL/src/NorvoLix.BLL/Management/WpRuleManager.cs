@@ -967,12 +967,12 @@ namespace VTPortal.BLL.Management
 
         public static IList<ClosingDataItem> GetPlanValueClosingListList(ISession session, VTPCultureInfo culture, List<User> userList, string strBegin, string strEnd)
         {
-            DateTime begin = Helper.StringToDate(strBegin);
-            DateTime end = Helper.StringToDate(strEnd);
             IList<ClosingDataItem> dataList = new List<ClosingDataItem>();
-            DateTime from = begin;
             foreach (User usr in userList)
             {
+                DateTime begin = Helper.StringToDate(strBegin);
+                DateTime end = Helper.StringToDate(strEnd);
+                DateTime from = begin;
                 if (usr.OpusJogviszonyber == null || new AttendanceManager(new PortalManager()).SetAttendancePeriod(usr.OpusJogviszonyber, begin, end, ref from, ref end) == false)
                 {
                     continue;
