@@ -197,23 +197,29 @@ namespace VTPortal.Tests.Bll
         public void HolidayPassIsIssuedPrintedAndRevoked()
         {
             // Job 10: the approved days around a weekend make one block; its pass is issued, printed, found and revoked.
+            // The leader's list holds a second employee with one approved day, whose pass is issued too.
             var pm = new PortalManager();
             User user = Employee(pm, "H0005", "h.varga", 24);
+            User other = Employee(pm, "H0008", "h.balogh", 24);
             pm.LoggedUser = user;
             SaveHolidays(pm, user, SzabadsagAllapotokEnum.Jovahagyott, new DateTime(Year, 5, 8), new DateTime(Year, 5, 9), new DateTime(Year, 5, 12));
+            SaveHolidays(pm, other, SzabadsagAllapotokEnum.Jovahagyott, new DateTime(Year, 6, 3));
             var holidayManager = new HolidayManager(pm);
-            var users = new List<User> { user };
+            var users = new List<User> { user, other };
 
-            HolidayBlock block = Assert.Single(HolidayBlock.GetPassBlockListByUserList(-1, pm.ISession, users, Year, HolidayBlockFilterEnum.Mind, holidayManager));
-            Assert.Equal(new[] { "3", "H0005" }, new[] { block.HolidayBlockDaysDisplay, block.TorzsSzamDisplay });
+            List<HolidayBlock> blocks = HolidayBlock.GetPassBlockListByUserList(-1, pm.ISession, users, Year, HolidayBlockFilterEnum.Mind, holidayManager);
+            Assert.Equal(new[] { "3 H0005", "1 H0008" }, blocks.Select(b => b.HolidayBlockDaysDisplay + " " + b.TorzsSzamDisplay));
+            HolidayBlock block = blocks[0];
             Assert.True(holidayManager.SaveHolidayPassIssue(block, user.UserId));
+            Assert.True(holidayManager.SaveHolidayPassIssue(blocks[1], user.UserId));
             Assert.False(holidayManager.SaveHolidayPassIssue(block, user.UserId));   // mistake: issued twice
             Assert.True(block.Print(pm.LoggedUseId, pm.ISession, user.UserId));
 
             HolidayPass pass = new HolidayManager(new PortalManager()).GetHolidayPassById(block.PassId);
             Assert.Equal(new object[] { "20310508", "20310512", 3, user.UserId, 0 }, new object[] { pass.Begin, pass.End, pass.Days, pass.IssueUserId, pass.RevokeUserId });
-            HolidayBlock issued = Assert.Single(HolidayBlock.GetRevokeBlockListByUserList(users, Year, HolidayBlockFilterEnum.Mind));
-            Assert.Equal(block.PassId, issued.PassId);
+            List<HolidayBlock> issuedBlocks = HolidayBlock.GetRevokeBlockListByUserList(users, Year, HolidayBlockFilterEnum.Mind);
+            Assert.Equal(new[] { block.PassId, blocks[1].PassId }, issuedBlocks.Select(b => b.PassId));
+            HolidayBlock issued = issuedBlocks[0];
             Assert.True(holidayManager.SaveHolidayPassRevoke(issued, pm.ISession, user.UserId));
 
             using (ISession session = Configurator.CreateSession())
@@ -221,7 +227,7 @@ namespace VTPortal.Tests.Bll
                 HwHolidayPass stored = PortalHolidayManager.GetHolidayPassById(session, block.PassId);
                 Assert.Equal(new object[] { user.UserId, DateTime.Now.ToString("yyyyMMdd"), 1 }, new object[] { stored.RevokeUserId, stored.RevokeDate, stored.HwHolidayPassPrintList.Count });
             }
-            Assert.Empty(HolidayBlock.GetRevokeBlockListByUserList(users, Year, HolidayBlockFilterEnum.Mind));
+            Assert.Equal(new[] { blocks[1].PassId }, HolidayBlock.GetRevokeBlockListByUserList(users, Year, HolidayBlockFilterEnum.Mind).Select(b => b.PassId));
         }
 
         [Fact]

@@ -378,7 +378,6 @@ namespace VTPortal.BLL.Management
                     SearchFilterParams filter, User usr)
         {
 
-            m_session = Configurator.CreateSession(); 
             IDictionary<int, IDictionary<DateTime, Holiday>> ret
                 = new Dictionary<int, IDictionary<DateTime, Holiday>>();
 
