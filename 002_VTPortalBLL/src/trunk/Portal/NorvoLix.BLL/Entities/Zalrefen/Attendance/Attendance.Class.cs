@@ -286,7 +286,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
         /// <summary>
         /// Stores the day type.
         /// </summary>
-        private NapJellege m_napJellege = NapJellege.M;
+        private NapJellege m_napJellege = NapJellege.MU;
         
         /// <summary>
         /// Determines if the overtime is calculated.
@@ -1158,7 +1158,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
             // Day type is readonly so it cannot be modified. Just think about it really no calendar connection is used.
             if (m_hwAttendance != null)
             {
-                if (m_napJellege == NapJellege.M)
+                if (m_napJellege == NapJellege.MU)
                 {
                     // Plan comes from the owner calendar.
                     if (m_constellationConnectionEnabled && m_isBeosztasUsing)
@@ -1257,7 +1257,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                 }
                 else
                 {
-                    if (m_napJellege == NapJellege.M)
+                    if (m_napJellege == NapJellege.MU)
                     {
                         if (userGroup.ArrivePlanned != null && !planGenrated)
                         {
