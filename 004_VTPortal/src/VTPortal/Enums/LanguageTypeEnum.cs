@@ -5,6 +5,6 @@ namespace VTPortal.Enums
     /// </summary>
     public enum LanguageTypeEnum
     {
-        Danish = 2,
+        Danish = 1,
     }
 }
