@@ -648,7 +648,7 @@ namespace VTPortal.BLL.Management
                     }
                     if (worktimeEnd > basehourEnd)
                     {
-                        StartFinishWorkCorrectPeriod(basehourEnd, worktimeEnd, ref DE,ref DU,ref EJ, worktimeparam,false, DEStart, DUStart, EJStart);
+                        StartFinishWorkCorrectPeriod(basehourEnd, worktimeEnd, (ShiftTypeEnum)planValue.ShiftType, ref DE,ref DU,ref EJ, worktimeparam,false, DEStart, DUStart, EJStart, DUStart, EJStart, DEStart);
                         if (parameter.IsFixedBaseHourDE)
                         {
                             planValue.OvertimeDayShift = DE + DU + EJ;
@@ -697,7 +697,7 @@ namespace VTPortal.BLL.Management
                     }
                     if (worktimeEnd > basehourEnd)
                     {
-                        StartFinishWorkCorrectPeriod(basehourEnd, worktimeEnd, ref DE, ref DU, ref EJ, worktimeparam, false, DEStart, DUStart, EJStart);
+                        StartFinishWorkCorrectPeriod(basehourEnd, worktimeEnd, (ShiftTypeEnum)planValue.ShiftType, ref DE, ref DU, ref EJ, worktimeparam, false, DEStart, DUStart, EJStart, DUStart, EJStart, DEStart);
                         planValue.CompensateDayShift = DE;
                         planValue.CompensateSwingShift = DU;
                         planValue.CompensateNightShift = EJ;
@@ -775,7 +775,7 @@ namespace VTPortal.BLL.Management
                     }
                     else
                     {
-                        StartFinishWorkCorrectPeriod(worktimeStart, worktimeEnd, ref dayShift, ref swingShift, ref nightShift,worktimeparam,!wp.PRBreaksCount, DEStart,DUStart,EJStart);
+                        StartFinishWorkCorrectPeriod(worktimeStart, worktimeEnd, (ShiftTypeEnum)planValue.ShiftType, ref dayShift, ref swingShift, ref nightShift,worktimeparam,!wp.PRBreaksCount, DEStart,DUStart,EJStart, DUStart,EJStart,DEStart);
                         planValue.DayShift = dayShift - planValue.OvertimeDayShift;
                         planValue.SwingShift = swingShift - planValue.OvertimeSwingShift;
                         planValue.NightShift = nightShift - planValue.OvertimeNightShift;
