@@ -904,13 +904,13 @@ namespace VTPortal.BLL.Management
                                 var curr_pv = pvs[0];
                                 if (timeStart == "PI")
                                 {
-                                    curr_pv.DayType = NapJellege.HetkoznapiUnnep.ToString();
+                                    curr_pv.DayType = DayTypeEnum.PI.ToString();
                                     ClearPlanValue(curr_pv);
 
                                 }
                                 else
                                 {
-                                    curr_pv.DayType = NapJellege.Hetkoznapi.ToString();
+                                    curr_pv.DayType = DayTypeEnum.MU.ToString();
                                     IList<RuleGroup> overtimeRuleGroupList = new List<RuleGroup>();
                                     overtimeRuleGroupList = WpRuleManager.GetRuleGroupListByTypeAndPlanId(m_session, m_culture, RuleGroupTypeEnum.WorkTime, planIdList[date.Key.BerAzon][startdate]);
                                     TemplateRule worktimeParam = WpPlanGenerationManager.GetSharedEnabled(overtimeRuleGroupList[0].RuleSettingsList, planIdList[date.Key.BerAzon][startdate]);

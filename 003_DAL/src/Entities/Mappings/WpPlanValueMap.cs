@@ -11,8 +11,7 @@ namespace VTPortal.DAL.Entities.Mappings
             Id(x => x.Id).GeneratedBy.Identity().UnsavedValue(0).Column("PLAN_VALUE_ID");
             References(x => x.WpPlan).Column("PLAN_ID");
             Map(x => x.PlanDate).Column("PLAN_DATE").Length(8);
-            // The plan code writes NapJellege names here ("SzN", "Hetkoznapi", "HetkoznapiUnnep"), not only 2-letter codes.
-            Map(x => x.DayType).Column("DAY_TYPE").Length(20);
+            Map(x => x.DayType).Column("DAY_TYPE").Length(2);
             Map(x => x.ShiftType).Column("SHIFT_TYPE");
             Map(x => x.WorkType).Column("WORK_TYPE");
             Map(x => x.AbsenceType).Column("ABSENCE_TYPE").Length(4);
