@@ -508,8 +508,6 @@ namespace VTPortal.Enums
         PF = 4,
         FI = 5,
         BN = 6,
-        I = 9,
-        M = 10,
         Mü = 11,
         SzN = 12,
         Ün = 15,
