@@ -283,6 +283,7 @@ namespace VTPortal.Tests.Bll
                 "I9001  2031.09.10  08:00  00  BE  I-T1",
                 "I9002  2031.09.10  09:00  00  BE  I-T1",
                 "I9001  2031.09.10  16:00  00  KI  I-T1",
+                "I9002  2031.09.10  17:00  00  KI  I-T1",
                 "I9999  2031.09.10  08:00  00  BE  I-T1");
             // It reads the TORZSBER of every TORZS, as OPUS keeps one for each: employees that other tests wrote
             // without one get the entity's blank one, as OPUS would hold it.
@@ -296,12 +297,13 @@ namespace VTPortal.Tests.Bll
             }
 
             Assert.Equal(ImportResultEnum.WARNING, new ImportMovementManager(LogDir(file)).Process(file));
-            // It looks previous movements up by the file's day string ("yyyy.MM.dd") in Day ("yyyyMMdd"): never found, so every line is a movement of its own.
+            // One movement per employee and day: the out closes the day's in.
             Assert.Equal(new[]
             {
-                "I0001 20310910 -160000 1@1600 I-T1",
-                "I0001 20310910 080000- 0@0800 I-T1",
-                "I0002 20310910 090000- 0@0900 I-T1",
+                "I0001 20310910 080000-160000 0@0800 I-T1",
+                "I0001 20310910 080000-160000 1@1600 I-T1",
+                "I0002 20310910 090000-170000 0@0900 I-T1",
+                "I0002 20310910 090000-170000 1@1700 I-T1",
             }, Imported(file));
             AssertUnknownCardLogged(file, "I9999");
             Assert.Equal(ImportResultEnum.ALREADY_IMPORTED, new ImportMovementManager(LogDir(file)).Process(file));

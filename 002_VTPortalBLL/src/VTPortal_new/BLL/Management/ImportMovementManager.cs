@@ -273,7 +273,7 @@ namespace VTPortal.BLL.Management
             Boolean insertNewMovement = true;
             if (score != null)
             {
-                DateTime prevDate = DateTime.ParseExact(score.Day + score.MoveIn, DATE_TIME_FORMAT, CultureInfo.InvariantCulture, DateTimeStyles.None);
+                DateTime prevDate = Helper.StringToDateTime(score.Day + score.MoveIn);
                 if (record.MozgasIdopontjaDT < prevDate.AddHours(MUSZAK_IDOKORLAT))
                 {
                     insertNewMovement = false;
@@ -321,7 +321,7 @@ namespace VTPortal.BLL.Management
             Boolean insertNewMovement = true;
             if (score != null)
             {
-                DateTime prevDate = DateTime.ParseExact(score.Day + score.MoveIn, DATE_TIME_FORMAT, CultureInfo.InvariantCulture, DateTimeStyles.None);
+                DateTime prevDate = Helper.StringToDateTime(score.Day + score.MoveIn);
                 if (record.MozgasIdopontjaDT < prevDate.AddHours(MUSZAK_IDOKORLAT))
                 {
                     insertNewMovement = false;
@@ -346,7 +346,7 @@ namespace VTPortal.BLL.Management
             else
             {
                 movement = score;
-                movement.MoveOut = record.MozgasIdopontja.Substring(DATE_LENGTH);
+                movement.MoveOut = Helper.TimeToString6(record.MozgasIdopontjaDT);
                 if (incomplete)
                 {
                     movement.Incomplete = true;
@@ -365,20 +365,21 @@ namespace VTPortal.BLL.Management
 
         private HwEntryMovement FindPreviousMovement(ImportRecord record)
         {
-            HwEntryMovement score = m_AddedMovements.FindLast(node => node.OpusJogviszonyber.OpusTorzs.Torzssz.ToUpper() == record.DolgozoTorzsszama.ToUpper()
-                && node.Day == record.MozgasIdopontja.Substring(0, DATE_LENGTH));
+            Int32 azonK = m_OpusTorzs.Find(node => (PortalPersonManager.GetOpusTorzsberById(m_session, node.AzonK)).HivSzszama.ToUpper() == record.DolgozoTorzsszama.ToUpper()).AzonK;
+            HwEntryMovement score = m_AddedMovements.FindLast(node => node.OpusJogviszonyber.OpusTorzs.AzonK == azonK
+                && node.Day == Helper.DateToString(record.MozgasIdopontjaDT));
             if (score == null)
             {
-                score = m_Movements.FindLast(node => node.OpusJogviszonyber.OpusTorzs.Torzssz.ToUpper() == record.DolgozoTorzsszama.ToUpper()
-                    && node.Day == record.MozgasIdopontja.Substring(0, DATE_LENGTH));
+                score = m_Movements.FindLast(node => node.OpusJogviszonyber.OpusTorzs.AzonK == azonK
+                    && node.Day == Helper.DateToString(record.MozgasIdopontjaDT));
                 if (score == null)
                 {
-                    score = m_AddedMovements.FindLast(node => node.OpusJogviszonyber.OpusTorzs.Torzssz.ToUpper() == record.DolgozoTorzsszama.ToUpper()
-                    && node.Day == record.MozgasIdopontjaDT.Date.AddDays(-1).ToString(DATE_FORMAT));
+                    score = m_AddedMovements.FindLast(node => node.OpusJogviszonyber.OpusTorzs.AzonK == azonK
+                    && node.Day == Helper.DateToString(record.MozgasIdopontjaDT.Date.AddDays(-1)));
                     if (score == null)
                     {
-                        score = m_Movements.FindLast(node => node.OpusJogviszonyber.OpusTorzs.Torzssz.ToUpper() == record.DolgozoTorzsszama.ToUpper()
-                        && node.Day == record.MozgasIdopontjaDT.Date.AddDays(-1).ToString(DATE_FORMAT));
+                        score = m_Movements.FindLast(node => node.OpusJogviszonyber.OpusTorzs.AzonK == azonK
+                        && node.Day == Helper.DateToString(record.MozgasIdopontjaDT.Date.AddDays(-1)));
                     }
                 }
             }
