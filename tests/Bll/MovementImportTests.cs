@@ -323,6 +323,14 @@ namespace VTPortal.Tests.Bll
             }
         }
 
+        // The movements of a package of the scheduler's import: employee day in-out.
+        private static string[] EntryMovements(ISession session, int packageId)
+        {
+            return session.Query<HwEntryMovement>().Where(m => m.HwEntryPackage.PackageId == packageId).ToList()
+                .Select(m => string.Format("{0} {1} {2}-{3}", m.OpusJogviszonyber.OpusTorzs.Torzssz, m.Day, m.MoveIn.Trim(), m.MoveOut.Trim()))
+                .OrderBy(s => s, StringComparer.Ordinal).ToArray();
+        }
+
         [Fact]
         public void JobEntryMovementImportsTheUploadFolder()
         {
@@ -330,26 +338,44 @@ namespace VTPortal.Tests.Bll
             string folder = pm.Parameters.GetEntryMovementFilePath();
             Directory.CreateDirectory(folder);
             string file = Path.Combine(folder, "I_entry.txt");
-            // time, ..., direction, törzsszám (a leading 0 is dropped)
+            // time, ..., direction, törzsszám (a leading 0 is dropped); I0002 comes in for a night shift
             File.WriteAllLines(file, new[]
             {
                 "2031-10-10 08:00:00\t1\tIN\tI0001",
-                "2031-10-10 09:00:00\t1\tIN\t0I0002",
                 "2031-10-10 16:00:00\t1\tOUT\tI0001",
+                "2031-10-10 22:00:00\t1\tIN\t0I0002",
                 "2031-10-10 08:00:00\t1\tIN\tI0999", // unknown: counted as a failed row
             });
 
             new EntryMovementScheduler(pm).Run();
 
             Assert.False(File.Exists(file));
+            int firstId;
             using (ISession session = Configurator.CreateSession())
             {
                 HwEntryPackage package = session.Query<HwEntryPackage>().Single(p => p.FileName == "I_entry.txt");
                 Assert.Equal(new[] { 4, 1, 3 }, new[] { package.ProcessedRows, package.FailedRows, package.SavedRows });
-                Assert.Equal(new[] { "I0001 20311010 080000-160000", "I0002 20311010 090000-" },
-                    session.Query<HwEntryMovement>().Where(m => m.HwEntryPackage.PackageId == package.PackageId).ToList()
-                        .Select(m => string.Format("{0} {1} {2}-{3}", m.OpusJogviszonyber.OpusTorzs.Torzssz, m.Day, m.MoveIn.Trim(), m.MoveOut.Trim()))
-                        .OrderBy(s => s, StringComparer.Ordinal));
+                Assert.Equal(new[] { "I0001 20311010 080000-160000", "I0002 20311010 220000-" }, EntryMovements(session, package.PackageId));
+                firstId = package.PackageId;
+            }
+
+            // The next day's file: the night shift's exit closes the day before, then both work a day of their own.
+            File.WriteAllLines(Path.Combine(folder, "I_entry_2.txt"), new[]
+            {
+                "2031-10-11 06:00:00\t1\tOUT\t0I0002",
+                "2031-10-11 08:00:00\t1\tIN\tI0001",
+                "2031-10-11 13:00:00\t1\tIN\t0I0002",
+                "2031-10-11 16:00:00\t1\tOUT\tI0001",
+                "2031-10-11 21:00:00\t1\tOUT\t0I0002",
+            });
+
+            new EntryMovementScheduler(new PortalManager()).Run();
+
+            using (ISession session = Configurator.CreateSession())
+            {
+                Assert.Equal(new[] { "I0001 20311010 080000-160000", "I0002 20311010 220000-060000" }, EntryMovements(session, firstId));
+                Assert.Equal(new[] { "I0001 20311011 080000-160000", "I0002 20311011 130000-210000" },
+                    EntryMovements(session, session.Query<HwEntryPackage>().Single(p => p.FileName == "I_entry_2.txt").PackageId));
             }
         }
     }

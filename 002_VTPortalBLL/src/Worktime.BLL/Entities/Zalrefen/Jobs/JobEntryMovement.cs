@@ -114,7 +114,7 @@ namespace VTPortal.BLL.Jobs
                     {
                         yesterdayDateTime = Helper.StringToDateTime(hwEntryMovementYesterday.Day + hwEntryMovementYesterday.MoveIn);
 
-                        if (actDateTime.CompareTo(yesterdayDateTime.AddHours(8)) <= 0)
+                        if (actDateTime.CompareTo(yesterdayDateTime.AddHours(8)) > 0)
                         {
                             ProcessNewEntryMovement();
                         }
@@ -145,7 +145,7 @@ namespace VTPortal.BLL.Jobs
                         }
                     }
                 }
-                else if (isMovementExistYesterdayInDB)
+                else if (isMovementExistYesterdayInDB && !entryMovementsDictionary.ContainsKey(key))
                 {
                     todayDateTime = Helper.StringToDateTime(hwEntryMovementYesterday.Day + hwEntryMovementYesterday.MoveOut);
 
