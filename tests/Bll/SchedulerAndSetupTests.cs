@@ -65,13 +65,11 @@ namespace VTPortal.Tests.Bll
                 Fixture.Parameter(ParameterEnum.JobScheduleOnlyAlertIfFillingNotReady, "0");
                 Fixture.MessageTemplate(MailType.Closing, "A", "Kérjük, zárja le a havi jelenléti ívét.");
                 Fixture.MessageTemplate(MailType.ScheduledGenaralMailBodyEmployeesApproved, "A", "Kérjük, hagyja jóvá a havi jelenléti ívét.");
+                // No message history: the scheduler has never sent a reminder.
                 using (ITransaction tx = session.BeginTransaction())
                 {
                     if (session.Get<OpusNaptar>("19990104") == null)
                         session.Save(new OpusNaptar { Datum = "19990104", Ev = 1999, Jelleg = "MU" });
-                    // The scheduler's history: reminders it last sent long ago.
-                    foreach (MailType sent in new[] { MailType.Closing, MailType.ScheduledGenaralMailBodyEmployeesApproved })
-                        session.Save(new HwMessage { EmailAddress = "m.korabbi@example.hu", SendUserId = -1, Scheduled = 1, MessageType = (int)sent, SendDate = "19980101", SendTime = "000000" });
                     tx.Commit();
                 }
             }

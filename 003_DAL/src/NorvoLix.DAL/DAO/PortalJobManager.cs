@@ -70,7 +70,7 @@ namespace VTPortal.DAL.DAO
                 .Add(Restrictions.Eq("MessageType", (int)Enums.MailType.Closing))
                 .SetProjection(Projections.Max("SendDate"));
             System.Collections.IList lst = cri.List();
-            if (lst != null && lst.Count > 0)
+            if (lst != null && lst.Count > 0 && lst[0] != null)
             {
                 return Helper.StringToDate(lst[0] as string);
             }
@@ -87,7 +87,7 @@ namespace VTPortal.DAL.DAO
                          Restrictions.Eq("MessageType", (int)Enums.MailType.ScheduledGenaralMailBodyLeaderApproved)))
                 .SetProjection(Projections.Max("SendDate"));
             System.Collections.IList lst = cri.List();
-            if (lst != null && lst.Count > 0)
+            if (lst != null && lst.Count > 0 && lst[0] != null)
             {
                 return Helper.StringToDate(lst[0] as string);
             }
