@@ -39,11 +39,14 @@ namespace VTPortal.Tests.Bll
             // A new org unit period closes the one before it.
             Assert.True(tm.CreateTerminalOrgUnit(terminal.GetDalTerminal(), unit, new DateTime(2024, 6, 1), null).Save("1", first));
             Assert.Equal(new DateTime(2024, 5, 31), first.ValidTo);
+            Assert.True(tm.CreateTerminal("E-T3", "Régi kapu", new DateTime(2020, 1, 1), new DateTime(2023, 12, 31), 1, TerminalStatusEnum.PASSIVE).Save("1", false));
 
             // Next request: the terminal is closed, and with it its last org unit.
             PortalManager next = new PortalManager();
             TerminalManager tm2 = new TerminalManager(next);
-            Terminal read = Assert.Single(tm2.GetTerminalList(), t => t.TerminalCode == "E-T1");
+            List<Terminal> list = tm2.GetTerminalList();
+            Assert.Equal(new[] { "Aktív", "Passzív" }, list.Where(t => t.TerminalCode.StartsWith("E-")).OrderBy(t => t.TerminalCode).Select(t => t.StatusName));
+            Terminal read = Assert.Single(list, t => t.TerminalCode == "E-T1");
             Assert.Equal(new DateTime(2024, 6, 1), read.LastOrgUnitStartDate);
             read.ValidTo = new DateTime(2024, 12, 31);
             Assert.True(read.Save("1", true));

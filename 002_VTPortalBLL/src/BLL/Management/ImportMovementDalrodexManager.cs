@@ -385,7 +385,7 @@ namespace VTPortal.BLL.Management
 
             bool kontroll_vissza = true;
 
-            if (terminal != null && terminal.Status == TerminalStatusEnum.Active && terminal.Type == (int)TerminalTypeEnum.Direction && torzsber != null)
+            if (terminal != null && terminal.Status == TerminalStatusEnum.ACTIVE && terminal.Type == (int)TerminalTypeEnum.Direction && torzsber != null)
             {
 
                 if (movement != null)
@@ -503,7 +503,7 @@ namespace VTPortal.BLL.Management
                                                                  });
 
 
-            if (terminal != null && terminal.Status == TerminalStatusEnum.Active && terminal.Type == (int)TerminalTypeEnum.Direction && torzsber != null)
+            if (terminal != null && terminal.Status == TerminalStatusEnum.ACTIVE && terminal.Type == (int)TerminalTypeEnum.Direction && torzsber != null)
             {
 
                 if (movement != null)

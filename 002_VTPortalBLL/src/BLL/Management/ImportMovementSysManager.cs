@@ -372,7 +372,7 @@ namespace VTPortal.BLL.Management
                                                 (node.ValidFrom == null || record.MozgasIdopontjaDT >= node.ValidFrom.Value) && (node.ValidTo == null || record.MozgasIdopontjaDT <= node.ValidTo.Value));
 
             bool break2 = true;
-            if (terminal != null && terminal.Status == TerminalStatusEnum.ENABLE && terminal.Type == 0)
+            if (terminal != null && terminal.Status == TerminalStatusEnum.ACTIVE && terminal.Type == 0)
             {
                 if (prev_movement != null)
                 {
@@ -458,7 +458,7 @@ namespace VTPortal.BLL.Management
             var terminal = m_TerminalsList.FindLast(node => node.TerminalCode.ToUpper() == record.TerminalAzonositoja.ToUpper() &&
                                                 (node.ValidFrom == null || record.MozgasIdopontjaDT >= node.ValidFrom.Value) && (node.ValidTo == null || record.MozgasIdopontjaDT <= node.ValidTo.Value));
 
-            if (terminal != null && terminal.Status == TerminalStatusEnum.ENABLE && terminal.Type == 0)
+            if (terminal != null && terminal.Status == TerminalStatusEnum.ACTIVE && terminal.Type == 0)
             {
                 if (prev_movement != null)
                 {

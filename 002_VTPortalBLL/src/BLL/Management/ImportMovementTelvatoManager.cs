@@ -321,7 +321,7 @@ namespace VTPortal.BLL.Management
                     );
 
             bool idobehatarol = true;
-            if (null != terminal && terminal.Status == TerminalStatusEnum.Active
+            if (null != terminal && terminal.Status == TerminalStatusEnum.ACTIVE
                 && terminal.Type == 0 && null != torzsber)
             {
                 if (null != opusMovement)
@@ -416,7 +416,7 @@ namespace VTPortal.BLL.Management
 					(node.ValidFrom == null || record.MozgasIdopontjaDT >= node.ValidFrom) &&
 					(node.ValidTo == null || record.MozgasIdopontjaDT <= node.ValidTo)
                     );
-            if (null != terminal && terminal.Status == TerminalStatusEnum.Active
+            if (null != terminal && terminal.Status == TerminalStatusEnum.ACTIVE
                 && terminal.Type == 0 && null != torzsber)
             {
                 if (null != opusMovement)

@@ -112,7 +112,7 @@ namespace VTPortal.BLL.Management
                         HwTerminal terminal = m_Terminals.Find(node => node.TerminalCode.ToUpper() == m_TerminalAzonositoja.ToUpper());
                         if (terminal == null) WriteError(GetText("IMM_KEY_DOES_NOT_EXIST"), GetText("IMM_TERMINAL_AZONOSITOJA"), m_TerminalAzonositoja);
                         else if (
-                                terminal.Status == TerminalStatusEnum.Inactive ||
+                                terminal.Status == TerminalStatusEnum.PASSIVE ||
                                 m_MozgasIdopontjaDT < terminal.ValidFrom.Value ||
                                 (terminal.ValidTo != null && m_MozgasIdopontjaDT > terminal.ValidTo.Value)) WriteError(GetText("IMM_KEY_INVALID"), GetText("IMM_TERMINAL_AZONOSITOJA"), m_TerminalAzonositoja);
                     }

@@ -4,11 +4,5 @@ namespace VTPortal.Enums
     {
         PASSIVE = 0,
         ACTIVE = 1,
-        Active = ACTIVE,
-        ENABLE = ACTIVE,
-        Enabled = ACTIVE,
-        Future = ACTIVE,
-        INVALID = PASSIVE,
-        Inactive = PASSIVE,
     }
 }

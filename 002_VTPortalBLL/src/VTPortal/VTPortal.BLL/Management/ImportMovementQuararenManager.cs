@@ -396,7 +396,7 @@ namespace VTPortal.BLL.Management
 
             HwEntryMovement movementToUpdate = null;
 
-            if (terminal != null && terminal.Status == TerminalStatusEnum.Active && terminal.Type == (int)TerminalTypeEnum.InOut && record.DolgozoTorzsszama.Trim() != "" && record.DolgozoTorzsszama.Trim() != "0")
+            if (terminal != null && terminal.Status == TerminalStatusEnum.ACTIVE && terminal.Type == (int)TerminalTypeEnum.InOut && record.DolgozoTorzsszama.Trim() != "" && record.DolgozoTorzsszama.Trim() != "0")
             {
                 if (prevMovement != null)
                 {
@@ -510,7 +510,7 @@ namespace VTPortal.BLL.Management
                         }
                     );
 
-            if (terminal != null && terminal.Status == TerminalStatusEnum.Active && terminal.Type == (int)TerminalTypeEnum.InOut && record.DolgozoTorzsszama.Trim() != "" && record.DolgozoTorzsszama.Trim() != "0")
+            if (terminal != null && terminal.Status == TerminalStatusEnum.ACTIVE && terminal.Type == (int)TerminalTypeEnum.InOut && record.DolgozoTorzsszama.Trim() != "" && record.DolgozoTorzsszama.Trim() != "0")
             {
                 if (prevMovement != null)
                 {

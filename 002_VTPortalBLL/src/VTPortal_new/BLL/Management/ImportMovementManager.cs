@@ -207,7 +207,7 @@ namespace VTPortal.BLL.Management
                         {
                             WriteError(GetText("IMM_KEY_DOES_NOT_EXIST"), GetText("IMM_TERMINAL_AZONOSITOJA"), m_TerminalAzonositoja);
                         }
-                        else if (terminal.Status == TerminalStatusEnum.INVALID || m_MozgasIdopontjaDT < terminal.ValidFrom.Value || (terminal.ValidTo != null && m_MozgasIdopontjaDT > terminal.ValidTo.Value))
+                        else if (terminal.Status == TerminalStatusEnum.PASSIVE || m_MozgasIdopontjaDT < terminal.ValidFrom.Value || (terminal.ValidTo != null && m_MozgasIdopontjaDT > terminal.ValidTo.Value))
                         {
                             WriteError(GetText("IMM_KEY_INVALID"), GetText("IMM_TERMINAL_AZONOSITOJA"), m_TerminalAzonositoja);
                         }

@@ -147,7 +147,7 @@ namespace VTPortal.BLL.Management
             HwTerminal terminal = m_TerminalsList.FindLast(node => { return node.TerminalCode.ToUpper() == record.TerminalAzonositoja.ToUpper() && ((node.ValidFrom == null || record.MozgasIdopontjaDT >= node.ValidFrom.Value) && (node.ValidTo == null || record.MozgasIdopontjaDT <= node.ValidTo.Value)); });
             bool sikeresMuvelet = true;
 
-            if (terminal != null && terminal.Status == TerminalStatusEnum.Future && terminal.Type == (int)TerminalTypeEnum.Edit && torzsber!=null)
+            if (terminal != null && terminal.Status == TerminalStatusEnum.ACTIVE && terminal.Type == (int)TerminalTypeEnum.Edit && torzsber!=null)
             {
                 if (prevMovement != null)
                 {
@@ -245,7 +245,7 @@ namespace VTPortal.BLL.Management
 
             HwTerminal terminal = m_TerminalsList.FindLast(node => { return node.TerminalCode.ToUpper() == record.TerminalAzonositoja.ToUpper() && ((node.ValidFrom == null || record.MozgasIdopontjaDT >= node.ValidFrom.Value) && (node.ValidTo == null || record.MozgasIdopontjaDT <= node.ValidTo.Value)); });
 
-            if (terminal != null && terminal.Status == TerminalStatusEnum.Future && terminal.Type == (int)TerminalTypeEnum.Edit && torzsber!=null)
+            if (terminal != null && terminal.Status == TerminalStatusEnum.ACTIVE && terminal.Type == (int)TerminalTypeEnum.Edit && torzsber!=null)
             {
 
                 if (prevMovement != null)

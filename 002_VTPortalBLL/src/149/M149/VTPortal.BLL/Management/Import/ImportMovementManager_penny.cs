@@ -304,7 +304,7 @@ namespace VTPortal.BLL.Management
             });
             Boolean needNewMovement = true;
 
-            if (terminal != null && terminal.Status == VTPortal.Enums.TerminalStatusEnum.Enabled && terminal.Type == (int)VTPortal.Enums.TerminalTypeEnum.ENTRY && torzsber != null)
+            if (terminal != null && terminal.Status == VTPortal.Enums.TerminalStatusEnum.ACTIVE && terminal.Type == (int)VTPortal.Enums.TerminalTypeEnum.ENTRY && torzsber != null)
             {
                 if (previousmovement != null)
                 {
@@ -398,7 +398,7 @@ namespace VTPortal.BLL.Management
             Boolean needNewMovement = true;
             DateTime movementdate = record.MozgasIdopontjaDT;
 
-            if (terminal != null && terminal.Status == VTPortal.Enums.TerminalStatusEnum.Enabled && terminal.Type == (int)VTPortal.Enums.TerminalTypeEnum.ENTRY && torzsber != null)
+            if (terminal != null && terminal.Status == VTPortal.Enums.TerminalStatusEnum.ACTIVE && terminal.Type == (int)VTPortal.Enums.TerminalTypeEnum.ENTRY && torzsber != null)
             {
                 if (previousmovement != null)
                 {
