@@ -1088,9 +1088,8 @@ namespace VTPortal.BLL.Management
         private static void HandleHolidayOnAssignment(PlanValue pv, IDictionary<DateTime, HwHoliday> approvedHolidayList, string holidayEntitlement, IDictionary<DateTime, IList<PlanValue>> templatePlanValueList)
         {
             if (approvedHolidayList != null && approvedHolidayList.ContainsKey(pv.PlanDate)
-                && pv.DayType != NapJellege.SzN.ToString())
+                && pv.AbsenceType != holidayEntitlement)
             {
-                pv.DayType = NapJellege.SzN.ToString();
                 pv.WorkType = (int)WorkTypeEnum.Delimited;
                 pv.AbsenceType = holidayEntitlement;
                 pv.Status = "1";

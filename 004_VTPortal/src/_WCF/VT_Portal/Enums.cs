@@ -509,7 +509,6 @@ namespace VTPortal.Enums
         FI = 5,
         BN = 6,
         Mü = 11,
-        SzN = 12,
         Ün = 15,
         Ünü = 16,
         IH = 17,
