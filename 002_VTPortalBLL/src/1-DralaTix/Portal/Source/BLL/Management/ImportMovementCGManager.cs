@@ -263,6 +263,8 @@ namespace VTPortal.BLL.Management
                                 if (movementDate.Day == record.MozgasIdopontjaDT.Day)
                                     isInsert = false;
                     }
+                    else if (prevMovement.Day != nap)
+                        movementDate = Helper.StringToDate(prevMovement.Day);
                     //válaszidőn belül volt?
                     if (record.MozgasIdopontjaDT < movementDate.AddHours(m_muszak_idokorlat))
                         isInsert = false;
@@ -511,7 +513,7 @@ namespace VTPortal.BLL.Management
 
                         logWriter.WriteLine(GetText("IMM_SECOND_PHASE"));
                     }
-                    if (records.Count < lines.Length)
+                    if (records.Count < lines.Length - (String.IsNullOrWhiteSpace(lines[lines.Length - 1]) ? 1 : 0))
                         return ImportResultEnum.PartialImport;
                     return ImportResultEnum.TotalImport;
                 }
@@ -682,7 +684,7 @@ namespace VTPortal.BLL.Management
                 if (fields.Length > 4)
                 {
                     //terminál valid?
-                    HwTerminal tmp = m_TerminalsList.FindLast(node=>{return node.TerminalCode.ToUpper()==fields[4] && ((node.ValidFrom==null || this.MozgasIdopontjaDT>=node.ValidFrom.Value) && (node.ValidTo==null || this.MozgasIdopontjaDT<=node.ValidTo.Value)) && node.Type==(int)TerminalTypeEnum.Edit;});
+                    HwTerminal tmp = m_TerminalsList.FindLast(node=>{return node.TerminalCode.ToUpper()==fields[4].ToUpper() && ((node.ValidFrom==null || this.MozgasIdopontjaDT>=node.ValidFrom.Value) && (node.ValidTo==null || this.MozgasIdopontjaDT<=node.ValidTo.Value)) && node.Type==(int)TerminalTypeEnum.Edit;});
                     if (tmp==null)
                         m_valid=false;
                     PutTerminal(fields[4], fields.Length > 8 ? fields[8] : string.Empty);
