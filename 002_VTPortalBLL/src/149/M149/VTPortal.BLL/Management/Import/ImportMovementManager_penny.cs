@@ -405,10 +405,14 @@ namespace VTPortal.BLL.Management
                     if (previousmovement.MoveIn.Trim() != "")
                     {
                         movementdate = DateTime.ParseExact(previousmovement.Day + previousmovement.MoveIn, DATE_TIME_FORMAT_DATABASE, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None);
-                        if ((movementdate.Year == record.MozgasIdopontjaDT.Year) && (movementdate.Month == record.MozgasIdopontjaDT.Month) && (movementdate.Day == record.MozgasIdopontjaDT.Day))
-                        {
-                            needNewMovement = false;
-                        }
+                    }
+                    else
+                    {
+                        movementdate = Helper.StringToDate(previousmovement.Day);
+                    }
+                    if ((movementdate.Year == record.MozgasIdopontjaDT.Year) && (movementdate.Month == record.MozgasIdopontjaDT.Month) && (movementdate.Day == record.MozgasIdopontjaDT.Day))
+                    {
+                        needNewMovement = false;
                     }
                     if (record.MozgasIdopontjaDT < movementdate.AddHours(m_muszak_idokorlat))
                     {
@@ -681,7 +685,7 @@ namespace VTPortal.BLL.Management
                     }
 
                     
-                    if (validRecords.Count < rows.Length)
+                    if (validRecords.Count < rows.Length - (String.IsNullOrWhiteSpace(rows[rows.Length - 1]) ? 1 : 0))
                     {
                         return ImportResultEnum.OK_WITH_ERROR;
                     }
