@@ -945,6 +945,7 @@ namespace VTPortal.BLL.Entities
                         double workingHourTemplate = 8;
                         if (dayplanValueListDict.TryGetValue(this.Datum, out dayPlanValueList))
                         {
+                            workingHourTemplate = 0;
                             for (int i = 0; i < dayPlanValueList.Count; i++)
                             {
                                 workingHourTemplate += Math.Round(dayPlanValueList[i].DayShift + dayPlanValueList[i].SwingShift + dayPlanValueList[i].NightShift, 2);
@@ -3291,6 +3292,7 @@ namespace VTPortal.BLL.Entities
                 }
                 catch
                 {
+                    return null;
                 }
                 memory_stream.Close();
             }
