@@ -1243,19 +1243,21 @@ namespace VTPortal.BLL.Management
                                     valueR = rounding.GetHoursByTemplateAndEntitlement(param, value);
                                 }
                                 //ha éjszakai az elszámolás, akkor az elsõ napra ír
+                                string itemDate1 = date1;
+                                string itemDate2 = date2;
                                 if (paramTypeCode == "T1")
                                 {
-                                    date1 = elofeld.Nap;
-                                    date2 = elofeld.Nap;
-                                    keyString2 = keyString + "_" + param + "_" + date1;
+                                    itemDate1 = elofeld.Nap;
+                                    itemDate2 = elofeld.Nap;
+                                    keyString2 = keyString + "_" + param + "_" + itemDate1;
                                     //amikor szombati T1 elszámolás van akkor a vasárnapi pótlékként írjuk ki
                                     DateTime elofNap = Helper.StringToDate(elofeld.Nap);
                                     if (elofNap.DayOfWeek == DayOfWeek.Saturday)
                                     {
                                         String newDay = Helper.DateToString(elofNap.AddDays(1));
                                         keyString2 = keyString + "_" + param + "_" + newDay;
-                                        date1 = newDay;
-                                        date2 = newDay;
+                                        itemDate1 = newDay;
+                                        itemDate2 = newDay;
                                     }
                                 }
 
@@ -1265,7 +1267,7 @@ namespace VTPortal.BLL.Management
                                 }
                                 else
                                 {
-                                    allowanceList.Add(keyString2, new ExportItem(keyString, "1", param, date1, date2, valueR));
+                                    allowanceList.Add(keyString2, new ExportItem(keyString, "1", param, itemDate1, itemDate2, valueR));
                                 }
                             }
 
@@ -1305,19 +1307,21 @@ namespace VTPortal.BLL.Management
                                     valueR = rounding.GetHoursByTemplateAndEntitlement(param, value);
                                 }
                                 //ha éjszakai az elszámolás, akkor az elsõ napra ír
+                                string itemDate1 = date1;
+                                string itemDate2 = date2;
                                 if (paramTypeCode == "T1")
                                 {
-                                    date1 = elofeld.Nap;
-                                    date2 = elofeld.Nap;
-                                    keyString2 = keyString + "_" + param + "_" + date1;
+                                    itemDate1 = elofeld.Nap;
+                                    itemDate2 = elofeld.Nap;
+                                    keyString2 = keyString + "_" + param + "_" + itemDate1;
                                     //amikor szombati T1 elszámolás van akkor a vasárnapi pótlékként írjuk ki
                                     DateTime elofNap = Helper.StringToDate(elofeld.Nap);
                                     if (elofNap.DayOfWeek == DayOfWeek.Saturday)
                                     {
                                         String newDay = Helper.DateToString(elofNap.AddDays(1));
                                         keyString2 = keyString + "_" + param + "_" + newDay;
-                                        date1 = newDay;
-                                        date2 = newDay;
+                                        itemDate1 = newDay;
+                                        itemDate2 = newDay;
                                     }
                                 }
 
@@ -1327,7 +1331,7 @@ namespace VTPortal.BLL.Management
                                 }
                                 else
                                 {
-                                    overtimeList.Add(keyString2, new ExportItem(keyString, "1", param, date1, date2, valueR));
+                                    overtimeList.Add(keyString2, new ExportItem(keyString, "1", param, itemDate1, itemDate2, valueR));
                                 }
                             }
 
@@ -1505,7 +1509,7 @@ namespace VTPortal.BLL.Management
                     }
                     if (dateTimeEnd > dateTimeOllusend)
                     {
-                        value += Helper.GetDiffHours(dateTimeOllusend, dateTimeEnd);
+                        value += Helper.GetDiffHours(dateTimeBegin > dateTimeOllusend ? dateTimeBegin : dateTimeOllusend, dateTimeEnd);
                     }
                     if (value > 0 && value > result)
                     {
@@ -1599,6 +1603,7 @@ namespace VTPortal.BLL.Management
             }
             catch
             {
+                throw;
             }
         }
         private void SaveAbsenceAbacusExportToDb(ISession session, IDictionary<string, IList<ExportItemAbacus>> absenceList)
@@ -1831,6 +1836,7 @@ namespace VTPortal.BLL.Management
             }
             catch
             {
+                throw;
             }
         }
 
@@ -1855,6 +1861,7 @@ namespace VTPortal.BLL.Management
             }
             catch
             {
+                throw;
             }
         }
         private void CreateAllowanceExportFile(string exportFile, IDictionary<string, ExportItem> allowanceExportItemList)
@@ -1878,6 +1885,7 @@ namespace VTPortal.BLL.Management
             }
             catch
             {
+                throw;
             }
         }
 
@@ -1904,6 +1912,7 @@ namespace VTPortal.BLL.Management
                 }
                 catch
                 {
+                    throw;
                 }
             }
         }
@@ -1931,6 +1940,7 @@ namespace VTPortal.BLL.Management
                 }
                 catch
                 {
+                    throw;
                 }
             }
         }
@@ -1958,6 +1968,7 @@ namespace VTPortal.BLL.Management
                 }
                 catch
                 {
+                    throw;
                 }
             }
         }
