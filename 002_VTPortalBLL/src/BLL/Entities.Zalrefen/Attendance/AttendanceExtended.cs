@@ -1113,7 +1113,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
         {
             get
             {
-                if (m_negyesBontasTransferVisible != null && m_planValueList != null && m_negyesBontasTransferVisible == "1" && !string.IsNullOrWhiteSpace(m_planValueList[0].UnitCode))
+                if (m_negyesBontasTransferVisible != null && m_planValueList != null && m_planValueList.Count > 0 && m_negyesBontasTransferVisible == "1" && !string.IsNullOrWhiteSpace(m_planValueList[0].UnitCode))
                 {
                     return m_planValueList[0].UnitCode;
                 }
@@ -1128,7 +1128,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
         {
             get
             {
-                if (m_negyesBontasTransferVisible != null && m_planValueList != null && m_negyesBontasTransferVisible == "1" && !string.IsNullOrWhiteSpace(m_planValueList[0].PlantCode))
+                if (m_negyesBontasTransferVisible != null && m_planValueList != null && m_planValueList.Count > 0 && m_negyesBontasTransferVisible == "1" && !string.IsNullOrWhiteSpace(m_planValueList[0].PlantCode))
                 {
                     return m_planValueList[0].PlantCode;
                 }
@@ -1143,7 +1143,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
         {
             get
             {
-                if (m_negyesBontasTransferVisible != null && m_planValueList != null && m_negyesBontasTransferVisible == "1" && !string.IsNullOrWhiteSpace(m_planValueList[0].UtkCode))
+                if (m_negyesBontasTransferVisible != null && m_planValueList != null && m_planValueList.Count > 0 && m_negyesBontasTransferVisible == "1" && !string.IsNullOrWhiteSpace(m_planValueList[0].UtkCode))
                 {
                     return m_planValueList[0].UtkCode;
                 }
@@ -1159,7 +1159,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
         {
             get
             {
-                if (m_negyesBontasTransferVisible != null && m_planValueList != null && m_negyesBontasTransferVisible == "1" && !string.IsNullOrWhiteSpace(m_planValueList[0].Munkaszam))
+                if (m_negyesBontasTransferVisible != null && m_planValueList != null && m_planValueList.Count > 0 && m_negyesBontasTransferVisible == "1" && !string.IsNullOrWhiteSpace(m_planValueList[0].Munkaszam))
                 {
                     return m_planValueList[0].Munkaszam;
                 }
