@@ -228,7 +228,7 @@ namespace VTPortal.BLL.Entities
         {
             int index = 0;
 
-            if (m_columnByIndex.ContainsKey(column))
+            if (m_columnByIndex.ContainsKey(column) && GetColumnFieldInList(m_columnByIndex[column], columns, columnsNotDisplayed) == column.ToString())
                 return m_columnByIndex[column];
 
             foreach (string str in columns)
@@ -510,6 +510,9 @@ namespace VTPortal.BLL.Entities
                         break;
                     case SearchTypeEnum.OpenAccountingReportStartupSearch:
                         columnsForSearch = UserGroupSearchColumn.StartupOpenAccountingReportSearchColumns.Keys;
+                        break;
+                    case SearchTypeEnum.WorkTimeFrameBalanceStartupSearch:
+                        columnsForSearch = UserGroupSearchColumn.StartupWorkTimeFrameBalanceSearchColumns.Keys;
                         break;
                     case SearchTypeEnum.AccountingPeriodCompStartupSearch:
                         columnsForSearch = UserGroupSearchColumn.StartupAccopuntingPeriodCompSearchColumns.Keys;
