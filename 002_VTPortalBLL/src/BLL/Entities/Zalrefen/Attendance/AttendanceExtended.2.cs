@@ -405,7 +405,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                     elofeldExt = new OpusElofeldExt();
                     SetElofeldExtByMainRow(elofeldExt, main, false, partition, false);
                     elofeldList.Add(elofeldExt);
-                    elofeldExt.Sorszam = elofeldList.Count+1;
+                    elofeldExt.Sorszam = elofeldList.Count;
                 }
                 if (value1 > 0)
                 {
