@@ -46,8 +46,9 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                     }
                     else //B nem fedezi, kell kivenni C-ből is, azaz egyszerű eset.
                     {
-                        remain = a + b;
+                        a = a + b;
                         b = 0;
+                        remain = 0;
                         BringItToZero(ref a, ref c, ref b, ref remain);
                     }
                 }
@@ -755,11 +756,8 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                         bool thisDeviceAllreadyExists = false;
                         foreach (AttendanceExtendedDetailsRow row in m_currenAttendanceExtendedDetailsRowList)
                         {
-                            foreach (string itemValue in m_sundayAllowance24TypeList)
-                            {
-                                if (itemValue == row.AbsenceType)
-                                    thisDeviceAllreadyExists = true;
-                            }
+                            if (!row.IsDelete && row.Type == details.Type && row.AbsenceType == details.AbsenceType)
+                                thisDeviceAllreadyExists = true;
                         }
                         if (!thisDeviceAllreadyExists)
                         {
