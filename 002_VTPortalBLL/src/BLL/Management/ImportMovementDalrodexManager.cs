@@ -129,7 +129,7 @@ namespace VTPortal.BLL.Management
                 {
 
                     var m_Terminal = m_TerminalsList.FindLast((node) => {
-                                                                   if (node.TerminalCode.ToUpper() == fields[4])
+                                                                   if (node.TerminalCode.ToUpper() == fields[4].ToUpper())
                                                                    {
                                                                        if ((node.ValidFrom == null || MozgasIdopontjaDT >= node.ValidFrom.Value))
                                                                        {
@@ -520,6 +520,8 @@ namespace VTPortal.BLL.Management
                                     entryWithoutExit = false;
                                 }
                     }
+                    else if (movement.Day != nap)
+                        kezdet = Helper.StringToDate(movement.Day);
 
                     if (record.MozgasIdopontjaDT < kezdet.AddHours(m_muszak_idokorlat))
                     {
@@ -839,7 +841,7 @@ namespace VTPortal.BLL.Management
                     }
 
 
-                    if (importedLines.Count < lines.Length)
+                    if (importedLines.Count + validCount < lines.Length)
                         return ImportResultEnum.PartlyImported;
 
 
