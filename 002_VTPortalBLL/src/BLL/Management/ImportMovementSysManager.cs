@@ -175,7 +175,7 @@ namespace VTPortal.BLL.Management
                     WriteError(GetText("IMM_NOT_ENOUGH_FIELDS"), null, null);
 
                 // A mozgásos irány meghatározása
-                if (fields.Length > 2)
+                if (fields.Length > 9)
                 {
                     String BelKuleTip = fields[2] + fields[9];
 
@@ -197,7 +197,7 @@ namespace VTPortal.BLL.Management
                     // A terminál azonosítója
                     if (fields.Length > 1)
                     {
-                        var terminal = m_TerminalsList.FindLast(node => node.TerminalCode.ToUpper() == fields[0] &&
+                        var terminal = m_TerminalsList.FindLast(node => node.TerminalCode.ToUpper() == fields[0].ToUpper() &&
                                                                         (node.ValidFrom == null || MozgasIdopontjaDT >= node.ValidFrom.Value) && (node.ValidTo == null || MozgasIdopontjaDT <= node.ValidTo.Value) &&
                                                                         node.Type == 0);
                         if (terminal == null)
@@ -463,7 +463,7 @@ namespace VTPortal.BLL.Management
                 if (prev_movement != null)
                 {
 
-                    DateTime previous_movement = record.MozgasIdopontjaDT;
+                    DateTime previous_movement = prev_movement.Day != nap ? Helper.StringToDate(prev_movement.Day) : record.MozgasIdopontjaDT;
                     if (prev_movement.MoveIn.Trim() != "")
                     {
                         previous_movement = DateTime.ParseExact(prev_movement.Day + prev_movement.MoveIn, DATE_TIME_FORMAT_DATABASE, CultureInfo.InvariantCulture, DateTimeStyles.None);
@@ -740,7 +740,7 @@ namespace VTPortal.BLL.Management
                                 logWriter.WriteLine(GetText("IMM_SAVED_DATA"));
                                 logWriter.WriteLine(GetText("IMM_SECOND_PHASE"));
                             }
-                            if (valids.Count < lines.Length) return ImportResultEnum.IMPORT_WARNING_ERRORS;
+                            if (valids.Count < lines.Length - (String.IsNullOrWhiteSpace(lines[lines.Length - 1]) ? 1 : 0)) return ImportResultEnum.IMPORT_WARNING_ERRORS;
                             return ImportResultEnum.IMPORT_SUCCESS;
                         }
                         catch (Exception e)
