@@ -433,6 +433,8 @@ namespace VTPortal.BLL.Management
                             movementNeeded = false;
                         }
                     }
+                    else if (opusMovement.Day != nap)
+                        movementDate = Helper.StringToDate(opusMovement.Day);
                     if (record.MozgasIdopontjaDT < movementDate.AddHours(m_muszak_idokorlat))
                     {
                         movementNeeded = false;
@@ -730,7 +732,7 @@ namespace VTPortal.BLL.Management
                         sw.WriteLine(GetText("IMM_SAVED_DATA"));
                         sw.WriteLine(GetText("IMM_SECOND_PHASE"));
                     }
-                    if (importRecords.Count < lines.Length) {
+                    if (importRecords.Count < lines.Length - (string.IsNullOrWhiteSpace(lines[lines.Length - 1]) ? 1 : 0)) {
                         return ImportResultEnum.Partial;
                     }
                     return ImportResultEnum.Success;
