@@ -57,6 +57,16 @@ namespace VTPortal.BLL.Management
                 m_ErrorText += Environment.NewLine;
             }
 
+            private bool HasActiveJogviszony()
+            {
+                string nap = Helper.DateToString(m_MozgasIdopontjaDT);
+                OpusTorzsber torzsber = m_OpusTorzsber.FindLast(node => node.HivSzszama.ToUpper() == m_DolgozoTorzsszama.ToUpper());
+                return torzsber == null || m_OpusJogviszonyber.Exists(node =>
+                    node.OpusTorzs.AzonK == torzsber.AzonK &&
+                    string.Compare(nap, node.Belepes) >= 0 &&
+                    (string.IsNullOrWhiteSpace(node.Kilepes) || !(string.Compare(nap, node.Kilepes) > 0)));
+            }
+
             public ImportRecordZenvalio(int index, string line)
             {
                 m_Index = index;
@@ -93,6 +103,7 @@ namespace VTPortal.BLL.Management
                     if (string.IsNullOrWhiteSpace(m_MozgasIdopontja)) WriteError(GetText("IMM_EMPTY_FIELD"), GetText("IMM_MOZGAS_IDOPONTJA"), m_MozgasIdopontja);
                     else if (m_MozgasIdopontja.Length > this.FIELD_LENGTHS[1] + this.FIELD_LENGTHS[2]) WriteError(GetText("IMM_TOO_LONG_VALUE"), GetText("IMM_MOZGAS_IDOPONTJA"), m_MozgasIdopontja);
                     else if (DateTime.TryParseExact(m_MozgasIdopontja, DATE_TIME_FORMAT, CultureInfo.InvariantCulture, DateTimeStyles.None, out m_MozgasIdopontjaDT) == false) WriteError(GetText("IMM_INVALID_FORMAT"), GetText("IMM_MOZGAS_IDOPONTJA"), m_MozgasIdopontja);
+                    else if (!string.IsNullOrWhiteSpace(m_DolgozoTorzsszama) && !HasActiveJogviszony()) WriteError(GetText("IMM_KEY_INVALID"), GetText("IMM_DOLGOZO_TORZSSZAMA"), m_DolgozoTorzsszama);
                 }
 
                 if (fields.Length > 3)
@@ -109,11 +120,15 @@ namespace VTPortal.BLL.Management
                     else if (m_TerminalAzonositoja.Length > this.FIELD_LENGTHS[5]) WriteError(GetText("IMM_TOO_LONG_VALUE"), GetText("IMM_TERMINAL_AZONOSITOJA"), m_TerminalAzonositoja);
                     else
                     {
-                        HwTerminal terminal = m_Terminals.Find(node => node.TerminalCode.ToUpper() == m_TerminalAzonositoja.ToUpper());
+                        HwTerminal terminal = m_Terminals.Find(node => node.TerminalCode.ToUpper() == m_TerminalAzonositoja.ToUpper() &&
+                            node.Status != TerminalStatusEnum.PASSIVE &&
+                            (node.ValidFrom == null || m_MozgasIdopontjaDT >= node.ValidFrom.Value) &&
+                            (node.ValidTo == null || m_MozgasIdopontjaDT <= node.ValidTo.Value))
+                            ?? m_Terminals.Find(node => node.TerminalCode.ToUpper() == m_TerminalAzonositoja.ToUpper());
                         if (terminal == null) WriteError(GetText("IMM_KEY_DOES_NOT_EXIST"), GetText("IMM_TERMINAL_AZONOSITOJA"), m_TerminalAzonositoja);
                         else if (
                                 terminal.Status == TerminalStatusEnum.PASSIVE ||
-                                m_MozgasIdopontjaDT < terminal.ValidFrom.Value ||
+                                (terminal.ValidFrom != null && m_MozgasIdopontjaDT < terminal.ValidFrom.Value) ||
                                 (terminal.ValidTo != null && m_MozgasIdopontjaDT > terminal.ValidTo.Value)) WriteError(GetText("IMM_KEY_INVALID"), GetText("IMM_TERMINAL_AZONOSITOJA"), m_TerminalAzonositoja);
                     }
                 }
@@ -138,6 +153,7 @@ namespace VTPortal.BLL.Management
         private static List<OpusTorzsber> m_OpusTorzsber;
         private static string m_logDir;
         private static List<HwEntryMovement> m_AddedMovements;
+        private static int m_MuszakIdokorlat = MUSZAK_IDOKORLAT;
         
 
         public static ResourceManager ResMan
@@ -170,7 +186,7 @@ namespace VTPortal.BLL.Management
             if (mozgasElozo != null)
             {
                 DateTime elozoMozgasDate = Helper.StringToDateTime(mozgasElozo.Day + mozgasElozo.MoveIn);
-                if (record.MozgasIdopontjaDT < elozoMozgasDate.AddHours(MUSZAK_IDOKORLAT)) insertNewMovement = false;
+                if (record.MozgasIdopontjaDT < elozoMozgasDate.AddHours(m_MuszakIdokorlat)) insertNewMovement = false;
             }
 
             HwEntryMovement movement = null;
@@ -221,7 +237,7 @@ namespace VTPortal.BLL.Management
             if (mozgasElozo != null)
             {
                 DateTime elozoMozgasDate = Helper.StringToDateTime(mozgasElozo.Day + mozgasElozo.MoveIn);
-                if (record.MozgasIdopontjaDT < elozoMozgasDate.AddHours(MUSZAK_IDOKORLAT)) insertNewMovement = false;
+                if (record.MozgasIdopontjaDT < elozoMozgasDate.AddHours(m_MuszakIdokorlat)) insertNewMovement = false;
             }
 
             HwEntryMovement movement = null;
@@ -305,6 +321,7 @@ namespace VTPortal.BLL.Management
         public ImportResultEnum Process(string fileName, int muszak_idokorlat, bool incompleteEnabled, int double_entry_minutes)
         {
             m_AddedMovements = new List<HwEntryMovement>();
+            m_MuszakIdokorlat = muszak_idokorlat;
             string fileNameOnly = Path.GetFileName(fileName).ToUpper();
             DateTime processStart = DateTime.Now;
             string logPath = string.Format("{0}\\{1}_{2:yyyyMMddHHmmss}.log", m_logDir, fileNameOnly, processStart);
@@ -397,8 +414,9 @@ namespace VTPortal.BLL.Management
                                 }
                                 else
                                 {
+                                    OpusTorzsber recordTorzsber = m_OpusTorzsber.FindLast(node => node.HivSzszama.ToUpper() == record.DolgozoTorzsszama.ToUpper());
                                     HwEntryMovementDetails lasttMovementDetails = m_MovementDetails.FindLast(node =>
-                                        node.HwEntryMovement.OpusJogviszonyber.OpusTorzs.Torzssz.ToUpper() == record.DolgozoTorzsszama.ToUpper());
+                                        node.HwEntryMovement.OpusJogviszonyber.OpusTorzs.AzonK == recordTorzsber.AzonK);
                                     if (lasttMovementDetails != null)
                                     {
                                         if (record.MozgasTipusaEnum == EntryMovementDirectionEnum.Belepes &&
@@ -438,7 +456,7 @@ namespace VTPortal.BLL.Management
                         logWriter.WriteLine(GetText("IMM_SECOND_PHASE"));
                     }
 
-                    if (records.Count < rows.Length) return ImportResultEnum.PartialSuccess;
+                    if (records.Count < rows.Length - (string.IsNullOrWhiteSpace(rows[rows.Length - 1]) ? 1 : 0)) return ImportResultEnum.PartialSuccess;
                     else return ImportResultEnum.Success;
                 }
                 catch (Exception x)
