@@ -511,8 +511,8 @@ namespace VTPortal.BLL.Management
             {
                 if (IsPhoneNumberValid(recepient.PhoneNumber))
                 {
-                    smsBody = smsBody.Replace(this.Parameters.ReplStrPhone, recepient.PhoneNumber);
-                    JobMail jobMail = DefineSystemMessage(this.Parameters.GetSmsServerAddress(), this.Parameters.GetMailSystemSubject(), smsBody, MessageSendTpye.Sms, (int)mailType);
+                    string leaderSmsBody = smsBody.Replace(this.Parameters.ReplStrPhone, recepient.PhoneNumber);
+                    JobMail jobMail = DefineSystemMessage(this.Parameters.GetSmsServerAddress(), this.Parameters.GetMailSystemSubject(), leaderSmsBody, MessageSendTpye.Sms, (int)mailType);
                     jobMail.RunSingleJob(m_loggedUserID);
                 }
                 else
