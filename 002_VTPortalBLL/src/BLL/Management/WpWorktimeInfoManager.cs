@@ -17,33 +17,33 @@ namespace VTPortal.BLL.Management
 {
     public class WpWorktimeInfoManager : ManagerBase
     {
-        private static int restday_bylaw;
-        private static int restday_assignment;
-        private static int restday_attendance;
-        private static int restday_attendance_full;
-        private static int restday_bylaw_full;
-        private static int restday_accounting_week;
-        private static int m_period_term_weeks;
-        private static int cum_restday;
-        private static double workinghours_bylaw;
-        private static double workinghours_assignment;
-        private static double workinghours_attendance;
-        private static double cum_working_hours;
-        private static double working_hours_accounting_balance;
-        private static double working_hours_accounting_weekly_diff;
-        private static double working_hours_accounting_weekly_balance;
-        private static bool is_worktime_frame;
-        private static bool is_account_period;
-        private static bool is_timebank;
-        private static bool is_include_break;
-        private static bool is_absence_from_assignement;
-        private static double contr_weekly_working_hours;
-        private static double compensate_hours;
-        private static double absence_hours;
-        private static double carried_hours;
-        private static DateTime start_account_period;
-        private static DateTime cum_act_day;
-        private static IDictionary<string, double> m_workingHousrsLisByLawtByDay = new Dictionary<string, double>();
+        [ThreadStatic] private static int restday_bylaw;
+        [ThreadStatic] private static int restday_assignment;
+        [ThreadStatic] private static int restday_attendance;
+        [ThreadStatic] private static int restday_attendance_full;
+        [ThreadStatic] private static int restday_bylaw_full;
+        [ThreadStatic] private static int restday_accounting_week;
+        [ThreadStatic] private static int m_period_term_weeks;
+        [ThreadStatic] private static int cum_restday;
+        [ThreadStatic] private static double workinghours_bylaw;
+        [ThreadStatic] private static double workinghours_assignment;
+        [ThreadStatic] private static double workinghours_attendance;
+        [ThreadStatic] private static double cum_working_hours;
+        [ThreadStatic] private static double working_hours_accounting_balance;
+        [ThreadStatic] private static double working_hours_accounting_weekly_diff;
+        [ThreadStatic] private static double working_hours_accounting_weekly_balance;
+        [ThreadStatic] private static bool is_worktime_frame;
+        [ThreadStatic] private static bool is_account_period;
+        [ThreadStatic] private static bool is_timebank;
+        [ThreadStatic] private static bool is_include_break;
+        [ThreadStatic] private static bool is_absence_from_assignement;
+        [ThreadStatic] private static double contr_weekly_working_hours;
+        [ThreadStatic] private static double compensate_hours;
+        [ThreadStatic] private static double absence_hours;
+        [ThreadStatic] private static double carried_hours;
+        [ThreadStatic] private static DateTime start_account_period;
+        [ThreadStatic] private static DateTime cum_act_day;
+        [ThreadStatic] private static IDictionary<string, double> m_workingHousrsLisByLawtByDay;
 
         public override void Initialize()
         {
@@ -1257,7 +1257,7 @@ namespace VTPortal.BLL.Management
                         
                         double n = GetContractualWorkingHours(plan_rules, accountingPeriodInfoProperties_temp.WeekEndDate);
 
-                        if (rd.AccountRestDay100 > 0 || rd.AccountRestDay50 > 0)
+                        if ((rd.AccountRestDay100 > 0 || rd.AccountRestDay50 > 0) && Convert.ToInt32(n) != 0)
                         {
                             int tempRestdayAccountingWeek = (Convert.ToInt32(rd.AccountRestDay100 + rd.AccountRestDay50)) / Convert.ToInt32(n);
                             restday_accounting_week += tempRestdayAccountingWeek;
@@ -1694,7 +1694,7 @@ namespace VTPortal.BLL.Management
                             begin = tmp_valid_from;
                         }
 
-                        if (tmp_begin == tmp_end || tmp_end.Month < tmp_valid_to.Month)
+                        if (tmp_begin == tmp_end || (tmp_end.Year * 12 + tmp_end.Month) < (tmp_valid_to.Year * 12 + tmp_valid_to.Month))
                         {
                             end = tmp_end;
                         }
