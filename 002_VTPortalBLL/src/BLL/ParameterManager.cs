@@ -392,13 +392,13 @@ namespace VTPortal.BLL.Management
 
         private static VTPortal.Parameters.ParSettings[] GetParSetting(ISession session)
         {
-            cacheParSettings = (VTPortal.Parameters.ParSettings[])HttpRuntime.Cache.Get("VTP_cacheParSettings");
-            if (cacheParSettings == null)
+            VTPortal.Parameters.ParSettings[] settings = (VTPortal.Parameters.ParSettings[])HttpRuntime.Cache.Get("VTP_cacheParSettings");
+            if (settings == null)
             {
                 IList<VtpParameterSettings> vtpParameterSettingsList = PortalDataManager.GetParameterSettingsList(session);
                 IList<VtpParameterValues> lstVtpParameterValues = PortalDataManager.GetParameterValueList(session, "");
 
-                cacheParSettings = new VTPortal.Parameters.ParSettings[vtpParameterSettingsList.Count];
+                settings = new VTPortal.Parameters.ParSettings[vtpParameterSettingsList.Count];
 
                 int i = 0;
                 foreach (VtpParameterSettings item in vtpParameterSettingsList)
@@ -407,16 +407,17 @@ namespace VTPortal.BLL.Management
                     {
                         m_ClientParameterCacheDate = System.DateTime.Now;
                     }
-                    cacheParSettings[i] = new ParSettings();
-                    cacheParSettings[i].ParameterId = item.VtpParameter.ParameterId;
-                    cacheParSettings[i].SettingsId = item.SettingsId;
-                    cacheParSettings[i].ValueId = item.VtpParameterValues.ValueId;
-                    cacheParSettings[i].Ertek = item.VtpParameterValues.Value;
+                    settings[i] = new ParSettings();
+                    settings[i].ParameterId = item.VtpParameter.ParameterId;
+                    settings[i].SettingsId = item.SettingsId;
+                    settings[i].ValueId = item.VtpParameterValues.ValueId;
+                    settings[i].Ertek = item.VtpParameterValues.Value;
                     i++;
                 }
-                HttpRuntime.Cache.Insert("VTP_cacheParSettings", cacheParSettings);
+                HttpRuntime.Cache.Insert("VTP_cacheParSettings", settings);
             }
-            return cacheParSettings;
+            cacheParSettings = settings;
+            return settings;
         }
 
         public static object[] GetActualValue(ISession session, VTPCultureInfo culture, int paramId)
