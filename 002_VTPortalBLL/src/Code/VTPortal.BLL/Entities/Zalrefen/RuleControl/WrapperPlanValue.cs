@@ -114,7 +114,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.RuleControl
         {
             get
             {
-                DayTypeEnum val = (DayTypeEnum)Enum.Parse(typeof(DayTypeEnum), m_day_type.ToString());
+                DayTypeEnum val = (DayTypeEnum)Enum.Parse(typeof(DayTypeEnum), m_legal_day_type.ToString());
                 return val;
             }
         }
