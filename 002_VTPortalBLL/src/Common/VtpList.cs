@@ -56,5 +56,28 @@ namespace VTPortal.BLL
             if (!m_suspended)
                 m_owner.Remove(item);
         }
+
+        protected override void ClearItems()
+        {
+            T[] removed = new T[Count];
+            CopyTo(removed, 0);
+            base.ClearItems();
+            if (!m_suspended)
+            {
+                foreach (T old in removed)
+                    m_owner.Remove(old);
+            }
+        }
+
+        protected override void SetItem(int index, T item)
+        {
+            T old = this[index];
+            base.SetItem(index, item);
+            if (!m_suspended)
+            {
+                m_owner.Remove(old);
+                m_owner.Add(item);
+            }
+        }
     }
 }
