@@ -21,7 +21,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
             {
                 AttendanceExtendedMainRow ame = new AttendanceExtendedMainRow(new User(m_hwAttendance.OpusJogviszonyber.OpusTorzs.VtpUser, m_session, m_culture));
                 ame.PlanDate = Helper.StringToDate(m_hwAttendance.Day);
-                ame.AbsenceType = m_holidayEntitlement;
+                ame.AbsenceType = m_hwAttendance.AbsenceType;
                 ame.AbsenceHour = m_hwAttendance.AbsenceHours;
                 ame.DayType = m_hwAttendance.DayType;
                 ame.WorkType = PlanWorkTypeEnum.WORK;
