@@ -65,7 +65,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                         {
                             finishDate = finishDate.Value.AddDays(1);
                         }
-                        if (startDate.Value.DayOfWeek != finishDate.Value.DayOfWeek)
+                        if (finishDate != null && startDate != null && startDate.Value.DayOfWeek != finishDate.Value.DayOfWeek)
                         {
                             double shiftHours = Math.Round(Helper.GetDiffHours(new DateTime(finishDate.Value.Year, finishDate.Value.Month, finishDate.Value.Day), finishDate), 2);
                             shiftShift += shiftHours;
@@ -109,6 +109,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                 {
                     m_currenAttendanceExtendedDetailsRowList.Add(attendanceExtendedDetailsRow);
                 }
+                break;
             }
         }
 
@@ -356,7 +357,10 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                 {
                     finishWork = finishWork.Value.AddDays(1);
                 }
-                summaryWorkTime += Helper.GetDiffHours(startWork.Value, finishWork.Value);
+                if (startWork != null && finishWork != null)
+                {
+                    summaryWorkTime += Helper.GetDiffHours(startWork.Value, finishWork.Value);
+                }
                 dayBreakTime += row.BreakDayShift;
                 swingBreakTime += row.BreakSwingShift;
                 nightBreakTime += row.BreakNightShift;
