@@ -37,10 +37,14 @@ namespace VTPortal.BLL.Entities.Zalrefen.Rounding
             {
                 EntitlementHourRoundingItem item = new EntitlementHourRoundingItem();
                 string[] itemParts = oneItem.Split('-');
+                if (itemParts.Length < 2)
+                    continue;
                 int minuteBegin = 0;
                 int.TryParse(itemParts[0], out minuteBegin);
                 item.BeginMinute = minuteBegin;
                 string[] itemParts2 = itemParts[1].Split('=');
+                if (itemParts2.Length < 2)
+                    continue;
                 int minuteEnd = 0;
                 int.TryParse(itemParts2[0], out minuteEnd);
                 item.EndMinute = minuteEnd;
