@@ -503,7 +503,13 @@ namespace VTPortal.BLL.Entities.Zalrefen
             }
             catch
             {
+                if (tr.IsActive)
+                    tr.Rollback();
                 return false;
+            }
+            finally
+            {
+                tr.Dispose();
             }
         }
 
@@ -519,7 +525,13 @@ namespace VTPortal.BLL.Entities.Zalrefen
             }
             catch
             {
+                if (tr.IsActive)
+                    tr.Rollback();
                 return false;
+            }
+            finally
+            {
+                tr.Dispose();
             }
         }
     }
