@@ -167,7 +167,7 @@ namespace VTPortal.BLL.Entities
             }
             set
             {
-                m_jogviszonyber.EgysegKod = value;
+                m_jogviszonyber.Munkaszam = value;
             }
         }
 
