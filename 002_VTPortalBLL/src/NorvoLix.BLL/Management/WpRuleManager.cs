@@ -761,9 +761,13 @@ namespace VTPortal.BLL.Management
             //Refresh the begin and end date of the period.
             DateTime fromDate = begin;
             DateTime toDate = end;
+            DateTime rangeBegin = begin;
+            DateTime rangeEnd = end;
 
             foreach (User usr in userList)
             {
+                fromDate = rangeBegin;
+                toDate = rangeEnd;
                 if (new AttendanceManager(new PortalManager()).SetAttendancePeriod(usr.OpusJogviszonyber, fromDate, toDate, ref fromDate, ref toDate) == false)
                 {
                     continue;
@@ -953,7 +957,6 @@ namespace VTPortal.BLL.Management
                                 string userTAJ = ojb.OpusTorzs.Taj;
                                 string unitName = ojb.OpusEgyseg.Nev;
                                 resClosingText = resClosingText + (new ClosingDataItem(unitName, userName, userTAJ, pv.PlanDate)).MailRow;
-                                break;
                             }
                         }
                     }
@@ -1110,7 +1113,7 @@ namespace VTPortal.BLL.Management
             }
             else if (approvedHolidayList == null || !approvedHolidayList.ContainsKey(pv.PlanDate))
             {
-                if (pv.AbsenceType == holidayEntitlement)
+                if (pv.AbsenceType == holidayEntitlement && templatePlanValueList.ContainsKey(pv.PlanDate))
                 {
                     foreach (var templatePv in templatePlanValueList[pv.PlanDate])
                     {
