@@ -89,7 +89,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.RuleControl
         {
             get
             {
-                if (m_WFBegin.Value.Day == 1 && (m_WFEnd.Value.Day == 31 || m_WFEnd.Value.Day == 30 || m_WFEnd.Value.Day == 28))
+                if (m_WFBegin.Value.Day == 1 && (m_WFEnd.Value.Day == 31 || m_WFEnd.Value.Day == 30 || m_WFEnd.Value.Day == 29 || m_WFEnd.Value.Day == 28))
                 {
                     return true;
                 }
