@@ -288,8 +288,8 @@ namespace VTPortal.BLL.Entities
                         {
                             if (!block.AddHoliday(unorderedHolidayList[key]))
                             {
-                                block = new HolidayBlock();
                                 holidayBlockList.Add(block);
+                                block = new HolidayBlock();
                                 block.AddHoliday(unorderedHolidayList[key]);
                             }
                         }
@@ -332,8 +332,8 @@ namespace VTPortal.BLL.Entities
                             {
                                 if (!block.AddHoliday(unorderedHolidayList[key]))
                                 {
-                                    block = new HolidayBlock();
                                     holidayBlockList.Add(block);
+                                    block = new HolidayBlock();
                                     block.AddHoliday(unorderedHolidayList[key]);
                                 }
                             }
@@ -342,6 +342,7 @@ namespace VTPortal.BLL.Entities
                     if ((block.HolidayBlockDays > 0) && (unorderedHolidayList.Count == c))
                     {
                         holidayBlockList.Add(block);
+                        block = new HolidayBlock();
                     }
                 }
             }
