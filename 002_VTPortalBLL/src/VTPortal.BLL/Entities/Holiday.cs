@@ -87,7 +87,7 @@ namespace VTPortal.BLL.Entities
             opusBerHianyzasList.Add("000");
             this.m_hwHoli = hwHoliday;
             HolidayToHistory(hwHoliday, this.m_hwHolidayHistory);
-            if (hwHoliday.HolidayStatus != "-1" && hwHoliday.HolidayStatus.Trim() != String.Empty)
+            if (hwHoliday.HolidayStatus != "-1" && !String.IsNullOrWhiteSpace(hwHoliday.HolidayStatus))
             {
                 this.m_napJellege = NapJellege.MU;
                 this.m_hwHoli.DayType = NapJellege.MU.ToString();
@@ -131,7 +131,7 @@ namespace VTPortal.BLL.Entities
                 {
                     this.m_berStatusz = BerStatusz.Undefined;
                 }
-                if (hwHoliday == null)
+                if (hwHoliday == null || String.IsNullOrWhiteSpace(hwHoliday.HolidayStatus))
                 {
                     this.m_szabadsagAllapot = SzabadsagAllapotokEnum.Undefined;
                 }
@@ -336,7 +336,7 @@ namespace VTPortal.BLL.Entities
                                 {
                                     Month++;
                                 }
-                                return (m_datum < new DateTime(opusTargyEv, Month, 1) && m_datum >= m_targyEvHo);
+                                return (m_datum < (opusTargyHo == 12 ? new DateTime(opusTargyEv + 1, 1, 1) : new DateTime(opusTargyEv, Month, 1)) && m_datum >= m_targyEvHo);
                             }
                         case HolidayCorrectionEnum.ThisYear:
                             {
@@ -350,7 +350,7 @@ namespace VTPortal.BLL.Entities
                                 {
                                     n++;
                                 }
-                                return (m_datum < new DateTime(opusTargyEv, n, 1) && m_datum >= new DateTime(opusTargyEv, 1, 1));
+                                return (m_datum < (opusTargyHo == 12 ? new DateTime(opusTargyEv + 1, 1, 1) : new DateTime(opusTargyEv, n, 1)) && m_datum >= new DateTime(opusTargyEv, 1, 1));
                             }
                     }
                 }
