@@ -376,8 +376,9 @@ namespace VTPortal.BLL.Entities
 
             if (userGroupHistoryEnabled)
             {
-                m_user.VtpUserGroup = SetUserGroupByHistory(value);
+                m_user.VtpUserGroup = SetUserGroupByHistory(value) ?? m_user.VtpUserGroup;
             }
+            m_userGroup = value;
         }
 
         public Torzs Torzs
@@ -537,7 +538,7 @@ namespace VTPortal.BLL.Entities
             get
             {
                 m_assignmentsList = new List<EntitlementAssignment>();
-                if (m_user != null)
+                if (m_user != null && m_user.OpusTorzs != null)
                 {
                     foreach (OpusJogviszonyber opusJvb in m_user.OpusTorzs.OpusJogviszonyberList)
                     {
@@ -1455,7 +1456,8 @@ namespace VTPortal.BLL.Entities
         {
             get
             {
-                if (m_user.OpusTorzs != null)
+                if (m_user.OpusTorzs != null && m_user.OpusTorzs.OpusJogviszonyberList != null &&
+                    m_user.OpusTorzs.OpusJogviszonyberList.Count > m_berazonIndex)
                 {
                     return m_user.OpusTorzs.OpusJogviszonyberList[m_berazonIndex];
                 }
