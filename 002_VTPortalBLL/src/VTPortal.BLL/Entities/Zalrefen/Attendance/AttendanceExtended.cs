@@ -75,6 +75,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                             m_currenAttendanceExtendedDetailsRowList.Add(att);
                         }
                     }
+                    break;
                 }
             }
         }
@@ -165,6 +166,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
             }
             catch (Exception ex)
             {
+                throw;
             }
             if (m_OpusElofeldExt != null)
             {
@@ -239,7 +241,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
             bool isPresent = true;
             m_currenAttendanceExtendedMainRowList = new List<AttendanceExtendedMainRow>();
             int sharedCount = 0;
-            if ((m_hwAttendance.AbsenceTypeFlag == (Int16)AttendanceTypeFlag.Before && m_hwAttendance.AbsenceType == m_holidayEntitlement && m_hwAttendance.Status == "1") || (m_hwAttendance.Transmitted >= 3 && (m_hwAttendance.AbsenceType.Trim() != "" || m_hwAttendance.AbsenceType.Trim() != "-1")))
+            if ((m_hwAttendance.AbsenceTypeFlag == (Int16)AttendanceTypeFlag.Before && m_hwAttendance.AbsenceType == m_holidayEntitlement && m_hwAttendance.Status == "1") || (m_hwAttendance.Transmitted >= 3 && (m_hwAttendance.AbsenceType.Trim() != "" && m_hwAttendance.AbsenceType.Trim() != "-1")))
             {
                 AttendanceExtendedMainRow newRow = new AttendanceExtendedMainRow(new User(m_hwAttendance.OpusJogviszonyber.OpusTorzs.VtpUser, m_session, m_culture));
                 newRow.PlanDate = Helper.StringToDate(m_hwAttendance.Day);
@@ -494,7 +496,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
             
             
 
-            if ((m_hwAttendance.AbsenceTypeFlag == (Int16)AttendanceTypeFlag.Before && m_hwAttendance.AbsenceType == m_holidayEntitlement && m_hwAttendance.Status == "1") || (m_hwAttendance.Transmitted >= 3 && (m_hwAttendance.AbsenceType.Trim() != "" || m_hwAttendance.AbsenceType.Trim() != "-1")) || (m_hwEntryMovement != null && (m_hwEntryMovement.Incomplete || ((m_hwEntryMovement.MoveIn.Trim() == "" || m_hwEntryMovement.MoveOut.Trim() == "") && m_hwEntryMovement.Day.CompareTo(nowDayString) < 0))))
+            if ((m_hwAttendance.AbsenceTypeFlag == (Int16)AttendanceTypeFlag.Before && m_hwAttendance.AbsenceType == m_holidayEntitlement && m_hwAttendance.Status == "1") || (m_hwAttendance.Transmitted >= 3 && (m_hwAttendance.AbsenceType.Trim() != "" && m_hwAttendance.AbsenceType.Trim() != "-1")) || (m_hwEntryMovement != null && (m_hwEntryMovement.Incomplete || ((m_hwEntryMovement.MoveIn.Trim() == "" || m_hwEntryMovement.MoveOut.Trim() == "") && m_hwEntryMovement.Day.CompareTo(nowDayString) < 0))))
             {
 
                 AttendanceExtendedMainRow newRow = new AttendanceExtendedMainRow(new User(m_hwAttendance.OpusJogviszonyber.OpusTorzs.VtpUser, m_session, m_culture));
@@ -505,7 +507,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                 {
                     newRow.AbsenceType = m_incompleteEntryMovementEntitlement;
                     double napiMunkaido = 0;
-                    foreach (PlanValue plan in m_planValueList)
+                    foreach (PlanValue plan in m_planValueList ?? new List<PlanValue>())
                     {
                         napiMunkaido += Math.Round(plan.DayShift + plan.SwingShift + plan.NightShift, 2);
                     }
