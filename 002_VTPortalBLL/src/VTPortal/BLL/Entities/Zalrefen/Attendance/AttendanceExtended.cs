@@ -123,8 +123,8 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
             m_hwAttendance.WorktimeBreak = 0;
             foreach (PlanValue pv in m_planValueList)
             {
-                m_hwAttendance.WorktimeBreak = m_hwAttendance.WorktimeBreak + Convert.ToInt32(pv.BreakDayShift + pv.BreakSwingShift + pv.BreakSwingShift);
-                MunkaSzunet = MunkaSzunet + Convert.ToInt32(pv.BreakDayShift + pv.BreakSwingShift + pv.BreakSwingShift);
+                m_hwAttendance.WorktimeBreak = m_hwAttendance.WorktimeBreak + Convert.ToInt32(pv.BreakDayShift + pv.BreakSwingShift + pv.BreakNightShift);
+                MunkaSzunet = MunkaSzunet + Convert.ToInt32(pv.BreakDayShift + pv.BreakSwingShift + pv.BreakNightShift);
             }
         }
 
