@@ -364,7 +364,8 @@ namespace VTPortal.BLL.Management
 
                 for (; hKezd.CompareTo(hVege) <= 0; hKezd = hKezd.AddDays(1))
                 {
-                    if (hKezd.CompareTo(datumStart) >= 0 && hKezd.CompareTo(datumEnd) <= 0)
+                    if (hKezd.CompareTo(datumStart) >= 0 && hKezd.CompareTo(datumEnd) <= 0
+                        && !retval.ContainsKey(hKezd))
                     {
                         retval.Add(hKezd, hianyzas);
                     }
@@ -552,7 +553,7 @@ namespace VTPortal.BLL.Management
                           hianyzas, szabadsagDayJogviszonyber,
                           aktDate, parameter, attendance, elofeldList);
                     }
-                    catch { }
+                    catch { throw; }
                 }
 
                 holidayList.Add(opusNaptarDay, holiday);
