@@ -342,6 +342,10 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
         {
             get
             {
+                if (m_planValue == null)
+                {
+                    return "";
+                }
                 return (m_planValue.BreakDayShift + m_planValue.BreakSwingShift + m_planValue.BreakNightShift).ToString();
             }
         }
