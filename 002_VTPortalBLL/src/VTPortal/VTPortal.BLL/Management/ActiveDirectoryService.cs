@@ -23,7 +23,14 @@ namespace VTPortal.BLL.Management
                 DirectoryEntry entry = new DirectoryEntry(ldapPath, userName, password);
                 Object nativeObject = entry.NativeObject;
 
-                var enumerator = entry.Properties.GetEnumerator();
+                DirectorySearcher searcher = new DirectorySearcher(entry);
+                searcher.Filter = "(|(sAMAccountName=" + EscapeLdapFilterValue(userName.Substring(userName.IndexOf('\\') + 1)) + ")(userPrincipalName=" + EscapeLdapFilterValue(userName) + "))";
+                SearchResult result = searcher.FindOne();
+                if (result == null)
+                {
+                    return new AdReturnValue(VTPortal.Enums.AdResult.NoTorzsszamAttribute, null, null);
+                }
+                var enumerator = result.GetDirectoryEntry().Properties.GetEnumerator();
                 string torzsszam = this.LookUpTorzs(enumerator, authAttribute);
                 if (torzsszam == null)
                 {
@@ -41,6 +48,11 @@ namespace VTPortal.BLL.Management
             }
         }
 
+        private static string EscapeLdapFilterValue(string value)
+        {
+            return value.Replace("\\", "\\5c").Replace("*", "\\2a").Replace("(", "\\28").Replace(")", "\\29").Replace("\0", "\\00");
+        }
+
         private string LookUpTorzs(IDictionaryEnumerator enumerator, string torzsToken)
         {
             while (enumerator.MoveNext())
@@ -51,7 +63,7 @@ namespace VTPortal.BLL.Management
                     PropertyValueCollection pvc = enumerator.Value as PropertyValueCollection;
                     if (pvc != null)
                     {
-                        object[] colvalues = pvc.Value as object[];
+                        object[] colvalues = pvc.Value as object[] ?? new object[] { pvc.Value };
                         if (colvalues != null)
                         {
                             foreach (object val in colvalues)
@@ -73,7 +85,8 @@ namespace VTPortal.BLL.Management
         {
             using (DirectoryEntry oRoot = new DirectoryEntry(objectDn))
             {
-                string value = oRoot.Properties[attributeName].Value.ToString();
+                object rawValue = oRoot.Properties[attributeName].Value;
+                string value = rawValue == null ? null : rawValue.ToString();
                 return value;
             }
         }
