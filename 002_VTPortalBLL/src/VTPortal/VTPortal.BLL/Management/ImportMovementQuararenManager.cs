@@ -162,7 +162,7 @@ namespace VTPortal.BLL.Management
                     HwTerminal terminal = m_TerminalsList.FindLast(
                         delegate(HwTerminal node)
                         {
-                            if (node.TerminalCode.ToUpper() == fields[4])
+                            if (node.TerminalCode.ToUpper() == fields[4].ToUpper())
                             {
                                 if (node.ValidFrom == null || MozgasIdopontjaDT >= node.ValidFrom.Value)
                                 {
@@ -761,7 +761,7 @@ namespace VTPortal.BLL.Management
                             {
                                 bool incomplete = false;
 
-                                OpusTorzs torzs = m_OpusTorzsList.FindLast(delegate(OpusTorzs node) { return node.Torzssz.ToUpper() == record.DolgozoTorzsszama; });
+                                OpusTorzs torzs = m_OpusTorzsList.FindLast(delegate(OpusTorzs node) { return node.Torzssz.ToUpper() == record.DolgozoTorzsszama.ToUpper(); });
 
                                 if (incompleteEnabled)
                                 {
@@ -836,7 +836,7 @@ namespace VTPortal.BLL.Management
 
                     }
                     // Some errors
-                    if (records.Count < lines.Length)
+                    if (records.Count < lines.Length - 1 - (string.IsNullOrWhiteSpace(lines[lines.Length - 1]) ? 1 : 0))
                     {
                         return ImportResultEnum.CompleteErrors;
                     }
