@@ -392,7 +392,7 @@ namespace VTPortal.BLL.Management
                     if (columnValue.Trim() == "")
                     {
                         addRow = false;
-                        break;
+                        continue;
                     }
 
                     dataRow[i] = columnValue;
@@ -885,6 +885,8 @@ namespace VTPortal.BLL.Management
                                 if (!date.Value.ContainsKey(currDate))
                                 {
                                     currDate = currDate.AddDays(1);
+                                    cell_index++;
+                                    cell_index++;
                                     continue;
                                 }
                                 IList<PlanValue> pvs = date.Value[currDate];
