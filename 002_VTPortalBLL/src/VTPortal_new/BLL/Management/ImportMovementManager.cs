@@ -187,6 +187,14 @@ namespace VTPortal.BLL.Management
                     {
                         WriteError(GetText("IMM_INVALID_FORMAT"), GetText("IMM_MOZGAS_IDOPONTJA"), m_MozgasIdopontja);
                     }
+                    else if (!String.IsNullOrWhiteSpace(m_DolgozoTorzsszama) && m_OpusTorzs.Exists(torzs => (PortalPersonManager.GetOpusTorzsberById(m_session, torzs.AzonK)).HivSzszama.ToUpper() == m_DolgozoTorzsszama.ToUpper()
+                        && !m_OpusJogviszonyber.Exists(node => node.OpusTorzs.AzonK == torzs.AzonK
+                        && m_MozgasIdopontja.Substring(0, DATE_LENGTH).CompareTo(node.Belepes) >= 0
+                        && (String.IsNullOrWhiteSpace(node.Kilepes)
+                            || m_MozgasIdopontja.Substring(0, DATE_LENGTH).CompareTo(node.Kilepes) <= 0))))
+                    {
+                        WriteError(GetText("IMM_KEY_INVALID"), GetText("IMM_DOLGOZO_TORZSSZAMA"), m_DolgozoTorzsszama);
+                    }
                 }
                 // 6. mező: TerminalAzonositoja
                 if (fields.Length > 5)
@@ -202,12 +210,16 @@ namespace VTPortal.BLL.Management
                     }
                     else
                     {
-                        HwTerminal terminal = m_Terminals.Find(node => node.TerminalCode.ToUpper() == m_TerminalAzonositoja.ToUpper());
+                        HwTerminal terminal = m_Terminals.Find(node => node.TerminalCode.ToUpper() == m_TerminalAzonositoja.ToUpper()
+                            && node.Status != TerminalStatusEnum.PASSIVE
+                            && (node.ValidFrom == null || m_MozgasIdopontjaDT >= node.ValidFrom.Value)
+                            && (node.ValidTo == null || m_MozgasIdopontjaDT <= node.ValidTo.Value))
+                            ?? m_Terminals.Find(node => node.TerminalCode.ToUpper() == m_TerminalAzonositoja.ToUpper());
                         if (terminal == null)
                         {
                             WriteError(GetText("IMM_KEY_DOES_NOT_EXIST"), GetText("IMM_TERMINAL_AZONOSITOJA"), m_TerminalAzonositoja);
                         }
-                        else if (terminal.Status == TerminalStatusEnum.PASSIVE || m_MozgasIdopontjaDT < terminal.ValidFrom.Value || (terminal.ValidTo != null && m_MozgasIdopontjaDT > terminal.ValidTo.Value))
+                        else if (terminal.Status == TerminalStatusEnum.PASSIVE || (terminal.ValidFrom != null && m_MozgasIdopontjaDT < terminal.ValidFrom.Value) || (terminal.ValidTo != null && m_MozgasIdopontjaDT > terminal.ValidTo.Value))
                         {
                             WriteError(GetText("IMM_KEY_INVALID"), GetText("IMM_TERMINAL_AZONOSITOJA"), m_TerminalAzonositoja);
                         }
@@ -485,7 +497,8 @@ namespace VTPortal.BLL.Management
                                 }
                                 else
                                 {
-                                    HwEntryMovementDetails lastDetails = m_MovementDetails.FindLast(node => node.HwEntryMovement.OpusJogviszonyber.OpusTorzs.Torzssz.ToUpper() == record.DolgozoTorzsszama.ToUpper());
+                                    Int32 azonK = m_OpusTorzs.Find(node => (PortalPersonManager.GetOpusTorzsberById(m_session, node.AzonK)).HivSzszama.ToUpper() == record.DolgozoTorzsszama.ToUpper()).AzonK;
+                                    HwEntryMovementDetails lastDetails = m_MovementDetails.FindLast(node => node.HwEntryMovement.OpusJogviszonyber.OpusTorzs.AzonK == azonK);
                                     if (lastDetails != null)
                                     {
                                         if (record.MozgasTipusaEnum == EntryMovementDirectionEnum.IN && lastDetails.DirectionEnum == EntryMovementDirectionEnum.IN)
@@ -519,7 +532,7 @@ namespace VTPortal.BLL.Management
                         writer.WriteLine(GetText("IMM_SAVED_DATA"));
                         writer.WriteLine(GetText("IMM_SECOND_PHASE"));
                     }
-                    if (records.Count < lines.Length) return ImportResultEnum.WARNING;
+                    if (records.Count < lines.Length - (String.IsNullOrWhiteSpace(lines[lines.Length - 1]) ? 1 : 0)) return ImportResultEnum.WARNING;
                     return ImportResultEnum.OK;
                 }
                 catch (Exception ex)
