@@ -150,7 +150,7 @@ namespace VTPortal.BLL.Management
             IList<_WpEstimatedReturns> returns = dao.GetWpEstimatedReturns(yearMonth);
             bool any = returns.Any();
 
-            bool allRowAreDraf = returns.All(s => Math.Abs(s.Status - (int)PlannedHourDbStatusEnum.Unknow) > 0.1);
+            bool allRowAreDraf = returns.All(s => Math.Abs(s.Status - (int)PlannedHourDbStatusEnum.Draf) < 0.1);
             if (allRowAreDraf)
             {
                 var transection = m_session.BeginTransaction();
