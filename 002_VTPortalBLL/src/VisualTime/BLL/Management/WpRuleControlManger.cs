@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using VTPortal.BLL.Entities.Zalrefen.RuleControl;
 using VTPortal.BLL.Entities.Zalrefen;
 using VTPortal.Enums;
@@ -73,6 +74,7 @@ namespace VTPortal.BLL.Management
 
         #region WpRuleControlManager methods
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static IDictionary<string, string> CheckLegalRules(ISession session, VTPCultureInfo culture, DateTime? dtEditPeriodStart, DateTime? dtEditPeriodEnd, IList<PlanValue> wp_value, int plan_id, IList<string> allowedCompanyRuleLIst, IList<string> forbiddenLegalRuleLIst, VTPortal.BLL.Entities.User usr)
         {
             cr_properties = null;
@@ -103,8 +105,8 @@ namespace VTPortal.BLL.Management
             legal_rest_day_transfer_2week = new int[27];
             real_rest_day_transfer_1month = new int[12];
             legal_rest_day_transfer_1month = new int[12];
-            real_rest_day_transfer_2month = new int[7];
-            legal_rest_day_transfer_2month = new int[7];
+            real_rest_day_transfer_2month = new int[12];
+            legal_rest_day_transfer_2month = new int[12];
             work_onsunday_rest_time = null;
             rest_time_hours = null;
             one_sunday_rest48 = null;
@@ -132,6 +134,7 @@ namespace VTPortal.BLL.Management
             int r = 0;
             int s = 0;
             int t = 0;
+            int u = 0;
 
             DateTime nightBegin = Helper.StringToDate("19000101");
             DateTime actual_period_end = Helper.StringToDateTime("19000101000000");
@@ -389,8 +392,8 @@ namespace VTPortal.BLL.Management
                             {
                                 cr_properties = FillCompanyRule(c_rulegroup.RuleSettingsList, c_rulegroup.ValidFrom, c_rulegroup.ValidTo);
                             }
+                            break;
                         }
-                        break;
                     }
 
                     foreach (RuleGroup fr_rulegroup in fr_rulegroups)
@@ -627,9 +630,9 @@ namespace VTPortal.BLL.Management
                             }
 
                             if (plan.DayType == "SZ" || plan.DayType == "PI" || plan.DayType == "SF" || plan.DayType == "PF")
-                                real_rest_day_transfer_1month[o]+=1;
+                                real_rest_day_transfer_2month[o]+=1;
                             if (plan.LegalDayType == "SZ" || plan.LegalDayType == "PI" || plan.LegalDayType == "SF" || plan.LegalDayType == "PF")
-                                legal_rest_day_transfer_1month[o]+=1;
+                                legal_rest_day_transfer_2month[o]+=1;
 
                             if ((is_monthly_frame == true && actual_period_end.Month != plan.PlanDate.Month) || (is_monthly_frame == false && actual_period_end.Day-1 == plan.PlanDate.Day && (plan.PlanDate-actual_period_end).TotalDays > 31))
                             {
@@ -645,9 +648,10 @@ namespace VTPortal.BLL.Management
                         /********************************************************************/
                         if (WFRestingTimeType == "MONTHLY48_WEEK" && WFVacationType == "REST_TIME")
                         {
-                            if (plan.PlanDate == ruleFrameBegin)
+                            if (plan.PlanDate == ruleFrameBegin || work_onsunday_rest_time == null)
                             {
                                 work_onsunday_rest_time = System.Array.CreateInstance(typeof(DateTime), Convert.ToInt32(WFPeriodInDays));
+                                p = 0;
                             }
                             if (plan.DayType == "MU" && plan.PlanDate.DayOfWeek == DayOfWeek.Sunday)
                             {
@@ -661,6 +665,7 @@ namespace VTPortal.BLL.Management
                             if (plan.PlanDate == ruleFrameBegin || rest_time_hours == null)
                             {
                                 rest_time_hours = System.Array.CreateInstance(typeof(string), Convert.ToInt32(WFPeriodInDays),2);
+                                r = 0;
                                 string yesterday = Helper.DateToString(plan.PlanDate.AddDays(-1));
                                 calculatedNight = Helper.StringToDateTime(yesterday + plan.FinishWork.Replace(":", "")+"00");
                             }
@@ -697,6 +702,7 @@ namespace VTPortal.BLL.Management
                         {
                             is_standby_on_rest = false;
                             one_sunday_rest48 = System.Array.CreateInstance(typeof(DateTime), Convert.ToInt32(WFPeriodInDays));
+                            s = 0;
                         }
                         if (plan.PlanDate.Day == 1)
                         {
@@ -798,8 +804,9 @@ namespace VTPortal.BLL.Management
                             {
                                 if (standby_onrestday > 4)
                                 {
-                                    standby_on_rest_day.SetValue(Helper.DateToString(nightBegin), t, 0);
-                                    standby_on_rest_day.SetValue(Helper.DateToString(plan.PlanDate), t, 1);
+                                    standby_on_rest_day.SetValue(Helper.DateToString(nightBegin), u, 0);
+                                    standby_on_rest_day.SetValue(Helper.DateToString(plan.PlanDate), u, 1);
+                                    u++;
                                 }
                                 standby_onrestday = 0;
                             }
@@ -1346,7 +1353,7 @@ namespace VTPortal.BLL.Management
                 {
                     if (var_WFRestDayMerge.ToString() == "TWO_WEEKS")
                     {
-                    if ((cssClass = _legalRulesControlleer.PeriodFrame4(var_WFRestDayMerge, true, real_rest_day_transfer_2week[i], legal_rest_day_transfer_2week[i])) != "") formattedValues.Add(cssClass + "-" + plan_date, cssClass);
+                    if ((cssClass = _legalRulesControlleer.PeriodFrame4(var_WFRestDayMerge, true, real_rest_day_transfer_2week[i], legal_rest_day_transfer_2week[i])) != "") formattedValues[cssClass + "-" + plan_date] = cssClass;
                     }
                 }
             }
@@ -1366,7 +1373,7 @@ namespace VTPortal.BLL.Management
                 {
                     if (var_WFRestDayMerge.ToString() == "TWO_MONTH_SEASONAL")
                     {
-                        if ((cssClass = _legalRulesControlleer.PeriodFrame6(var_ScopeOfDuty, var_WFRestDayMerge, true, Felevent3es, real_rest_day_transfer_1month[i], legal_rest_day_transfer_2month[i])) != "") formattedValues.Add(cssClass + "-" + plan_date, cssClass);
+                        if ((cssClass = _legalRulesControlleer.PeriodFrame6(var_ScopeOfDuty, var_WFRestDayMerge, true, Felevent3es, real_rest_day_transfer_2month[i], legal_rest_day_transfer_2month[i])) != "") formattedValues.Add(cssClass + "-" + plan_date, cssClass);
                     }
                 }
             }
