@@ -171,7 +171,7 @@ namespace VTPortal.BLL.Entities
         {
             get
             {
-                return m_hwDelegation.OpusEgyseg.Nev;
+                return m_hwDelegation.OpusEgyseg == null ? string.Empty : m_hwDelegation.OpusEgyseg.Nev;
             }
         }
 
@@ -179,7 +179,7 @@ namespace VTPortal.BLL.Entities
         {
             get
             {
-                return m_hwDelegation.OpusEgyseg.Nev;
+                return m_hwDelegation.OpusEgyseg == null ? string.Empty : m_hwDelegation.OpusEgyseg.Nev;
             }
         }
 
