@@ -123,7 +123,7 @@ namespace VTPortal.BLL.Entities.Zalrefen
 
         public void Save(ISession session)
         {
-            session.SaveOrUpdate(this);
+            session.SaveOrUpdate(m_WpEstimatedDailyReturns);
         }
 
         public override bool Equals(object obj)
