@@ -683,6 +683,10 @@ namespace VTPortal.BLL.Management
 
                     WorktimeParameters worktimeparam = (WorktimeParameters)parameter.WorktimeParameterList[shared + ((ShiftTypeEnum)planValue.ShiftType).ToString()];
                     DateTime? worktimeEnd = Helper.StringToTimeNull(worktimeparam.EndWork);
+                    if (worktimeparam.StartWork.Trim() == "")
+                    {
+                        return;
+                    }
 
                     DateTime worktimeStart = (Helper.StringToTimeNull(worktimeparam.StartWork)).Value;
 
@@ -1248,7 +1252,7 @@ namespace VTPortal.BLL.Management
                 return;
             }
             int wasShiftType = planValue.ShiftType;
-            if (parameter.PeriodicFillingEnum == PeriodicFillingEnum.NONE)
+            if (parameter.PeriodicFillingEnum == PeriodicFillingEnum.NONE || parameter.UniqueIntervalDays == 0)
             {
                 string[] shiftOrder = parameter.ShiftOrder.ToString().Split('_');
                 int shiftNumber = resultList.IndexOf(planValue) / 7;
@@ -1335,7 +1339,7 @@ namespace VTPortal.BLL.Management
                         }
                     }
                 }
-                if (begin < rulegroup.ValidFrom)
+                if (begin <= rulegroup.ValidFrom)
                 {
                     if (end >= rulegroup.ValidTo)
                     {
