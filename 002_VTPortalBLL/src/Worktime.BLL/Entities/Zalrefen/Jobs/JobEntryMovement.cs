@@ -162,6 +162,10 @@ namespace VTPortal.BLL.Jobs
                         entryMovementsDictionary[key].MoveOut = actTimeString;
                     }
                 }
+                else if (entryMovementsDictionary.ContainsKey(torzsSzam + yesterdayDateString) && string.IsNullOrEmpty(entryMovementsDictionary[torzsSzam + yesterdayDateString].MoveOut.Trim()))
+                {
+                    entryMovementsDictionary[torzsSzam + yesterdayDateString].MoveOut = actTimeString;
+                }
             }
 
             return failedRow;
