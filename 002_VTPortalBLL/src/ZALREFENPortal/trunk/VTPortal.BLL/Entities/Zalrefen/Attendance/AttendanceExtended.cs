@@ -244,6 +244,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                 var movementDirectionTypeDictionary = PortalManager.GetMovementDirectionTypes(m_session, m_culture);
                 if (attendanceExtendedMainRowList == null || attendanceExtendedMainRowList.Count == 0)
                 {
+                    attendanceExtendedMainRowList = new List<AttendanceExtendedMainRow>();
                     var mainRow = CreateAttendanceExtendedMainRow(overWrite);
                     mainRow.Id = id;
                     id++;
@@ -432,7 +433,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                 }
             }
 
-            var is168hoursOfUninterruptedNMUAfterHungaryRust =
+            var is168hoursOfUninterruptedNMUAfterHungaryRust = m_currenAttendanceExtendedMainRowList.Count > 0 &&
                 Helper.StringToTime(m_currenAttendanceExtendedMainRowList[0].StartWork).CompareTo(Helper.StringToTime(m_templateRule.HourDivisionStartEJ)) >= 0 && m_FIPFSF_168POTLEK24List != null && m_FIPFSF_168POTLEK24List.Count > 0 
                 && ((IsSFFIPF(m_currenAttendanceExtendedMainRowList[0].DayType.ToString()) && m_nextDayType == DayTypeEnum.Set.ToString()) || (m_currenAttendanceExtendedMainRowList[0].DayType == DayTypeEnum.Set.ToString() 
                 && IsSFFIPF(m_nextDayType)));
@@ -440,7 +441,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
             {
                 if (!is168hoursOfUninterruptedNMUAfterMU)
                 {
-                    if (m_overtimeByDayTypeList != null)
+                    if (m_overtimeByDayTypeList != null && m_currenAttendanceExtendedMainRowList.Count > 0)
                     {
                         foreach (var days in m_overtimeByDayTypeList)
                         {
