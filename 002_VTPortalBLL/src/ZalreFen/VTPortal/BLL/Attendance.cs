@@ -307,13 +307,13 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                                         m_currenAttendanceExtendedMainRowList[0].OvertimeDayShift += paidTimes;
                                         wp.Value1 -= paidTimes;
                                     }
-                                    if (m_currenAttendanceExtendedMainRowList[0].OvertimeSwingShift >= (paidTimes * -1))
+                                    else if (m_currenAttendanceExtendedMainRowList[0].OvertimeSwingShift >= (paidTimes * -1))
                                     {
                                         m_currenAttendanceExtendedMainRowList[0].SwingShift = m_currenAttendanceExtendedMainRowList[0].SwingShift - paidTimes;
                                         m_currenAttendanceExtendedMainRowList[0].OvertimeSwingShift += paidTimes;
                                         wp.Value2 -= paidTimes;
                                     }
-                                    if (m_currenAttendanceExtendedMainRowList[0].OvertimeNightShift >= (paidTimes * -1))
+                                    else if (m_currenAttendanceExtendedMainRowList[0].OvertimeNightShift >= (paidTimes * -1))
                                     {
                                         m_currenAttendanceExtendedMainRowList[0].NightShift = m_currenAttendanceExtendedMainRowList[0].NightShift - paidTimes;
                                         m_currenAttendanceExtendedMainRowList[0].OvertimeNightShift += paidTimes;
@@ -340,7 +340,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                                         recordedOvertimeStartTime = floorWorkingTime;
                                     }
 
-                                    for (int i = 0; i < m_currenAttendanceExtendedMainRowList.Count-1; i++)
+                                    for (int i = 0; i < m_currenAttendanceExtendedMainRowList.Count; i++)
                                     {
                                         if (m_currenAttendanceExtendedMainRowList[i].DayShift >= recordedOvertimeStartTime)
                                         {
@@ -631,6 +631,14 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                             {
                                 arrive2 = Helper.StringToTimeNull(planvalue.StartWork);
                                 leave2 = Helper.StringToTimeNull(planvalue.FinishWork);
+                                if (arrive2 == null || leave2 == null)
+                                {
+                                    continue;
+                                }
+                                if (leave2 < arrive2)
+                                {
+                                    leave2 = leave2.Value.AddDays(1);
+                                }
                                 PushDownTime(mainRow, downtimeEntitlement, AllowancePeriodType.DownTime, arrive2.Value, leave2.Value, ref list);                                
                             }
                         }
