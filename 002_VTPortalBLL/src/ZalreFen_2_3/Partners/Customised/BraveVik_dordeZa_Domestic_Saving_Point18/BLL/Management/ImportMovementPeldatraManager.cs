@@ -393,7 +393,12 @@ namespace VTPortal.BLL.Management
                         #endregion                                                
                     }
 
-                    if (importRecords.Count < lines.Length)
+                    int expectedRows = lines.Length;
+                    if (expectedRows > 0 && lines[expectedRows - 1].Length == 0)
+                    {
+                        --expectedRows;
+                    }
+                    if (importRecords.Count < expectedRows)
                     {
                         return ImportResultEnum.NOT_IMPORTED;
                     }
@@ -507,6 +512,10 @@ namespace VTPortal.BLL.Management
                 if (lastHwEntryMovement.MoveIn.Trim() != "")
                 {
                     entryDate = DateTime.ParseExact(lastHwEntryMovement.Day + lastHwEntryMovement.MoveIn, DATE_TIME_FORMAT_DATABASE, CultureInfo.InvariantCulture, DateTimeStyles.None);
+                }
+                else if (lastHwEntryMovement.Day != nap)
+                {
+                    entryDate = Helper.StringToDate(lastHwEntryMovement.Day);
                 }
                 if (record.MozgasIdopontjaDT < entryDate.AddHours(m_muszak_idokorlat))
                 {
