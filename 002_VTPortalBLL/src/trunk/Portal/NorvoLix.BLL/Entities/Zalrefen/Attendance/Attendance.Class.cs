@@ -954,6 +954,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
 
             SetDayAndDayType(isBeosztasUsing, ref saveRequire);
             SetDataByStandby(userGroup);
+            SetPlans(userGroup, planGenrated, ref saveRequire);
 
             if (m_hwAttendance == null)
             {
