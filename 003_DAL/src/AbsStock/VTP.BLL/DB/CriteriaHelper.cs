@@ -270,13 +270,17 @@ namespace VTPortal.DAL.DALHelper
         public static void GenerateBetweenCriteria(DetachedCriteria subCriteria, Type type, object value, string fieldNameFrom, string fieldNameTo)
         {
             subCriteria.Add(
-                Restrictions.Or(
-                    Restrictions.And(
-                        Restrictions.Le(fieldNameFrom, value),
-                        Restrictions.Ge(fieldNameTo, value)),
+                Restrictions.And(
+                    Restrictions.Le(fieldNameFrom, value),
                     Restrictions.Or(
-                        Restrictions.Like(fieldNameTo, " "),
-                        Restrictions.Like(fieldNameTo, "")
+                        Restrictions.Ge(fieldNameTo, value),
+                        Restrictions.Or(
+                            Restrictions.IsNull(fieldNameTo),
+                            Restrictions.Or(
+                                Restrictions.Like(fieldNameTo, " "),
+                                Restrictions.Like(fieldNameTo, "")
+                            )
+                        )
                     )
                 )
             );
