@@ -111,7 +111,6 @@ namespace VTPortal.DAL.DAO
                 catch (Exception)
                 {
                     transaction.Rollback();
-                    nsession.Transaction.Rollback();
                     throw;
                 }
                 finally
@@ -140,7 +139,6 @@ namespace VTPortal.DAL.DAO
                 catch
                 {
                     transaction.Rollback();
-                    nsession.Transaction.Rollback();
                     throw;
                 }
                 finally
