@@ -839,7 +839,7 @@ namespace VTPortal.DAL.Entities
             }
 
             OpusElofeldExt castObj = (OpusElofeldExt)obj;
-            return (castObj.GetHashCode() == GetHashCode());
+            return EfxAzon != 0 && castObj.EfxAzon == EfxAzon;
         }
 
         /// <summary>
@@ -848,7 +848,7 @@ namespace VTPortal.DAL.Entities
         /// <returns>Hash kod</returns>
         public override int GetHashCode()
         {
-            return GetType().FullName.GetHashCode();
+            return EfxAzon != 0 ? EfxAzon.GetHashCode() : System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
         }
     }
 }
