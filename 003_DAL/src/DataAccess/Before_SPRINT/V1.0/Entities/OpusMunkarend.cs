@@ -224,14 +224,21 @@ namespace VTPortal.DAL.Entities
             if (obj == this) return true;
             if (obj == null || obj.GetType() != this.GetType()) return false;
             OpusMunkarend cast = (OpusMunkarend)obj;
-            return cast.GetHashCode() == this.GetHashCode();
+            return string.Equals(cast.Datum, this.Datum) && cast.Ev == this.Ev && cast.MkRend == this.MkRend;
         }
         /// <summary>
         /// GetHashCode
         /// </summary>
         public override int GetHashCode()
         {
-            return this.GetType().FullName.GetHashCode();
+            unchecked
+            {
+                int hash = this.GetType().FullName.GetHashCode();
+                hash = hash * 31 + (this.Datum == null ? 0 : this.Datum.GetHashCode());
+                hash = hash * 31 + this.Ev;
+                hash = hash * 31 + this.MkRend;
+                return hash;
+            }
         }
         #endregion
     }
