@@ -283,12 +283,12 @@ namespace VTPortal.DAL.Entities
 
             OpusJogviszony p = (OpusJogviszony)obj;
 
-            return ( this.GetHashCode() == p.GetHashCode() );
+            return ( this.m_jogv_az == p.m_jogv_az );
         }
 
         public override int GetHashCode()
         {
-            return this.GetType().FullName.GetHashCode();
+            return this.GetType().FullName.GetHashCode() ^ m_jogv_az.GetHashCode();
         }
     }
 }
