@@ -24,6 +24,7 @@ namespace VTPortal.DAL.Entities
             m_tipus = string.Empty;
             m_MUNKAREND = new List<OpusMunkarend>();
             m_JOGVISZONYBER = new List<OpusJogviszonyber>();
+            m_M_KAPCS = new List<OpusMKapcs>();
         }
 
         public OpusMNev( Int32 mk_rend, 
