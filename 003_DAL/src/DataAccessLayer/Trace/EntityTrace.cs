@@ -247,7 +247,7 @@ namespace VTPortal.DAL.Trace
                             res = res + "\t" + info.Name + "=" + o.ToString();
                             resHtml = resHtml + "<tr>" +
                                                     "<td style=\"border-bottom: 1px solid gray\" valign=top>" + info.Name + "</td>" +
-                                                    "<td style=\"border-bottom: 1px solid gray\">" + o.ToString() + "</td>" +
+                                                    "<td style=\"border-bottom: 1px solid gray\">" + System.Security.SecurityElement.Escape( o.ToString() ) + "</td>" +
                                                 "</tr>";
                         }
                     }
@@ -332,7 +332,7 @@ namespace VTPortal.DAL.Trace
                             res = res + "\t" + info.Name + "=" + o.ToString();
                             resHtml = resHtml + "<tr>" +
                                                     "<td style=\"border-bottom: 1px solid gray\" valign=top>" + info.Name + "</td>" +
-                                                    "<td style=\"border-bottom: 1px solid gray\">" + o.ToString() + "</td>" +
+                                                    "<td style=\"border-bottom: 1px solid gray\">" + System.Security.SecurityElement.Escape( o.ToString() ) + "</td>" +
                                                 "</tr>";
                         }
                     }
