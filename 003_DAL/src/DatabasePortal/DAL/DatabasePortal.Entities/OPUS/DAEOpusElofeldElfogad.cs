@@ -87,7 +87,11 @@ namespace VTPortal.DAL.Entities
             }
 
             OpusElofeldElfogad opusElofeldElfogad = (OpusElofeldElfogad)obj;
-            return (opusElofeldElfogad.GetHashCode() == this.GetHashCode());
+            return (opusElofeldElfogad.m_id == this.m_id)
+                && string.Equals(opusElofeldElfogad.m_elfogadva, this.m_elfogadva)
+                && string.Equals(opusElofeldElfogad.m_mg, this.m_mg)
+                && string.Equals(opusElofeldElfogad.m_mg_dat, this.m_mg_dat)
+                && (opusElofeldElfogad.m_efxAzon == this.m_efxAzon);
         }
 
         #endregion
