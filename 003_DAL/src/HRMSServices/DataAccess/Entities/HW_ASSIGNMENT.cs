@@ -119,12 +119,12 @@ namespace VTPortal.DAL.Entities
             }
 
             HwAssignment hwAssignment = (HwAssignment)obj;
-            return (hwAssignment.GetHashCode() == this.GetHashCode());
+            return (m_assignment_id != 0 && hwAssignment.AssignmentId == m_assignment_id);
         }
 
         public override int GetHashCode()
         {
-            return GetType().FullName.GetHashCode();
+            return GetType().FullName.GetHashCode() ^ m_assignment_id.GetHashCode();
         }
     }
 
