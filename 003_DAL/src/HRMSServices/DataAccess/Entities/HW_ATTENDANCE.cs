@@ -334,9 +334,9 @@ namespace VTPortal.DAL.Entities
             m_duty_type = duty_type;
             m_correction = correction;
             m_absence_type_flag = absence_type_flag;
-            m_remuneration = 0;
-            m_remuneration_type = " ";
-            m_plant = " ";
+            m_remuneration = remuneration;
+            m_remuneration_type = remuneration_type;
+            m_plant = plant;
             m_cost_centre_type_flag = cost_centre_type_flag;
             m_flag_signed = flag_signed;
             m_plan_generated = plan_generated;
@@ -652,7 +652,7 @@ namespace VTPortal.DAL.Entities
             }
 
             HwAttendance hwAttendance = (HwAttendance)obj;
-            return (hwAttendance.GetHashCode() == this.GetHashCode());
+            return (hwAttendance.AttendanceId != 0 && hwAttendance.AttendanceId == this.AttendanceId);
         }
 
         public override int GetHashCode()
