@@ -118,7 +118,7 @@ namespace VTPortal.DAL.DAO
 
             List<WpEstimatedDailyReturns> returns = criteria.List<WpEstimatedDailyReturns>() as List<WpEstimatedDailyReturns>;
 
-            if (begin.CompareTo(end) < 0)
+            if (begin.CompareTo(end) <= 0)
             {
                 while (begin.CompareTo(end) <= 0)
                 {
