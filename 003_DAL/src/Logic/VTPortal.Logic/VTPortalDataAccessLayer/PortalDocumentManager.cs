@@ -72,7 +72,7 @@ namespace VTPortal.DAL.DAO
             }
             if (pageSize > 0 && pageNumber > 0)
             {
-                criteria = criteria.SetMaxResults(pageSize).SetFirstResult(pageSize * pageNumber);
+                criteria = criteria.SetMaxResults(pageSize).SetFirstResult(pageSize * (pageNumber - 1));
             }
             return criteria.List<HwDocuments>();
         }
