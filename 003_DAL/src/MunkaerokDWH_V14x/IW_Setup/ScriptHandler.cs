@@ -58,7 +58,7 @@ namespace VTPortal.DAL.Setup
 					{
 						try
 						{
-							dbCommand.CommandText = text2.Replace("\r\n", " ");
+							dbCommand.CommandText = text2.Replace("\r\n", "\n");
 							dbCommand.ExecuteNonQuery();
 						}
 						catch (Exception ex)
