@@ -567,7 +567,7 @@ namespace VTPortal.DAL.DAO
                     }
                     else
                     {
-                        vpSettings.VtpParameterValues.ValueId = valueId;
+                        vpSettings.VtpParameterValues = GetParameterValuesById(session, valueId);
                         vpSettings.ModDate = Helper.DateToString(DateTime.Now);
                         vpSettings.ModTime = Helper.TimeToString6(DateTime.Now);
                         vpSettings.ModUserId = userId;
@@ -663,7 +663,7 @@ namespace VTPortal.DAL.DAO
                     {
                         vpSettingsD.ModDate = Helper.DateToString(DateTime.Now);
                         vpSettingsD.ModTime = Helper.TimeToString6(DateTime.Now);
-                        vpSettingsD.VtpParameterValues.ValueId = valueId;
+                        vpSettingsD.VtpParameterValues = GetParameterValuesById(session, valueId);
                         SaveParameterSettings(loggedUserId, session, vpSettingsD);
                     }
                     VtpParameterValues vpValuesD = GetParameterValuesById(session, valueId);
@@ -731,7 +731,7 @@ namespace VTPortal.DAL.DAO
         {
             IList<VtpParameterSettings> list = GetParameterSettingsList(session);
             Stream stream = null;
-            if (!File.Exists(filename))
+            if (string.IsNullOrEmpty(filename))
             {
                 return false;
             }
@@ -770,7 +770,7 @@ namespace VTPortal.DAL.DAO
         public static bool ExportParametersIntoXml(NHibernate.ISession session, string filename)
         {
             IList<VtpParameterSettings> list = GetParameterSettingsList(session);
-            if (!File.Exists(filename))
+            if (string.IsNullOrEmpty(filename))
                 return false;
 
             XmlTextWriter writer = null;
