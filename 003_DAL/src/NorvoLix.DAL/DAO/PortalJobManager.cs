@@ -127,7 +127,7 @@ namespace VTPortal.DAL.DAO
                         Restrictions.Eq("SendUserId", -1)));
             if (pageSize > 0 && pageNumber > 0)
             {
-                cri = cri.SetMaxResults(pageSize).SetFirstResult(pageSize*pageNumber);
+                cri = cri.SetMaxResults(pageSize).SetFirstResult(pageSize*(pageNumber - 1));
             }
 
             return cri.List<HwMessage>();
