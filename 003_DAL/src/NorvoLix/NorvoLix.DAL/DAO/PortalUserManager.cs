@@ -686,7 +686,7 @@ namespace VTPortal.DAL.DAO
                 crit = ApplyCriteria_Attendance_Approval(session, crit, parameters, begin, end);
             }
 
-            if (parameters.SelectedSigned == "0")
+            if (approvalAndFillFilterEnabled && (parameters.SelectedSigned == "0"))
             {
                 crit = ApplyCriteria_Attendance_Signed(crit, parameters, begin, end);
             }
@@ -1170,7 +1170,7 @@ namespace VTPortal.DAL.DAO
             }
             else if (mvallapot == MunkaviszonyAllapotEnum.Disabled)
             {
-                criteria.Add( Expression.Or(
+                criteria.Add( Expression.And(
                                 Expression.Not(
                                 Expression.Eq("OpusJogviszonyberList.Kilepes", " ")
                                 ),
@@ -1201,7 +1201,7 @@ namespace VTPortal.DAL.DAO
             if (mvallapot == MunkaviszonyAllapotEnum.Active)
             {
                 criteria.Add( Expression.Or(
-                                Expression.Le("OpusJogviszonyberList.Kilepes", Helper.DateToString(DateTime.Now)),
+                                Expression.Ge("OpusJogviszonyberList.Kilepes", Helper.DateToString(DateTime.Now)),
                                 disjUZLAP_KILEPES
                                 )
                             );
@@ -1210,7 +1210,7 @@ namespace VTPortal.DAL.DAO
             }
             else if (mvallapot == MunkaviszonyAllapotEnum.Disabled)
             {
-                criteria.Add( Expression.Or(
+                criteria.Add( Expression.And(
                                 Expression.Not(
                                 Expression.Eq("OpusJogviszonyberList.Kilepes", " ")
                                 ),
@@ -1320,16 +1320,19 @@ namespace VTPortal.DAL.DAO
                 }
                 else
                 {
-                    ICriteria c2 = Configurator.CreateStatelessSession().CreateCriteria<HwAttendance>();
-
-                    c2.Add(Restrictions.Eq("OpusJogviszonyber.BerAzon", singleCheckingInterval.Key));
-
-                    c2.Add(Restrictions.Between("Day", singleCheckingInterval.Value.StrDateFrom, singleCheckingInterval.Value.StrDateTo));
-                    c2.Add(Restrictions.Eq("Status", "0"));
-
-                    if (c2.List<HwAttendance>().Any())
+                    using (var statelessSession = Configurator.CreateStatelessSession())
                     {
-                        usersWithoutFill.Add(singleCheckingInterval.Key);
+                        ICriteria c2 = statelessSession.CreateCriteria<HwAttendance>();
+
+                        c2.Add(Restrictions.Eq("OpusJogviszonyber.BerAzon", singleCheckingInterval.Key));
+
+                        c2.Add(Restrictions.Between("Day", singleCheckingInterval.Value.StrDateFrom, singleCheckingInterval.Value.StrDateTo));
+                        c2.Add(Restrictions.Eq("Status", "0"));
+
+                        if (c2.List<HwAttendance>().Any())
+                        {
+                            usersWithoutFill.Add(singleCheckingInterval.Key);
+                        }
                     }
                 }
             }
@@ -1450,21 +1453,24 @@ namespace VTPortal.DAL.DAO
                 }
                 else
                 {
-                    ICriteria c2 = Configurator.CreateStatelessSession().CreateCriteria<HwAttendance>();
-
-                    c2.Add(Restrictions.Eq("OpusJogviszonyber.BerAzon", singleCheckingInterval.Key));
-
-                    c2.Add(Restrictions.Between("Day", singleCheckingInterval.Value.StrDateFrom, singleCheckingInterval.Value.StrDateTo));
-
-                    List<HwAttendance> incorrectlyFinishedAttendanceList = c2.List<HwAttendance>()
-                        .Where(a => a.DayType == "MU" && a.WorkingHours == 0 &&
-                            (a.AbsenceType == "-1" || a.AbsenceType == " ")
-                        )
-                        .ToList();
-
-                    if (incorrectlyFinishedAttendanceList.Any())
+                    using (var statelessSession = Configurator.CreateStatelessSession())
                     {
-                        usersWithoutFill.Add(singleCheckingInterval.Key);
+                        ICriteria c2 = statelessSession.CreateCriteria<HwAttendance>();
+
+                        c2.Add(Restrictions.Eq("OpusJogviszonyber.BerAzon", singleCheckingInterval.Key));
+
+                        c2.Add(Restrictions.Between("Day", singleCheckingInterval.Value.StrDateFrom, singleCheckingInterval.Value.StrDateTo));
+
+                        List<HwAttendance> incorrectlyFinishedAttendanceList = c2.List<HwAttendance>()
+                            .Where(a => a.DayType == "MU" && a.WorkingHours == 0 &&
+                                (a.AbsenceType == "-1" || a.AbsenceType == " ")
+                            )
+                            .ToList();
+
+                        if (incorrectlyFinishedAttendanceList.Any())
+                        {
+                            usersWithoutFill.Add(singleCheckingInterval.Key);
+                        }
                     }
                 }
             }
@@ -1786,16 +1792,16 @@ namespace VTPortal.DAL.DAO
             string likeText = "%" + searchText + "%";
             ICriteria crit = session.CreateCriteria(typeof(VtpUser))
                                         .Add(Expression.Eq("Deleted", 0))
+                                        .CreateAlias("VtpProfile", "VtpProfile", NHibernate.SqlCommand.JoinType.LeftOuterJoin)
+                                        .CreateAlias("OpusTorzs", "OpusTorzs", NHibernate.SqlCommand.JoinType.LeftOuterJoin)
+                                        .Add(new Disjunction()
                                         .Add(Expression.Like("Username", likeText))
-                                        .CreateCriteria("VtpProfile")
-                                        .Add(Expression.Or(
-                                        Expression.Like("LastName", likeText),
-                                        Expression.Like("FirstName", likeText)))
-                                        .CreateCriteria("OpusTorzs")
-                                        .Add(Expression.Like("Adoszam", likeText))
-                                        .Add(Expression.Like("Torzsszam", likeText))
-                                        .Add(Expression.Like(COLUMN_TORZS_TAJ, likeText))
-                                        .Add(Expression.Like(COLUMN_TORZS_NEV, likeText));
+                                        .Add(Expression.Like("VtpProfile.LastName", likeText))
+                                        .Add(Expression.Like("VtpProfile.FirstName", likeText))
+                                        .Add(Expression.Like("OpusTorzs.Adoszam", likeText))
+                                        .Add(Expression.Like("OpusTorzs.Torzsszam", likeText))
+                                        .Add(Expression.Like("OpusTorzs." + COLUMN_TORZS_TAJ, likeText))
+                                        .Add(Expression.Like("OpusTorzs." + COLUMN_TORZS_NEV, likeText)));
 
             return crit.List();
         }
