@@ -169,12 +169,12 @@ namespace VTPortal.DAL.Entities
             if (obj == null || obj.GetType() != GetType())
                 return false;
             var castObj = (OpusJogvAdatok)obj;
-            return (castObj.GetHashCode() == GetHashCode());
+            return (castObj.Tetel == Tetel && castObj.BerAzon == BerAzon);
         }
 
         public override int GetHashCode()
         {
-            return GetType().FullName.GetHashCode();
+            return unchecked(GetType().FullName.GetHashCode() ^ (Tetel * 397) ^ BerAzon);
         }
     }
 }
