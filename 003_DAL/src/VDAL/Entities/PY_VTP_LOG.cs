@@ -98,12 +98,12 @@ namespace VTPortal.DAL.Entities
             }
 
             VtpLog vtpLog = (VtpLog)obj;
-            return (vtpLog.GetHashCode() == this.GetHashCode());
+            return (vtpLog.Id == this.Id);
         }
 
         public override int GetHashCode()
         {
-            return GetType().FullName.GetHashCode();
+            return m_id.GetHashCode();
         }
     }
 }
