@@ -165,7 +165,7 @@ namespace VTPortal.DAL.Entities
           }
           OpusFolyJar objAsFolyjar = (OpusFolyJar)obj;
 
-          return objAsFolyjar.GetHashCode() == this.GetHashCode();
+          return objAsFolyjar.ID == this.ID;
       }
 
       public override int GetHashCode() {
