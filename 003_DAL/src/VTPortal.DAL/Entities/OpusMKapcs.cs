@@ -271,7 +271,7 @@ namespace VTPortal.DAL.Entities {
             }
             OpusMKapcs objAsMKapcs = (OpusMKapcs)obj;
 
-		    return objAsMKapcs.GetHashCode() == this.GetHashCode();
+		    return objAsMKapcs.Sorszam == this.Sorszam;
         }
 
 		public override int GetHashCode() {
