@@ -96,12 +96,12 @@ namespace VTPortal.DAL.Entities
             if ((obj == null) || (obj.GetType() != GetType())) return false;
                                     
             OhVezetoHelyettes tmp = (OhVezetoHelyettes)obj;
-            return (tmp.GetHashCode() == this.GetHashCode());
+            return (tmp.m_vh_vez_azon_k == m_vh_vez_azon_k) && (tmp.m_vh_h_azon_k == m_vh_h_azon_k);
         }
 
         public override int GetHashCode()
         {
-            return this.GetType().FullName.GetHashCode();
+            return (m_vh_vez_azon_k.GetHashCode() * 397) ^ m_vh_h_azon_k.GetHashCode();
         }
         #endregion
     }
