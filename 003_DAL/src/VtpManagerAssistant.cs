@@ -90,7 +90,7 @@ namespace VTPortal.DAL.Entities
             if (obj == null || obj.GetType() != GetType())
                 return false;
             var castObj = (VtpManagerAssistant)obj;
-            return (castObj != null) && (m_manager_id == castObj.ManagerId);
+            return (castObj != null) && (m_manager_id == castObj.ManagerId) && (m_assistant_id == castObj.AssistantId);
         }
 
         public override int GetHashCode()
