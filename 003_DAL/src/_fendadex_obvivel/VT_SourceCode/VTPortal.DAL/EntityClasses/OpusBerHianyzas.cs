@@ -293,7 +293,7 @@ namespace VTPortal.DAL.Entities
             }
 
             var next = (OpusBerHianyzas)obj;
-            return next.GetHashCode() == GetHashCode();
+            return next.m_sorszam == m_sorszam && next.m_berazon == m_berazon;
         }
 
         /// <summary>
@@ -301,7 +301,10 @@ namespace VTPortal.DAL.Entities
         /// </summary>
         public override int GetHashCode()
         {
-            return GetType().FullName.GetHashCode();
+            unchecked
+            {
+                return (m_sorszam * 397) ^ m_berazon;
+            }
         }
     }
 }
