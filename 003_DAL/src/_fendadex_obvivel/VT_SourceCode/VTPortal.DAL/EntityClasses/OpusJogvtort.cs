@@ -443,7 +443,7 @@ namespace VTPortal.DAL.Entities
             }
 
             var next = (OpusJogvtort)obj;
-            return next.GetHashCode() == GetHashCode();
+            return String.Equals(next.KeyString(), KeyString());
         }
 
         /// <summary>
@@ -451,7 +451,12 @@ namespace VTPortal.DAL.Entities
         /// </summary>
         public override int GetHashCode()
         {
-            return String.Format("{0}|{1}|{2}",  Sorszam,  this.OpusJogviszonyber.BerAzon, Kezd) .GetHashCode();
+            return KeyString().GetHashCode();
+        }
+
+        private string KeyString()
+        {
+            return String.Format("{0}|{1}|{2}",  Sorszam,  this.OpusJogviszonyber == null ? (object)null : this.OpusJogviszonyber.BerAzon, Kezd);
         }
     }
 }
