@@ -125,13 +125,13 @@ namespace VTPortal.DAL.DAO
                         Expression.Not(Expression.Eq("ValidTo", " "))
             )))
             .Add(Expression.And(
-                    Expression.Ge("ValidFrom", date1),
+                    Expression.Between("ValidFrom", date1, date2),
                     Expression.And(
                         Expression.Ge("ValidTo", date2),
                         Expression.Not(Expression.Eq("ValidTo", ""))
             )))
             .Add(Expression.And(
-                    Expression.Ge("ValidFrom", date1),
+                    Expression.Between("ValidFrom", date1, date2),
                     Expression.And(
                         Expression.Ge("ValidTo", date2),
                         Expression.Not(Expression.Eq("ValidTo", " "))
