@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using NHibernate;
 using NHibernate.Criterion;
+using NHibernate.SqlCommand;
 using VTPortal.DAL.Entities;
 using VTPortal.Enums;
 using VTPortal.DAL.DALHelper;
@@ -75,7 +76,7 @@ namespace VTPortal.DAL.DAO
         {
             Junction disjunction = new Disjunction();
             disjunction
-                .Add(Restrictions.Eq("ErvVege", null))
+                .Add(Restrictions.IsNull("ErvVege"))
                 .Add(Restrictions.Eq("ErvVege", string.Empty))
                 .Add(Restrictions.Eq("ErvVege", " "))
                 .Add(Restrictions.Gt("ErvVege", elsoNap));
@@ -98,7 +99,7 @@ namespace VTPortal.DAL.DAO
 
             Junction disjunction = new Disjunction();
             disjunction
-                .Add(Restrictions.Eq("JogcimVege", null))
+                .Add(Restrictions.IsNull("JogcimVege"))
                 .Add(Restrictions.Eq("JogcimVege", string.Empty))
                 .Add(Restrictions.Eq("JogcimVege", " "))
                 .Add(Restrictions.Ge("JogcimVege", nap));
@@ -186,7 +187,7 @@ namespace VTPortal.DAL.DAO
 
             if (pageSize > 0 && pageNumber > 0)
             {
-                criteria = criteria.SetMaxResults(pageSize).SetFirstResult(pageSize * pageNumber);
+                criteria = criteria.SetMaxResults(pageSize).SetFirstResult(pageSize * (pageNumber - 1));
             }
             return criteria.List<HwHolidayHistory>();
         }
@@ -395,6 +396,7 @@ namespace VTPortal.DAL.DAO
                 .Add(Restrictions.Eq("JogcimKod", "401"))
                 .Add(Restrictions.Eq("Torolt", "0"))
                 .Add(Restrictions.Eq("OpusJogviszonyber", opusJogviszonyber))
+                .Add(Restrictions.Le("JogcimKezdete", date2))
                 .Add(Restrictions.Disjunction()
                     .Add(Restrictions.And(Restrictions.Le("JogcimKezdete", date1), Restrictions.Ge("JogcimVege", date1)))
                     .Add(Restrictions.And(Restrictions.Le("JogcimKezdete", date1), Restrictions.Ge("JogcimVege", date2)))
@@ -417,6 +419,7 @@ namespace VTPortal.DAL.DAO
             criteria.AddOrder(Order.Asc("JogcimKezdete"))
                 .Add(Restrictions.Eq("JogcimKod", "401"))
                 .Add(Restrictions.Eq("Torolt", "0"))
+                .Add(Restrictions.Le("JogcimKezdete", date2))
                 .Add(Restrictions.Disjunction()
                     .Add(Restrictions.And(Restrictions.Le("JogcimKezdete", date1), Restrictions.Ge("JogcimVege", date1)))
                     .Add(Restrictions.And(Restrictions.Le("JogcimKezdete", date1), Restrictions.Ge("JogcimVege", date2)))
@@ -456,6 +459,7 @@ namespace VTPortal.DAL.DAO
             ICriteria criteria = session.CreateCriteria(typeof(VtpUserUserGroup))
                 .AddOrder(Order.Asc("ValidFrom"))
                 .Add(Restrictions.Eq("User", user))
+                .Add(Restrictions.Le("ValidFrom", date2))
                 .Add(Restrictions.Disjunction()
                     .Add(Restrictions.And(Restrictions.Le("ValidFrom", date1), Restrictions.Ge("ValidTo", date1)))
                     .Add(Restrictions.And(Restrictions.Le("ValidFrom", date1), Restrictions.Ge("ValidTo", date2)))
@@ -837,14 +841,14 @@ namespace VTPortal.DAL.DAO
         {
             Junction disjunction = new Disjunction();
             disjunction
-                .Add(Restrictions.IsNull("HwHolidayPassList"))
+                .Add(Restrictions.IsNull("HwHolidayPassList.PassId"))
                 .Add(Restrictions.Gt("HwHolidayPassList.RevokeUserId", 0));
 
             ICriteria criteria = session.CreateCriteria(typeof(HwHoliday))
                 .AddOrder(Order.Asc("Day"))
                 .Add(Restrictions.Between("Day", date1, date2))
-                .Add(Restrictions.In("HolidayStatus", szabadsagAllapotokList))
-                .CreateAlias("HwHolidayPassList", "HwHolidayPassList")
+                .Add(Restrictions.In("HolidayStatus", ToStatusStringList(szabadsagAllapotokList)))
+                .CreateAlias("HwHolidayPassList", "HwHolidayPassList", JoinType.LeftOuterJoin)
                 .CreateAlias("OpusJogviszonyber", "OpusJogviszonyber")
                 .Add(Restrictions.In("OpusJogviszonyber.BerAzon",berAzonList))
                 .Add(disjunction);
@@ -856,13 +860,23 @@ namespace VTPortal.DAL.DAO
             ICriteria criteria = session.CreateCriteria(typeof(HwHoliday))
                 .AddOrder(Order.Asc("Day"))
                 .Add(Restrictions.Between("Day", date1, date2))
-                .Add(Restrictions.In("HolidayStatus", szabadsagAllapotokList))
+                .Add(Restrictions.In("HolidayStatus", ToStatusStringList(szabadsagAllapotokList)))
                 .CreateAlias("HwHolidayPassList", "HwHolidayPassList")
                 .CreateAlias("OpusJogviszonyber", "OpusJogviszonyber")
                 .Add(Restrictions.In("OpusJogviszonyber.BerAzon", berAzonList))
                 .Add(Restrictions.IsNotNull("HwHolidayPassList"))
                 .Add(Restrictions.Eq("HwHolidayPassList.RevokeUserId", 0));
             return criteria.List<HwHoliday>();
+        }
+
+        private static List<string> ToStatusStringList(List<VTPortal.Enums.SzabadsagAllapotokEnum> szabadsagAllapotokList)
+        {
+            List<string> toReturn = new List<string>();
+            foreach (VTPortal.Enums.SzabadsagAllapotokEnum item in szabadsagAllapotokList)
+            {
+                toReturn.Add(((int)item).ToString());
+            }
+            return toReturn;
         }
 
         public static IList<HwHolidayPass> GetHolidayPassRevokeListByBerazon(ISession session, int berAzon, string date1, string date2, List<VTPortal.Enums.SzabadsagAllapotokEnum> szabadsagAllapotokList)
