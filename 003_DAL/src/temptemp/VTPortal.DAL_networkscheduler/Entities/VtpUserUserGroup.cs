@@ -78,7 +78,8 @@ namespace VTPortal.DAL.Entities
             VtpUserUserGroup local = (VtpUserUserGroup)obj;
             return
                 (local != null) &&
-                (this.m_user_id == local.UserId);
+                (this.m_user_id == local.UserId) &&
+                (this.m_user_group_id == local.UserGroupId);
         }
 
         public override int GetHashCode()
