@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml;
 using System.IO;
 using System.Reflection;
@@ -318,9 +319,9 @@ namespace VTPortal
             string[] dates = date.Split('.');
             if (dates.Length == 3)
             {
-                int.TryParse(dates[0], out Year);
-                int.TryParse(dates[1], out Month);
-                int.TryParse(dates[2], out Day);
+                if (!int.TryParse(dates[0], out Year)) Year = 1;
+                if (!int.TryParse(dates[1], out Month)) Month = 1;
+                if (!int.TryParse(dates[2], out Day)) Day = 1;
 
             }
             returnDateTime = new DateTime(Year, Month, Day);
@@ -681,11 +682,16 @@ namespace VTPortal
             try
             {
                 buffer = new byte[ContentLength];
-                InputStream.Read(buffer, 0, ContentLength);
+                int count;
+                int sum = 0;
+                while (sum < ContentLength && (count = InputStream.Read(buffer, sum, ContentLength - sum)) > 0)
+                    sum += count;
+                if (sum < ContentLength)
+                    throw new EndOfStreamException();
             }
             catch
             {
-
+                throw;
             }
 
             return buffer;
@@ -763,7 +769,7 @@ namespace VTPortal
             bool result = true;
 
             if (taj.Trim() != String.Empty)
-                result = taj.Length == 9;
+                result = taj.Length == 9 && taj.All(c => c >= '0' && c <= '9');
             else
                 result = false;
 
