@@ -161,7 +161,7 @@ namespace ZalreFen.RulesLawController
         ///! Überstunden für Alleinerziehende mit Kind 1-12 Jahre alt
         public string Date15(bool overtime, bool overtimeIndorsement, bool singleParentFrom1To4)
         {
-            if ((overtime == true) && (overtimeIndorsement == true))
+            if ((overtime == true) && (overtimeIndorsement == true) && (singleParentFrom1To4 == true))
                 return "ERR_DATE15";
             else 
                 return "";
@@ -337,8 +337,6 @@ namespace ZalreFen.RulesLawController
         ///! Begrenzung der Arbeitszeit mit Arbeitszeitrahmen
         public string PeriodFrame1(ScopeOfDutyEnum jobType, bool worktimeFrame, double workingHoursWeek)
         {
-            if (workingHoursWeek > 48.0)
-                workingHoursWeek = 48.0;
             if ((jobType != ScopeOfDutyEnum.NIGHT_WORKER) && (worktimeFrame == true) && (workingHoursWeek > 48.0))
                 return "ERR_PERIOD_FRAME1"; 
             else 
