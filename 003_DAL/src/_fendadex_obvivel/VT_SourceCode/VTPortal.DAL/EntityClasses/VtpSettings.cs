@@ -160,7 +160,7 @@ namespace VTPortal.DAL.Entities
             }
 
             var next = (VtpSettings)obj;
-            return next.GetHashCode() == GetHashCode();
+            return next.m_settings_id == m_settings_id;
         }
 
         /// <summary>
