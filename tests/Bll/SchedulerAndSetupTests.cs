@@ -108,7 +108,7 @@ namespace VTPortal.Tests.Bll
             string scripts = Path.Combine(appPath, "Setup", "Scripts", "postgresql");
             Directory.CreateDirectory(scripts);
             File.WriteAllText(Path.Combine(scripts, "install.1.sql"),
-                "DROP TABLE IF EXISTS M_SETUP_LOG;\r\nCREATE TABLE M_SETUP_LOG (STEP INTEGER, NOTE VARCHAR(20));\r\nINSERT INTO M_SETUP_LOG VALUES (1, 'install');\r\n");
+                "DROP TABLE IF EXISTS M_SETUP_LOG;\r\n-- the steps run\r\nCREATE TABLE M_SETUP_LOG (STEP INTEGER, NOTE VARCHAR(20));\r\nINSERT INTO M_SETUP_LOG VALUES (1, 'install');\r\n");
             File.WriteAllText(Path.Combine(scripts, "install.2.sql"),
                 "INSERT INTO M_SETUP_LOG VALUES (2, 'upgrade');\n");
             HostApplication(appPath);
