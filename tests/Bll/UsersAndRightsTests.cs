@@ -167,10 +167,10 @@ namespace VTPortal.Tests.Bll
             Assert.Equal("U: a vezetőnek nincs beosztottja", message.Text);
             Assert.Equal(MessageRecepientTypeEnum.ForLeaders, message.RecepientType);
 
-            // The export writes into an existing file only.
+            // The export creates the file, and writes into an existing one.
             string file = Path.Combine(Path.GetTempPath(), "U-parameters.bin");
             File.Delete(file);
-            Assert.False(ParameterManager.ExportParameters(session, file));
+            Assert.True(ParameterManager.ExportParameters(session, file));
             File.WriteAllBytes(file, new byte[0]);
             Assert.True(ParameterManager.ExportParameters(session, file));
             using (FileStream stream = File.OpenRead(file))
