@@ -279,6 +279,20 @@ namespace VTPortal.Tests.Bll
         }
 
         [Fact]
+        public void UserGroupGivesEachListItsColumnIndexAndStartupSearchColumns()
+        {
+            // Job 3: the same column at other places in two lists; the startup search columns without stored settings.
+            PortalManager pm = new PortalManager();
+            var manager = new UserGroupManager(pm);
+            UserGroup group = manager.CreateUserGroup("U csoport oszlopok");
+            manager.CreateUserGroupListColumn(group, ListTitleEnum.Attendance.ToString(), UserGroupListColumnEnum.Day + "," + UserGroupListColumnEnum.Shift);
+            manager.CreateUserGroupListColumn(group, ListTitleEnum.Correction.ToString(), UserGroupListColumnEnum.Shift + "," + UserGroupListColumnEnum.Day);
+            Assert.Equal(1, group.GetColumnIndexInList(ListTitleEnum.Attendance, UserGroupListColumnEnum.Shift));
+            Assert.Equal(0, group.GetColumnIndexInList(ListTitleEnum.Correction, UserGroupListColumnEnum.Shift));
+            Assert.True(group.GetColumnVisibleInSearch(SearchTypeEnum.WorkTimeFrameBalanceStartupSearch, UserGroupSearchColumnEnum.Name));
+        }
+
+        [Fact]
         public void UserGetsRoleAndSearchRightsFromItsGroup()
         {
             // Job 1: the rights of a user: role from the user, search fields from its group's search columns.
