@@ -353,6 +353,9 @@ namespace VTPortal.Tests.Bll
 
             user.Password = Helper.EncryptPassword("Jelszo2");
             user.SetUsergroup(new UserGroup(pm.ISession, group, pm.Culture), false);
+            Assert.Equal(group.UserGroupId, user.GetUsergroup(false).UserGroupId);
+            // A user without an employee record has no assignments.
+            Assert.Empty(user.AssignmentList);
             Assert.Equal(UserSavingResult.RESULT_SUCCESS, user.Save("0"));
 
             user.Password = Helper.EncryptPassword("Jelszo1");
