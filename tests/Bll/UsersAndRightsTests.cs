@@ -204,6 +204,9 @@ namespace VTPortal.Tests.Bll
             PortalPersonManager.NewJogvtort(session, jogviszony, torzs, new OpusJogvtort { Kezd = "20240701", Vege = " ", EgysegKod = "U02" });
             torzs.Nev = "U Kiss Ubul Péter";
             PortalPersonManager.SaveTorzs(session, torzs, "u.kiss.peter@example.hu");
+            JogviszonyBer employment = new JogviszonyBer(session, jogviszony, null, null, null);
+            employment.MunkaszamID = "UM1";
+            Assert.True(employment.Save(session));
 
             using (ISession read = Configurator.CreateSession())
             {
@@ -215,6 +218,8 @@ namespace VTPortal.Tests.Bll
                 Assert.Equal("u.kiss.peter@example.hu", PortalPersonManager.GetOpusTorzsberById(read, torzs.AzonK).EMail);
                 Assert.True(PortalPersonManager.GetOpusJogviszonyberExistByAzonk(read, torzs.AzonK));
                 Assert.Equal("1", PortalUserManager.GetJogviszonyByBerAzon(read, jogviszony.BerAzon).Feor2);
+                OpusJogviszonyber employmentRead = PortalUserManager.GetJogviszonyByBerAzon(read, jogviszony.BerAzon);
+                Assert.Equal(("U01", "UM1"), (employmentRead.EgysegKod, employmentRead.Munkaszam));
                 Assert.Equal(new[] { "U01", "U02" }, PortalPersonManager.GetOpusJogvtortListByBerazon(read, jogviszony.BerAzon)
                     .Cast<OpusJogvtort>().Select(t => t.EgysegKod));
             }
