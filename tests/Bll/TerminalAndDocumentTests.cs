@@ -96,6 +96,8 @@ namespace VTPortal.Tests.Bll
             Assert.Equal(new[] { "E_berjegyzek_202401.pdf", "E_berjegyzek_202403.pdf" }, found.Select(d => d.Filename).OrderBy(f => f));
             Assert.Equal(content, found.Single(d => d.Targyho == "202403").FileContent);
             Assert.Equal(2, dm2.GetDocumentsByUserListCount(nextUsers, filter));
+            // Page 1 of two documents a page: both.
+            Assert.Equal(2, dm2.GetDocumentsByUserList(nextUsers, filter, 2, 1).Count);
 
             // Documents older than a year are deleted, and the deletion is logged.
             dm2.DeleteDocumentsOlderThan(12);
