@@ -40,6 +40,7 @@ namespace VTPortal.Tests
             Assert.True(Validator.IsTAJValid("111111110"));
             Assert.False(Validator.IsTAJValid("111111111"));
             Assert.False(Validator.IsTAJValid(" "));
+            Assert.False(Validator.IsTAJValid("11111111O"));
         }
 
         [Fact]
