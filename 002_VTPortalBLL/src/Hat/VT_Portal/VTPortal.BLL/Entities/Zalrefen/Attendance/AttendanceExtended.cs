@@ -55,7 +55,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                 }
                 catch
                 {
-
+                    return null;
                 }
                 stream.Close();
             }
