@@ -37,6 +37,21 @@ namespace VTPortal.Tests
         }
 
         [Fact]
+        public void OvertimeWithEndorsementIsRefusedOnlyForSingleParents()
+        {
+            Assert.Equal("ERR_DATE15", rules.Date15(true, true, true));
+            Assert.Equal("", rules.Date15(true, true, false));
+        }
+
+        [Fact]
+        public void WeeklyHoursOver48InAFrame()
+        {
+            Assert.Equal("", rules.PeriodFrame1(ScopeOfDutyEnum.NORMAL, true, 48.0));
+            Assert.Equal("ERR_PERIOD_FRAME1", rules.PeriodFrame1(ScopeOfDutyEnum.NORMAL, true, 50.0));
+            Assert.Equal("", rules.PeriodFrame1(ScopeOfDutyEnum.NIGHT_WORKER, true, 50.0));
+        }
+
+        [Fact]
         public void The2012LawAnswersOtherwiseOnSundayWork()
         {
             Assert.Equal("", rules.Date12(ScopeOfDutyEnum.NIGHT_WORKER, true));
