@@ -97,6 +97,37 @@ namespace VTPortal.Tests.Bll
             Assert.Equal(Text("EXPORT_FAILED_NOT_APPROVED", pm.Culture) + "<br />Teszt E0004 (2024.03.06)", refused);
         }
 
+        [Fact]
+        public void TbExportWritesOvertimeAndNightShiftRowsAndFailsWithoutItsFolder()
+        {
+            // Overtime T1 (written to its own day) and T2 (to the period) of one day; a shift from 20:00 to 04:00.
+            WriteCode("TULORA", "T1", "T1", "");
+            WriteCode("TULORA", "T2", "T2", "");
+            WriteCode("EXPORT_TULORA", "T1", "", "");
+            WriteCode("EXPORT_TULORA", "T2", "", "");
+            WriteCode("EXPORT_MUSZAK_POTLEK", "E_M", "", "");
+            Tuple<int, IList<HwAttendance>> employee = NewEmployee("E0005", "E00000005", "1");
+            NewEmployee("E0006", "E00000006", "1");
+            using (ISession session = Configurator.CreateSession())
+            using (ITransaction tx = session.BeginTransaction())
+            {
+                HwAttendance worked = employee.Item2[2];
+                session.Save(new OpusElofeldExt { AttendanceId = worked.AttendanceId, BerAzon = employee.Item1, Nap = worked.Day, Jelleg = "MU", MuszakKezd = "2000", MuszakVege = "0400",
+                    T1 = 2, T1_JC = "T1", T2 = 3, T2_JC = "T2", EgysegKod = "E01", Torolt = "0" });
+                tx.Commit();
+            }
+            PortalManager pm = new PortalManager();
+            ExportManager em = new ExportManager();
+            string folder = NewFolder("E_tb_overtime");
+
+            Assert.StartsWith(Text("EXPORT_SUCCESFULL", pm.Culture), Export(em, pm, "E0005", folder, ExportTypeEnum.Tarsadalombiztositas));
+            Assert.Equal(new[] { "E00000005;1;E_M;;;8;;;;;;;;;;", "E00000005;1;T1;2;;;2024.03.06;2024.03.06;;;;;;;;", "E00000005;1;T2;3;;;2024.03.01;2024.03.31;;;;;;;;" },
+                File.ReadAllLines(Path.Combine(folder, Parameter.GetOvertimeExportFileName())));
+
+            // The export folder is not there: the export fails instead of reporting success without files.
+            Assert.StartsWith(Text("EXPORT_FAILED", pm.Culture), Export(em, pm, "E0006", Path.Combine(folder, "missing"), ExportTypeEnum.Tarsadalombiztositas));
+        }
+
         private static string Export(ExportManager em, PortalManager pm, string torzsszam, string folder, ExportTypeEnum type)
         {
             IList<User> users = pm.GetUserListByTorzsszamList(pm.ISession, pm.Culture, new List<string> { torzsszam }).ToList();
