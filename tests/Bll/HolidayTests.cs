@@ -231,6 +231,23 @@ namespace VTPortal.Tests.Bll
         }
 
         [Fact]
+        public void HolidayBlocksOfTwoEmployeesAreListedOnceEach()
+        {
+            // Job 10: the holiday lists of two employees in one; the first one's approved days run to the end of the month.
+            var pm = new PortalManager();
+            User first = Employee(pm, "H0009", "h.kovacs", 24);
+            User second = Employee(pm, "H0010", "h.horvath", 24);
+            var lists = new Dictionary<int, IDictionary<DateTime, Holiday>>
+            {
+                { first.BerAzon, SaveHolidays(pm, first, SzabadsagAllapotokEnum.Jovahagyott, new DateTime(Year, 7, 30), new DateTime(Year, 7, 31)) },
+                { second.BerAzon, SaveHolidays(pm, second, SzabadsagAllapotokEnum.Jovahagyott, new DateTime(Year, 7, 14)) },
+            };
+
+            List<HolidayBlock> blocks = HolidayBlock.GetBlockListByHolidayList(lists, null);
+            Assert.Equal(new[] { "2 H0009", "1 H0010" }, blocks.Select(b => b.HolidayBlockDaysDisplay + " " + b.TorzsSzamDisplay));
+        }
+
+        [Fact]
         public void HolidayStatisticsHistoryAndYearlyMatrix()
         {
             // Job 11: two approved days in March, one in May, two payroll holiday days in February.
