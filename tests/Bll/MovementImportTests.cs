@@ -309,6 +309,56 @@ namespace VTPortal.Tests.Bll
             Assert.Equal(ImportResultEnum.ALREADY_IMPORTED, new ImportMovementManager(LogDir(file)).Process(file));
         }
 
+        [Fact]
+        public void ExitWithoutEntryOpensItsOwnDay()
+        {
+            // Both leave on the 20th without having come in, and again on the 21st: each day keeps its own movement
+            // (a second exit on the same day closes that day's movement).
+            string file = WriteFile("I_dalrodex_exits.txt",
+                "1\tIKI\t\t1/20/2031 4:00:00 PM\tI-T1\tI9001\t\t\tKapu\t",
+                "2\tIKI\t\t1/20/2031 4:00:00 PM\tI-T1\tI9002\t\t\tKapu\t",
+                "3\tIKI\t\t1/21/2031 10:00:00 AM\tI-T1\tI9001\t\t\tKapu\t",
+                "4\tIKI\t\t1/21/2031 4:00:00 PM\tI-T1\tI9001\t\t\tKapu\t",
+                "5\tIKI\t\t1/21/2031 4:00:00 PM\tI-T1\tI9002\t\t\tKapu\t");
+            Assert.Equal(ImportResultEnum.Imported, new ImportMovementDalrodexManager(LogDir(file)).Process(file, 12, false, 1));
+            Assert.Equal(new[]
+            {
+                "I0001 20310120 -160000 1@1600 I-T1",
+                "I0001 20310121 -160000 1@1000 I-T1",
+                "I0001 20310121 -160000 1@1600 I-T1",
+                "I0002 20310120 -160000 1@1600 I-T1",
+                "I0002 20310121 -160000 1@1600 I-T1",
+            }, Imported(file));
+
+            file = WriteFile("I_cg_exits.txt",
+                "1\tIKI\t\t16:00:00 7/20/2031\tI-T1\t\tI9001\t",
+                "2\tIKI\t\t16:00:00 7/20/2031\tI-T1\t\tI9002\t",
+                "3\tIKI\t\t16:00:00 7/21/2031\tI-T1\t\tI9001\t",
+                "4\tIKI\t\t16:00:00 7/21/2031\tI-T1\t\tI9002\t");
+            Assert.Equal(ImportResultEnum.TotalImport, new ImportMovementCGManager(LogDir(file)).Process(file, 12, false, 1));
+            Assert.Equal(new[]
+            {
+                "I0001 20310720 -160000 1@1600 I-T1",
+                "I0001 20310721 -160000 1@1600 I-T1",
+                "I0002 20310720 -160000 1@1600 I-T1",
+                "I0002 20310721 -160000 1@1600 I-T1",
+            }, Imported(file));
+
+            file = WriteFile("I_telvato_exits.txt",
+                "1\tIKI\t\t2/20/2031 4:00:00 PM\tI-T1\tI9001\t\t\tKapu\t",
+                "2\tIKI\t\t2/20/2031 4:00:00 PM\tI-T1\tI9002\t\t\tKapu\t",
+                "3\tIKI\t\t2/21/2031 4:00:00 PM\tI-T1\tI9001\t\t\tKapu\t",
+                "4\tIKI\t\t2/21/2031 4:00:00 PM\tI-T1\tI9002\t\t\tKapu\t");
+            Assert.Equal(ImportResultEnum.Success, new ImportMovementTelvatoManager(LogDir(file)).Process(file, 12, false, 1));
+            Assert.Equal(new[]
+            {
+                "I0001 20310220 -160000 1@1600 I-T1",
+                "I0001 20310221 -160000 1@1600 I-T1",
+                "I0002 20310220 -160000 1@1600 I-T1",
+                "I0002 20310221 -160000 1@1600 I-T1",
+            }, Imported(file));
+        }
+
         // The scheduler's entry-data step (JobManager.ProcessEntryData, protected). Its mail set-up is skipped: the step sends
         // no mail, and Mono's SmtpClient refuses UseDefaultCredentials = true (Windows credentials), which JobManager.Initialize sets.
         private class EntryMovementScheduler : JobManager
