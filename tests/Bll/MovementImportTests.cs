@@ -359,6 +359,28 @@ namespace VTPortal.Tests.Bll
             }, Imported(file));
         }
 
+        [Fact]
+        public void FileEndingWithALineBreakIsImportedWhole()
+        {
+            // Two valid lines and the line break that ends the file: nothing is left out, so the whole file counts as imported.
+            string file = WriteFile("I_dalrodex_nl.txt", "1\tIBE\t\t1/25/2031 8:00:00 AM\tI-T1\tI9001\t\t\tKapu\t", "2\tIBE\t\t1/25/2031 9:00:00 AM\tI-T1\tI9002\t\t\tKapu\t", "");
+            Assert.Equal(ImportResultEnum.Imported, new ImportMovementDalrodexManager(LogDir(file)).Process(file, 12, false, 1));
+            file = WriteFile("I_telvato_nl.txt", "1\tIBE\t\t2/25/2031 8:00:00 AM\tI-T1\tI9001\t\t\tKapu\t", "2\tIBE\t\t2/25/2031 9:00:00 AM\tI-T1\tI9002\t\t\tKapu\t", "");
+            Assert.Equal(ImportResultEnum.Success, new ImportMovementTelvatoManager(LogDir(file)).Process(file, 12, false, 1));
+            file = WriteFile("I_sys_nl.txt", "I-T1;Kapu;I1;Be;I0001;Import I0001;0;2031.03.25. 8:00:00;1;B;;;;;", "I-T1;Kapu;I1;Be;I0002;Import I0002;0;2031.03.25. 9:00:00;2;B;;;;;", "");
+            Assert.Equal(ImportResultEnum.IMPORT_SUCCESS, new ImportMovementSysManager(LogDir(file)).Process(file, 12, false, 1));
+            file = WriteFile("I_zenvalio_nl.txt", "I9001  2031.04.25  08:00  0  BE  I-T1", "I9002  2031.04.25  09:00  0  BE  I-T1", "");
+            Assert.Equal(ImportResultEnum.Success, new ImportMovementZenvalioManager(LogDir(file)).Process(file, 12, false, 1));
+            file = WriteFile("I_quararen_nl.txt", "Sor\tMozgas\t\tIdopont\tTerminal\tTorzsszam\t\t\tTerminal neve\t", "1\tIBE\\1\t\t5/25/2031 8:00:00 AM\tI-T1\tI0001\t\t\tKapu\t", "2\tIBE\\1\t\t5/25/2031 9:00:00 AM\tI-T1\tI0002\t\t\tKapu\t", "");
+            Assert.Equal(ImportResultEnum.Success, new ImportMovementQuararenManager(LogDir(file)).Process(file, 12, false, 1));
+            file = WriteFile("I_penny_nl.txt", "1\tIBE\t\t2031.06.25. 8:00:00\tI-T1\tI9001\t\t\tKapu\t", "2\tIBE\t\t2031.06.25. 9:00:00\tI-T1\tI9002\t\t\tKapu\t", "");
+            Assert.Equal(ImportResultEnum.OK, new ImportMovementPennyManager(LogDir(file)).Process(file, 12, false, 1));
+            file = WriteFile("I_cg_nl.txt", "1\tIBE\t\t08:00:00 7/25/2031\tI-T1\t\tI9001\t", "2\tIBE\t\t09:00:00 7/25/2031\tI-T1\t\tI9002\t", "");
+            Assert.Equal(ImportResultEnum.TotalImport, new ImportMovementCGManager(LogDir(file)).Process(file, 12, false, 1));
+            file = WriteFile("I_peldatra_nl.txt", "Import I0001;I0001;BE;2031.08.25;8:00:00", "Import I0002;I0002;BE;2031.08.25;9:00:00", "");
+            Assert.Equal(ImportResultEnum.OK, new ImportMovementPeldatraManager(LogDir(file)).Process(file, 12, false, 1));
+        }
+
         // The scheduler's entry-data step (JobManager.ProcessEntryData, protected). Its mail set-up is skipped: the step sends
         // no mail, and Mono's SmtpClient refuses UseDefaultCredentials = true (Windows credentials), which JobManager.Initialize sets.
         private class EntryMovementScheduler : JobManager
