@@ -449,6 +449,21 @@ namespace VTPortal.Tests.Bll
                 Assert.Equal(new[] { "I0001 20311011 080000-160000", "I0002 20311011 130000-210000" },
                     EntryMovements(session, session.Query<HwEntryPackage>().Single(p => p.FileName == "I_entry_2.txt").PackageId));
             }
+
+            // A night shift within one file: the exit after midnight closes the entry of the day before.
+            File.WriteAllLines(Path.Combine(folder, "I_entry_3.txt"), new[]
+            {
+                "2031-10-20 22:00:00\t1\tIN\tI0001",
+                "2031-10-20 23:00:00\t1\tIN\t0I0002",
+                "2031-10-21 06:00:00\t1\tOUT\tI0001",
+                "2031-10-21 07:00:00\t1\tOUT\t0I0002",
+            });
+
+            new EntryMovementScheduler(new PortalManager()).Run();
+
+            using (ISession session = Configurator.CreateSession())
+                Assert.Equal(new[] { "I0001 20311020 220000-060000", "I0002 20311020 230000-070000" },
+                    EntryMovements(session, session.Query<HwEntryPackage>().Single(p => p.FileName == "I_entry_3.txt").PackageId));
         }
     }
 }
