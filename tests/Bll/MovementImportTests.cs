@@ -360,6 +360,28 @@ namespace VTPortal.Tests.Bll
         }
 
         [Fact]
+        public void MovementOfAFormerEmployeeIsRejectedAlone()
+        {
+            // I0003 (card I9003) left at the end of 2030; a swipe of the card in 2031 is an invalid line, the others are imported.
+            using (ISession session = Configurator.CreateSession())
+            using (ITransaction tx = session.BeginTransaction())
+            {
+                OpusTorzs torzs = new OpusTorzs { Torzssz = "I0003", Nev = "Import I0003" };
+                session.Save(torzs);
+                session.Save(new OpusTorzsber { AzonK = torzs.AzonK, HivSzszama = "I9003" });
+                session.Save(new OpusJogviszonyber { OpusTorzs = torzs, Belepes = "20200101", Kilepes = "20301231", Torolt = "0" });
+                tx.Commit();
+            }
+            string file = WriteFile("I_zenvalio_left.txt",
+                "I9003  2031.04.20  08:00  0  BE  I-T1",
+                "I9001  2031.04.20  08:00  0  BE  I-T1",
+                "I9002  2031.04.20  09:00  0  BE  I-T1");
+
+            Assert.Equal(ImportResultEnum.PartialSuccess, new ImportMovementZenvalioManager(LogDir(file)).Process(file, 12, false, 1));
+            Assert.Equal(new[] { "I0001 20310420 080000- 0@0800 I-T1", "I0002 20310420 090000- 0@0900 I-T1" }, Imported(file));
+        }
+
+        [Fact]
         public void FileEndingWithALineBreakIsImportedWhole()
         {
             // Two valid lines and the line break that ends the file: nothing is left out, so the whole file counts as imported.
