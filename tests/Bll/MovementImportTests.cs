@@ -330,6 +330,22 @@ namespace VTPortal.Tests.Bll
                 "I0002 20310121 -160000 1@1600 I-T1",
             }, Imported(file));
 
+            file = WriteFile("I_sys_exits.txt",
+                "I-T1;Kapu;I1;Ki;I0001;Import I0001;0;2031.03.20. 16:00:00;1;K;;;;;",
+                "I-T1;Kapu;I1;Ki;I0002;Import I0002;0;2031.03.20. 16:00:00;2;K;;;;;",
+                "I-T1;Kapu;I1;Ki;I0001;Import I0001;0;2031.03.21. 10:00:00;3;K;;;;;",
+                "I-T1;Kapu;I1;Ki;I0001;Import I0001;0;2031.03.21. 16:00:00;4;K;;;;;",
+                "I-T1;Kapu;I1;Ki;I0002;Import I0002;0;2031.03.21. 16:00:00;5;K;;;;;");
+            Assert.Equal(ImportResultEnum.IMPORT_SUCCESS, new ImportMovementSysManager(LogDir(file)).Process(file, 12, false, 1));
+            Assert.Equal(new[]
+            {
+                "I0001 20310320 -160000 1@1600 I-T1",
+                "I0001 20310321 -160000 1@1000 I-T1",
+                "I0001 20310321 -160000 1@1600 I-T1",
+                "I0002 20310320 -160000 1@1600 I-T1",
+                "I0002 20310321 -160000 1@1600 I-T1",
+            }, Imported(file));
+
             file = WriteFile("I_cg_exits.txt",
                 "1\tIKI\t\t16:00:00 7/20/2031\tI-T1\t\tI9001\t",
                 "2\tIKI\t\t16:00:00 7/20/2031\tI-T1\t\tI9002\t",
