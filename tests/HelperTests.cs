@@ -4,7 +4,7 @@ using Xunit;
 
 namespace VTPortal.Tests
 {
-    // Job 29: the web helper's date/time conversions and the DataTypes Interval.
+    // The web helper's date/time conversions and the DataTypes Interval.
     public class HelperTests
     {
         [Fact]

@@ -5,7 +5,7 @@ using ZalreFen.RulesLawController.Interface;
 
 namespace VTPortal.Tests
 {
-    // Job 14: the labour-law checks, called through the interface as WpRuleControlManager calls them.
+    // The labour-law checks, called through the interface as WpRuleControlManager calls them.
     public class RulesLawControllerTests
     {
         private readonly IRulesLawController rules = new RulesLawController();

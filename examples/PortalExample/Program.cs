@@ -6,7 +6,7 @@ using VTPortal.DAL.Entities;
 namespace PortalExample
 {
     // The caller's part of the library: the set-up call once, a PortalManager for the user, then a job
-    // (here job 4: a new employee's master data, saved and read back).
+    // (here a new employee's master data, saved and read back).
     public static class Program
     {
         public static void Main()

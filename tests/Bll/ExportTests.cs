@@ -12,7 +12,7 @@ using Xunit;
 
 namespace VTPortal.Tests.Bll
 {
-    // Jobs 18 and 19: the TB / payroll exports (ExportManager.Export) and the Abacus export (ExportManager.ExportAbacus),
+    // The TB / payroll exports (ExportManager.Export) and the Abacus export (ExportManager.ExportAbacus),
     // over attendance rows of March 2024 and the export codes of KODOLO_J_WEBIV that the test writes.
     public class ExportTests
     {

@@ -15,7 +15,7 @@ using Xunit;
 
 namespace VTPortal.Tests.Bll
 {
-    // Jobs 8-11: holiday request and its checks, decision messages, holiday passes, statistics/history/matrix.
+    // Holiday request and its checks, decision messages, holiday passes, statistics/history/matrix.
     public class HolidayTests
     {
         private const int Year = 2031;
@@ -97,7 +97,7 @@ namespace VTPortal.Tests.Bll
         [Fact]
         public void HolidayRequestIsCheckedSavedAndListed()
         {
-            // Job 8: the employee asks for three days; the checks pass, the days are saved and listed again.
+            // The employee asks for three days; the checks pass, the days are saved and listed again.
             Fixture.MessageTemplate(MailType.FigyelmeztetesSzabadsagOsszerendeles, "A", "{2}: {0} of {1} days taken");
             var pm = new PortalManager();
             User user = Employee(pm, "H0001", "h.nagy", 24);
@@ -133,7 +133,7 @@ namespace VTPortal.Tests.Bll
         [Fact]
         public void HolidayRequestOverTheEntitlementIsRefused()
         {
-            // Job 8, mistake: three days asked with two days of entitlement.
+            // Mistake: three days asked with two days of entitlement.
             Fixture.MessageTemplate(MailType.SAVE_USER_NOT_ENOUGH_HOLIDAY, "A", "{2}: {0} days asked, {1} days due");
             var pm = new PortalManager();
             User user = Employee(pm, "H0002", "h.kiss", 2);
@@ -150,7 +150,7 @@ namespace VTPortal.Tests.Bll
         [Fact]
         public void HolidayDecisionIsMailedToTheEmployee()
         {
-            // Job 9: the accepted days of the decision go to the employee by mail (SMTP sink).
+            // The accepted days of the decision go to the employee by mail (SMTP sink).
             Fixture.Parameter(ParameterEnum.EMAIL_SMTP_SERVER, "127.0.0.1:2525");
             Fixture.Parameter(ParameterEnum.SEND_EMAIL_EVERY_MESSAGE, "1");
             Fixture.MessageTemplate(MailType.RequestHolidayAccepted, "W", "Elfogadott szabadság: <%holidaylines%> (<%displayname%>, <%torzsszam%>)");
@@ -176,7 +176,7 @@ namespace VTPortal.Tests.Bll
         [Fact]
         public void HolidayDecisionWithoutMessageTextIsNotSent()
         {
-            // Job 9, mistake: the message of a refusal has no text.
+            // Mistake: the message of a refusal has no text.
             Fixture.Parameter(ParameterEnum.EMAIL_SMTP_SERVER, "127.0.0.1:2525");
             Fixture.MessageTemplate(MailType.RequestHolidayRefused, "W", "");
             var pm = new PortalManager();
@@ -196,7 +196,7 @@ namespace VTPortal.Tests.Bll
         [Fact]
         public void HolidayPassIsIssuedPrintedAndRevoked()
         {
-            // Job 10: the approved days around a weekend make one block; its pass is issued, printed, found and revoked.
+            // The approved days around a weekend make one block; its pass is issued, printed, found and revoked.
             // The leader's list holds a second employee with one approved day, whose pass is issued too.
             var pm = new PortalManager();
             User user = Employee(pm, "H0005", "h.varga", 24);
@@ -233,7 +233,7 @@ namespace VTPortal.Tests.Bll
         [Fact]
         public void HolidayBlocksOfTwoEmployeesAreListedOnceEach()
         {
-            // Job 10: the holiday lists of two employees in one; the first one's approved days run to the end of the month.
+            // The holiday lists of two employees in one; the first one's approved days run to the end of the month.
             var pm = new PortalManager();
             User first = Employee(pm, "H0009", "h.kovacs", 24);
             User second = Employee(pm, "H0010", "h.horvath", 24);
@@ -250,7 +250,7 @@ namespace VTPortal.Tests.Bll
         [Fact]
         public void HolidayStatisticsHistoryAndYearlyMatrix()
         {
-            // Job 11: two approved days in March, one in May, two payroll holiday days in February.
+            // Two approved days in March, one in May, two payroll holiday days in February.
             var pm = new PortalManager();
             User user = Employee(pm, "H0006", "h.molnar", 24);
             pm.LoggedUser = user;
@@ -274,7 +274,7 @@ namespace VTPortal.Tests.Bll
         [Fact]
         public void HolidayStatisticsOfAYearWithoutCalendarAreRefused()
         {
-            // Job 11, mistake: a year the calendar does not hold.
+            // Mistake: a year the calendar does not hold.
             var pm = new PortalManager();
             User user = Employee(pm, "H0007", "h.farkas", 24);
 

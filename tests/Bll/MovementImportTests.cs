@@ -11,7 +11,7 @@ using Xunit;
 
 namespace VTPortal.Tests.Bll
 {
-    // Job 17: terminal movement import, one test per file format. Employees I0001 (card I9001) and I0002 (card I9002),
+    // Terminal movement import, one test per file format. Employees I0001 (card I9001) and I0002 (card I9002),
     // terminal I-T1, movement codes IBE/IKI (Sys: I1B/I1K) and the absence code IHI in KODOLO_J_WEBIV.
     // Each variant imports its own month of 2031, so that no variant sees another's movements as "previous".
     public class MovementImportTests

@@ -51,7 +51,7 @@ namespace VTPortal.Tests.Bll
         [Fact]
         public void ScheduledRunMailsTheDueRemindersAndReadsTheUploadedMovements()
         {
-            // Job 26: the scheduler service's run (JobManager.RunAllActiveJobs) with its event log.
+            // The scheduler service's run (JobManager.RunAllActiveJobs) with its event log.
             string address = "m.utemezo." + DateTime.Now.Ticks + "@example.hu";
             OpusJogviszonyber jogviszony;
             using (ISession session = Configurator.CreateSession())
@@ -103,7 +103,7 @@ namespace VTPortal.Tests.Bll
         [Fact]
         public void SetupRunsThePostgreSqlScriptsAndWritesTheVersion()
         {
-            // Job 28: SetupManager runs ~/Setup/Scripts/postgresql/install.<n>.sql through ScriptHandler and writes VTP_VERSION.
+            // SetupManager runs ~/Setup/Scripts/postgresql/install.<n>.sql through ScriptHandler and writes VTP_VERSION.
             string appPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "M_app");
             string scripts = Path.Combine(appPath, "Setup", "Scripts", "postgresql");
             Directory.CreateDirectory(scripts);

@@ -11,8 +11,8 @@ using Xunit;
 
 namespace VTPortal.Tests.Bll
 {
-    // Job 24, terminals and their org units (TerminalManager, Terminal, TerminalOrgUnit),
-    // and job 25, the employees' documents (DocumentManager).
+    // Terminals and their org units (TerminalManager, Terminal, TerminalOrgUnit),
+    // and the employees' documents (DocumentManager).
     public class TerminalAndDocumentTests
     {
         public TerminalAndDocumentTests()

@@ -18,7 +18,7 @@ using Xunit;
 
 namespace VTPortal.Tests.Bll
 {
-    // Jobs 1-4 and 27: log in and rights, users and passwords, user groups, employee master data, system parameters.
+    // Log in and rights, users and passwords, user groups, employee master data, system parameters.
     public class UsersAndRightsTests : IDisposable
     {
         public UsersAndRightsTests()
@@ -130,7 +130,7 @@ namespace VTPortal.Tests.Bll
         [Fact]
         public void SystemParametersAreListedChangedExportedAndReadByTheirGetters()
         {
-            // Job 27: the parameter page lists a group, saves a changed value; the getters read it; a message text by mail type; the export.
+            // The parameter page lists a group, saves a changed value; the getters read it; a message text by mail type; the export.
             PortalManager pm = new PortalManager();
             ISession session = pm.ISession;
             VtpLanguage hu = HungarianLanguage(session);
@@ -185,7 +185,7 @@ namespace VTPortal.Tests.Bll
         [Fact]
         public void EmployeeIsCreatedWithUserEmploymentsAndDeleted()
         {
-            // Job 4: a new employee gets its e-mail row and, as set up, a portal user whose password is its birth date;
+            // A new employee gets its e-mail row and, as set up, a portal user whose password is its birth date;
             // then an employment with two periods, a change and the delete.
             PortalManager pm = new PortalManager();
             ISession session = pm.ISession;
@@ -239,7 +239,7 @@ namespace VTPortal.Tests.Bll
         [Fact]
         public void UserGroupIsSavedWithModuleRightsAndListColumnsAndDeleted()
         {
-            // Job 3: a user group with its texts, a module right and the columns of a list; saved, read back, deleted.
+            // A user group with its texts, a module right and the columns of a list; saved, read back, deleted.
             PortalManager pm = new PortalManager();
             HungarianLanguage(pm.ISession);
             VtpModule vtpModule = pm.ISession.Get<VtpModule>(21001);
@@ -286,7 +286,7 @@ namespace VTPortal.Tests.Bll
         [Fact]
         public void UserGroupGivesEachListItsColumnIndexAndStartupSearchColumns()
         {
-            // Job 3: the same column at other places in two lists; the startup search columns without stored settings.
+            // The same column at other places in two lists; the startup search columns without stored settings.
             PortalManager pm = new PortalManager();
             var manager = new UserGroupManager(pm);
             UserGroup group = manager.CreateUserGroup("U csoport oszlopok");
@@ -300,7 +300,7 @@ namespace VTPortal.Tests.Bll
         [Fact]
         public void UserGetsRoleAndSearchRightsFromItsGroup()
         {
-            // Job 1: the rights of a user: role from the user, search fields from its group's search columns.
+            // The rights of a user: role from the user, search fields from its group's search columns.
             PortalManager pm = new PortalManager();
             VtpUserGroup group = NewGroup(pm.ISession, "U csoport kereső", SearchTypeEnum.UserListStartupSearch.ToString(),
                 UserGroupSearchColumnEnum.Nev + "," + UserGroupSearchColumnEnum.SzervezetiEgyseg);
@@ -320,7 +320,7 @@ namespace VTPortal.Tests.Bll
         [Fact]
         public void WrongPasswordsLockTheUserUntilUnlocked()
         {
-            // Job 1: logins are recorded; too many wrong passwords lock the user until an administrator unlocks him.
+            // Logins are recorded; too many wrong passwords lock the user until an administrator unlocks him.
             PortalManager pm = new PortalManager();
             VtpUser vtpUser = NewUser(pm.ISession, "u.nagy", null);
             VtpUser admin = NewUser(pm.ISession, "u.admin", null);
@@ -349,7 +349,7 @@ namespace VTPortal.Tests.Bll
         [Fact]
         public void UserPasswordHistoryRefusesReuseAndUserIsMovedAndDeleted()
         {
-            // Job 2: a changed password goes to the history; the old one is refused again; group change; delete.
+            // A changed password goes to the history; the old one is refused again; group change; delete.
             PortalManager pm = new PortalManager();
             SetParameterRow(pm.ISession, ParameterEnum.PASSWORD_HISTORY.ToString(), "1");
             SetParameterRow(pm.ISession, ParameterEnum.MIN_NUMBER_OF_PASSWORD_REUSE.ToString(), "2");
@@ -386,7 +386,7 @@ namespace VTPortal.Tests.Bll
         [Fact]
         public void ForbiddenPasswordsAndDelegationsAreSavedAndDeleted()
         {
-            // Job 2: the forbidden password list (KODOLO_J_WEBIV) and a manager's delegation to a unit.
+            // The forbidden password list (KODOLO_J_WEBIV) and a manager's delegation to a unit.
             PortalManager pm = new PortalManager();
             PasswordForbidden forbidden = new PasswordForbidden(pm.Culture, new OpusKodoloJ());
             forbidden.Password = "U-jelszo123";

@@ -31,7 +31,7 @@ namespace VTPortal.Tests.Dal
         [Fact]
         public void GenericRepositoryRoundTripIsTraced()
         {
-            // Job 31: NHibernateRepository<T> with EntityTrace logging through log4net (VTPortalLog.config).
+            // NHibernateRepository<T> with EntityTrace logging through log4net (VTPortalLog.config).
             var repository = new NHibernateRepository<HwMessage>();
             var message = new HwMessage { EmailAddress = "kovacs.anna@example.hu", EmailSubject = "Szabadság", EmailMessage = "Jóváhagyva" };
             using (ISession session = Configurator.CreateSession())
