@@ -549,8 +549,7 @@ namespace VTPortal.DAL.DAO
                 .Add(Expression.Eq("Csoport1", PROPERTY_KODOLOJ_BEOSZT_ELT_MV_KALK));
             }
 
-            OpusKodoloJ kodolo = crit.UniqueResult<OpusKodoloJ>();
-            return kodolo;
+            return crit.UniqueResult<OpusKodoloJ>();
         }
 
         public static OpusKodoloJ GetElteresElutasitottJogcimFromKodoloJ()
@@ -564,8 +563,7 @@ namespace VTPortal.DAL.DAO
                 .Add(Expression.Eq("Csoport1", PROPERTY_KODOLOJ_BEOSZT_ELT_MV_ELUT));
             }
 
-            OpusKodoloJ kodolo = crit.UniqueResult<OpusKodoloJ>();
-            return kodolo;
+            return crit.UniqueResult<OpusKodoloJ>();
         }
 
         public static OpusKodoloJ GetElteresJovahagyottJogcimFromKodoloJ()
@@ -579,8 +577,7 @@ namespace VTPortal.DAL.DAO
                 .Add(Expression.Eq("Csoport1", PROPERTY_KODOLOJ_BEOSZT_ELT_MV_JOVA));
             }
 
-            OpusKodoloJ kodolo = crit.UniqueResult<OpusKodoloJ>();
-            return kodolo;
+            return crit.UniqueResult<OpusKodoloJ>();
         }
 
         public static IList GetAkodFromKodoloJ(string akod)

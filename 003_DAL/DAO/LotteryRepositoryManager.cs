@@ -29,8 +29,7 @@ namespace VTPortal.DAL.DAO
             {
                 crit.Add(Restrictions.Eq("Code", unitCode));
             }
-            IList<WpLottery> results = crit.List<WpLottery>();
-            return results;
+            return crit.List<WpLottery>();
         }
 
         /// <summary>
@@ -42,8 +41,7 @@ namespace VTPortal.DAL.DAO
             ICriteria crit = session.CreateCriteria(typeof(WpLottery));
             crit.Add(Restrictions.Eq("LotteryId", id));
 
-            IList<WpLottery> results = crit.List<WpLottery>();
-            return results;
+            return crit.List<WpLottery>();
         }
 
         /// <summary>
@@ -77,8 +75,7 @@ namespace VTPortal.DAL.DAO
                 }
             }
 
-            IList<WpLotteryCalendar> results = crit.List<WpLotteryCalendar>();
-            return results;
+            return crit.List<WpLotteryCalendar>();
         }
 
         /// <summary>
@@ -89,8 +86,7 @@ namespace VTPortal.DAL.DAO
         {
             ICriteria crit = session.CreateCriteria(typeof(WpLotteryHistory));
             crit.Add(Restrictions.Eq("WpLottery.LotteryId", lotteryId)).AddOrder(new Order("HistoryId", true));
-            IList<WpLotteryHistory> results = crit.List<WpLotteryHistory>();
-            return results;
+            return crit.List<WpLotteryHistory>();
         }
     }
 }

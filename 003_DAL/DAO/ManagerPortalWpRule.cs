@@ -15,7 +15,7 @@ namespace VTPortal.DAL.DAO
             try
             {
                 IList<WpPlanLegalRelationship> planLegalRelationList = crit.List<WpPlanLegalRelationship>();
-                return ((WpPlanLegalRelationship)planLegalRelationList[0]).WpPlan.Id;
+                return planLegalRelationList[0].WpPlan.Id;
             }
             catch
             {
@@ -31,7 +31,7 @@ namespace VTPortal.DAL.DAO
             IList<WpPlanLegalRelationship> planLegalRelationList = crit.List<WpPlanLegalRelationship>();
             if (planLegalRelationList != null && planLegalRelationList.Count > 0)
             {
-                return ((WpPlanLegalRelationship)planLegalRelationList[0]).LegalRelationshipId;
+                return planLegalRelationList[0].LegalRelationshipId;
             }
             else
                 return 0;
@@ -187,7 +187,7 @@ namespace VTPortal.DAL.DAO
             IList<WpPlanLegalRelationship> planLegalRelationList = crit.List<WpPlanLegalRelationship>();
             if (planLegalRelationList != null && planLegalRelationList.Count != 0)
             {
-                return (WpPlanLegalRelationship)planLegalRelationList[0];
+                return planLegalRelationList[0];
             }
             else
                 return null;

@@ -30,7 +30,7 @@ namespace VTPortal.DAL.DAO
 
             using (ITransaction transaction = nsession.BeginTransaction())
             {
-                var entity = (T)nsession.Get<T>(id);
+                var entity = nsession.Get<T>(id);
                 transaction.Commit();
                 nsession.Flush();
                 return entity;

@@ -74,8 +74,7 @@ namespace VTPortal.DAL.DAO
             List<double> statusList = new List<double>();
             foreach (PlannedHourDbStatusEnum s in status)
             {
-                double temp = (int)s;
-                statusList.Add(temp);
+                statusList.Add((int)s);
             }
 
             return statusList;
@@ -141,17 +140,12 @@ namespace VTPortal.DAL.DAO
 
             foreach (WpEstimatedDailyReturns row in returns)
             {
-                string estimatedDay = row.EstimatedDay;
-                DateTime eDay = Helper.StringToDate(estimatedDay);
-                int hFlag = row.HolidayFlag;
-                holidayFlags.Add(eDay, hFlag);
-                int camFlag = row.CamapignFlag;
-                campignFlags.Add(eDay, camFlag);
-                int sFlag = row.SalaryFlag;
-                salaryFlags.Add(eDay, sFlag);
+                DateTime eDay = Helper.StringToDate(row.EstimatedDay);
+                holidayFlags.Add(eDay, row.HolidayFlag);
+                campignFlags.Add(eDay, row.CamapignFlag);
+                salaryFlags.Add(eDay, row.SalaryFlag);
             }
-                EstimatedDailyReturnsForReport estimatedDailyReturnsForReport = new EstimatedDailyReturnsForReport(sumModifiedDailyHours, sumModifiedReturn, modifiedDailyHours, modifiedReturn, holidayFlags, campignFlags, salaryFlags);
-                return estimatedDailyReturnsForReport;
+                return new EstimatedDailyReturnsForReport(sumModifiedDailyHours, sumModifiedReturn, modifiedDailyHours, modifiedReturn, holidayFlags, campignFlags, salaryFlags);
 
         }
 	}

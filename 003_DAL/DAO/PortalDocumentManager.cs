@@ -141,8 +141,7 @@ namespace VTPortal.DAL.DAO
         {
             ICriteria criteria = session.CreateCriteria(typeof(HwDocuments))
                 .Add(Restrictions.Lt("ModDate", date));
-            IList<HwDocuments> list = criteria.List<HwDocuments>();
-            return list;
+            return criteria.List<HwDocuments>();
         }
 
         public static void DeleteDocumentsOlderThan(string userId, ISession session, IList<HwDocuments> documentslist)

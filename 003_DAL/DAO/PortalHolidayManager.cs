@@ -33,11 +33,9 @@ namespace VTPortal.DAL.DAO
         {
             IDictionary<DateTime, OpusNaptar> toReturn = new Dictionary<DateTime, OpusNaptar>();
             IList<OpusNaptar> naptarList = GetNaptarList(session, elsoNap, utolsoNap);
-            DateTime tempdate;
             foreach (OpusNaptar naptarItem in naptarList)
             {
-                tempdate = Helper.StringToDate(naptarItem.Datum);
-                toReturn.Add(tempdate, naptarItem);
+                toReturn.Add(Helper.StringToDate(naptarItem.Datum), naptarItem);
             }
             return toReturn;
         }

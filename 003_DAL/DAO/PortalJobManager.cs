@@ -25,7 +25,7 @@ namespace VTPortal.DAL.DAO
             string send_date,
             string send_time)
         {
-            HwMessage message = new HwMessage()
+            return new HwMessage()
                                     {
                                         EmailAddress = email_address,
                                         EmailSubject = email_subject,
@@ -37,7 +37,6 @@ namespace VTPortal.DAL.DAO
                                         SendDate = send_date,
                                         SendTime = send_time
                                     };
-            return message;
         }
 
         public static void SaveMessage(string userId, ISession session, HwMessage message)

@@ -51,7 +51,7 @@ namespace VTPortal.DAL.DAO
                 null, //Torzs Nincs hozzarendelve
                 true, //Generated
                 CreationTime, //CreationDate
-                Int32.Parse("0"),//CreationUserId
+                0,//CreationUserId
                 userGroup,//UserGroup
                 PasswordLastModifyDate, //PasswordLastModifyDate
                 PasswordExpiration, //PasswordExpiration
@@ -1310,9 +1310,7 @@ namespace VTPortal.DAL.DAO
                     .SetParameter("dateFrom", singleCheckingInterval.Value.StrDateFrom)
                     .SetParameter("dateTo", singleCheckingInterval.Value.StrDateTo);
 
-                object uniqueResult = queryResult.UniqueResult();
-
-                int rowCount = Convert.ToInt32(uniqueResult);
+                int rowCount = Convert.ToInt32(queryResult.UniqueResult());
 
                 if (rowCount > 0)
                 {
@@ -1443,9 +1441,7 @@ namespace VTPortal.DAL.DAO
                     .SetParameter("dateFrom", singleCheckingInterval.Value.StrDateFrom)
                     .SetParameter("dateTo", singleCheckingInterval.Value.StrDateTo);
 
-                object uniqueResult = queryResult.UniqueResult();
-
-                int rowCount = Convert.ToInt32(uniqueResult);
+                int rowCount = Convert.ToInt32(queryResult.UniqueResult());
 
                 if (rowCount > 0)
                 {
@@ -2046,8 +2042,7 @@ namespace VTPortal.DAL.DAO
 
         public static VtpManagerAssistant CreateVtpManagerAssistant()
         {
-            VtpManagerAssistant obj = new VtpManagerAssistant();
-            return obj;
+            return new VtpManagerAssistant();
         }
 
         public static void DeleteVtpManagerAssistant(string loggedUserId, ISession session, VtpManagerAssistant obj)

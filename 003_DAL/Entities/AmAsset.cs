@@ -430,8 +430,7 @@ namespace VTPortal.DAL.Entities
 
         public virtual object Clone() 
         {
-            AmAsset returnoBj = (AmAsset)this.MemberwiseClone();
-            return returnoBj;
+            return this.MemberwiseClone();
         }
 
 	    #region Private Fields

@@ -71,7 +71,7 @@ namespace VTPortal.DAL.Entities
         public override bool Equals(object obj)
         {
             if (ReferenceEquals(this, obj)) return true;
-            if ((object)obj == null || obj.GetType() != GetType()) return false;
+            if (obj == null || obj.GetType() != GetType()) return false;
 
             OpusNaptar p = (OpusNaptar)obj;
             return ((object)p != null && m_datum == p.Datum);

@@ -77,7 +77,7 @@ namespace VTPortal.DAL.Entities
         public override bool Equals(object obj)
         {
             if (ReferenceEquals(this, obj)) return true;
-            if ((object)obj == null || obj.GetType() != GetType()) return false;
+            if (obj == null || obj.GetType() != GetType()) return false;
 
             VtpParameter p = (VtpParameter)obj;
             return ((object)p != null && m_parameter_id == p.ParameterId);

@@ -1,6 +1,4 @@
 using FluentNHibernate.Mapping;
-using System;
-using System.Linq.Expressions;
 using VTP.DAL.DataAccessEntities.PyDictionaries;
 
 namespace VTP.DAL.DataAccessMappings.PyDictionaries
@@ -11,12 +9,9 @@ namespace VTP.DAL.DataAccessMappings.PyDictionaries
 		{
 			this.Table("KEY_TABLE");
 			base.LazyLoad();
-			Expression<Func<DAEKeyTable, object>> expression = (DAEKeyTable x) => x.KtKod;
-			base.Id(expression).GeneratedBy.Assigned().Column("KT_KOD");
-			Expression<Func<DAEKeyTable, object>> expression2 = (DAEKeyTable x) => x.KtLeiras;
-			base.Map(expression2).Column("KT_LEIRAS").Not.Nullable().Length(80);
-			Expression<Func<DAEKeyTable, object>> expression3 = (DAEKeyTable x) => x.KtNextKey;
-			base.Map(expression3).Column("KT_NEXT_KEY").Not.Nullable().Precision(10);
+			base.Id(x => x.KtKod).GeneratedBy.Assigned().Column("KT_KOD");
+			base.Map(x => x.KtLeiras).Column("KT_LEIRAS").Not.Nullable().Length(80);
+			base.Map(x => x.KtNextKey).Column("KT_NEXT_KEY").Not.Nullable().Precision(10);
 		}
 	}
 }
