@@ -195,14 +195,12 @@ namespace VTPortal
 
         public static string StrinToStringDisplay(string str)
         {
-            DateTime? tmp = StringToTimeNull(str);
-            return TimeToStringDisplay(tmp);
+            return TimeToStringDisplay(StringToTimeNull(str));
         }
 
         public static string StrinDateToStringDateDisplay(string str)
         {
-            DateTime? tmp = StringToDate(str);
-            return DateToStringDisplay(tmp);
+            return DateToStringDisplay(StringToDate(str));
         }
 
         public static string TimeToStringDisplay4(DateTime? datetime)
@@ -217,7 +215,7 @@ namespace VTPortal
         {
             DateTime returnDateTime;
             DateTime.TryParseExact(datetime, DateTimeFormatString_datetime,
-                (IFormatProvider)CultureInfo.InvariantCulture, DateTimeStyles.None, out returnDateTime);
+                CultureInfo.InvariantCulture, DateTimeStyles.None, out returnDateTime);
 
             return returnDateTime;
         }
@@ -226,7 +224,7 @@ namespace VTPortal
         {
             DateTime returnDateTime;
             DateTime.TryParseExact(datetime, DateTimeFormatString_datetimeDisplay,
-                (IFormatProvider)CultureInfo.InvariantCulture, DateTimeStyles.None, out returnDateTime);
+                CultureInfo.InvariantCulture, DateTimeStyles.None, out returnDateTime);
 
             return returnDateTime;
         }
@@ -262,10 +260,10 @@ namespace VTPortal
         {
             bool isParsed;
             isParsed = DateTime.TryParseExact(strDate, DateTimeFormatString_date,
-                (IFormatProvider)CultureInfo.InvariantCulture, DateTimeStyles.None, out date);
+                CultureInfo.InvariantCulture, DateTimeStyles.None, out date);
             if (!isParsed)
                 isParsed = DateTime.TryParseExact(strDate, DateTimeFormatString_dateWithDot,
-                    (IFormatProvider)CultureInfo.InvariantCulture, DateTimeStyles.None, out date);
+                    CultureInfo.InvariantCulture, DateTimeStyles.None, out date);
 
             return isParsed;
         }
@@ -274,17 +272,17 @@ namespace VTPortal
         {
             DateTime returnDateTime;
             return DateTime.TryParseExact(date, DateTimeFormatString_date,
-                (IFormatProvider)CultureInfo.InvariantCulture, DateTimeStyles.None, out returnDateTime);
+                CultureInfo.InvariantCulture, DateTimeStyles.None, out returnDateTime);
         }
 
         public static bool IsStringCouldBeHHmmDateTime(string date)
         {
             DateTime returnDateTime;
             bool parsed = DateTime.TryParseExact(date, "HH:mm",
-                (IFormatProvider)CultureInfo.InvariantCulture, DateTimeStyles.None, out returnDateTime);
+                CultureInfo.InvariantCulture, DateTimeStyles.None, out returnDateTime);
             if (!parsed)
                 parsed = DateTime.TryParseExact(date, "HHmm",
-                    (IFormatProvider)CultureInfo.InvariantCulture, DateTimeStyles.None, out returnDateTime);
+                    CultureInfo.InvariantCulture, DateTimeStyles.None, out returnDateTime);
             return parsed;
         }
 
@@ -293,7 +291,7 @@ namespace VTPortal
             DateTime? returndate = null;
             DateTime returnDateTime;
             bool parsed = DateTime.TryParseExact(date, "HH:mm",
-                (IFormatProvider)CultureInfo.InvariantCulture, DateTimeStyles.None, out returnDateTime);
+                CultureInfo.InvariantCulture, DateTimeStyles.None, out returnDateTime);
             if (parsed)
             {
                 returndate = returnDateTime;
@@ -301,7 +299,7 @@ namespace VTPortal
             }
 
             parsed = DateTime.TryParseExact(date, "HHmm",
-                (IFormatProvider)CultureInfo.InvariantCulture, DateTimeStyles.None, out returnDateTime);
+                CultureInfo.InvariantCulture, DateTimeStyles.None, out returnDateTime);
             if (parsed)
                 returndate = returnDateTime;
 
@@ -371,7 +369,7 @@ namespace VTPortal
                 strTime += "00";
 
             DateTime.TryParseExact(strTime, DateTimeFormatString_time6,
-                (IFormatProvider)CultureInfo.InvariantCulture, DateTimeStyles.None, out returnDateTime);
+                CultureInfo.InvariantCulture, DateTimeStyles.None, out returnDateTime);
 
             return returnDateTime;
         }
@@ -403,15 +401,13 @@ namespace VTPortal
                 strTime += "00";
 
             return DateTime.TryParseExact(strTime, DateTimeFormatString_time6,
-                (IFormatProvider)CultureInfo.InvariantCulture, DateTimeStyles.None, out returnDateTime);
+                CultureInfo.InvariantCulture, DateTimeStyles.None, out returnDateTime);
         }
 
         public static string FractionalHoursToString(decimal hours)
         {
             TimeSpan ts = TimeSpan.FromHours((double)hours);
-            int hh = ts.Hours;
-
-            return hh.ToString().PadLeft(2, '0') + ts.Minutes.ToString().PadLeft(2, '0');
+            return ts.Hours.ToString().PadLeft(2, '0') + ts.Minutes.ToString().PadLeft(2, '0');
         }
 
         public static string EncryptPassword(string password)
@@ -798,7 +794,7 @@ namespace VTPortal
         {
             DateTime date;
             DateTime.TryParseExact(datetext, DateTimeFormat_WithDot,
-                (IFormatProvider)CultureInfo.InvariantCulture, DateTimeStyles.None, out date);
+                CultureInfo.InvariantCulture, DateTimeStyles.None, out date);
 
             if (date != default(DateTime)) return true;
 
@@ -809,11 +805,11 @@ namespace VTPortal
         {
             DateTime dateTime1;
             DateTime.TryParseExact(date1, DateTimeFormat_WithDot,
-                (IFormatProvider)CultureInfo.InvariantCulture, DateTimeStyles.None, out dateTime1);
+                CultureInfo.InvariantCulture, DateTimeStyles.None, out dateTime1);
 
             DateTime dateTime2;
             DateTime.TryParseExact(date2, DateTimeFormat_WithDot,
-                (IFormatProvider)CultureInfo.InvariantCulture, DateTimeStyles.None, out dateTime2);
+                CultureInfo.InvariantCulture, DateTimeStyles.None, out dateTime2);
 
             int intResult;
             if (dateTime1 != default(DateTime) || dateTime2 != default(DateTime))
@@ -835,11 +831,11 @@ namespace VTPortal
         {
             DateTime dateTime1;
             DateTime.TryParseExact(date1, DateTimeFormat_WithDot,
-                (IFormatProvider)CultureInfo.InvariantCulture, DateTimeStyles.None, out dateTime1);
+                CultureInfo.InvariantCulture, DateTimeStyles.None, out dateTime1);
 
             DateTime dateTime2;
             DateTime.TryParseExact(date2, DateTimeFormat_WithDot,
-                (IFormatProvider)CultureInfo.InvariantCulture, DateTimeStyles.None, out dateTime2);
+                CultureInfo.InvariantCulture, DateTimeStyles.None, out dateTime2);
 
             int intResult;
             if (dateTime1 != default(DateTime) || dateTime2 != default(DateTime))
