@@ -16,57 +16,56 @@ namespace VTPortal.DAL.Setup
 		public ScriptMessage RunScript(ISession session, string filePath)
 		{
 			ScriptMessage result = ScriptMessage.SUCCESS;
-			StreamReader r = null;
+			StreamReader reader = null;
 			try
 			{
-				Encoding encoding = Encoding.UTF8;
-				r = new StreamReader(filePath, encoding);
+				reader = new StreamReader(filePath, Encoding.UTF8);
 			}
 			catch (Exception ex)
 			{
 				result = new ScriptMessage(ScriptMessage.MessageType.NoAccess, filePath + " [" + ex.Message + "]");
 			}
-			if (r == null)
+			if (reader == null)
 			{
 				return result;
 			}
-			string text = this.ExecuteSqlScript(session, r);
-			if (text != "")
+			string errorMessage = this.ExecuteSqlScript(session, reader);
+			if (errorMessage != "")
 			{
-				result = new ScriptMessage(ScriptMessage.MessageType.ScriptError, filePath + " [" + text + "]");
+				result = new ScriptMessage(ScriptMessage.MessageType.ScriptError, filePath + " [" + errorMessage + "]");
 			}
 			return result;
 		}
 
 		public string ExecuteSqlScript(ISession session, TextReader textReader)
 		{
-			string text = "";
+			string errorMessage = "";
 			string delimiter = this.GetDelimiter(session);
 			ITransaction transaction = session.BeginTransaction();
 			try
 			{
 				string input = textReader.ReadToEnd();
 				textReader.Close();
-				System.Data.Common.DbCommand dbCommand = session.Connection.CreateCommand();
-				dbCommand.Connection = session.Connection;
-				transaction.Enlist(dbCommand);
-				string[] array = Regex.Split(input, delimiter, RegexOptions.Multiline | RegexOptions.IgnoreCase);
-				for (int i = 0; i < array.Length; i++)
+				System.Data.Common.DbCommand command = session.Connection.CreateCommand();
+				command.Connection = session.Connection;
+				transaction.Enlist(command);
+				string[] statements = Regex.Split(input, delimiter, RegexOptions.Multiline | RegexOptions.IgnoreCase);
+				for (int i = 0; i < statements.Length; i++)
 				{
-					string text2 = array[i];
-					if (text2.Trim().Length > 0)
+					string statement = statements[i];
+					if (statement.Trim().Length > 0)
 					{
 						try
 						{
-							dbCommand.CommandText = text2.Replace("\r\n", "\n");
-							dbCommand.ExecuteNonQuery();
+							command.CommandText = statement.Replace("\r\n", "\n");
+							command.ExecuteNonQuery();
 						}
 						catch (Exception ex)
 						{
-							text = string.Concat(new string[]
+							errorMessage = string.Concat(new string[]
 							{
 								"\r\nCommand: ",
-								text2,
+								statement,
 								"\r\n Error: ",
 								ex.Message
 							});
@@ -79,12 +78,12 @@ namespace VTPortal.DAL.Setup
 			catch (Exception ex2)
 			{
 				transaction.Rollback();
-				if (text == "")
+				if (errorMessage == "")
 				{
-					text = ex2.Message;
+					errorMessage = ex2.Message;
 				}
 			}
-			return text;
+			return errorMessage;
 		}
 
 		private string GetDelimiter(ISession session)
