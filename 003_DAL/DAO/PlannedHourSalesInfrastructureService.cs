@@ -85,8 +85,8 @@ namespace VTPortal.DAL.DAO
         /// </summary>
         public IList<WpEstimatedDailyReturns> GetWpEstimatedDailyReturns(string yearMonth)
         {
-            DateTime lastDay = Helper.StringToDate(yearMonth + "01");
-            int lastdayOfmonth = DateTime.DaysInMonth(lastDay.Year, lastDay.Month);
+            DateTime firstDay = Helper.StringToDate(yearMonth + "01");
+            int lastdayOfmonth = DateTime.DaysInMonth(firstDay.Year, firstDay.Month);
             string beginDate = yearMonth + "01";
             string endDate = yearMonth + lastdayOfmonth;
             ICriteria criteria = _session.CreateCriteria(typeof(WpEstimatedDailyReturns))            

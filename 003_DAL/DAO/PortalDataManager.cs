@@ -201,12 +201,12 @@ namespace VTPortal.DAL.DAO
         /// Paraméter értékek lekérdezése az adatbázisból
         /// </summary>
         /// <param name="session">NHibernate, aktív session objektum</param>
-        /// <param name="paramId">Érték azonosító</param>
+        /// <param name="valueId">Érték azonosító</param>
         /// <returns>Találati lista</returns>
-        public static IList<VtpParameterValues> GetParameterValueListByParamId(NHibernate.ISession session, int paramId)
+        public static IList<VtpParameterValues> GetParameterValueListByParamId(NHibernate.ISession session, int valueId)
         {
             ICriteria crit = session.CreateCriteria(typeof(VtpParameterValues));
-            crit = crit.Add(Restrictions.Eq(COLUMN_VTP_PARAMETER_VALUES_VALUE_ID, paramId)); 
+            crit = crit.Add(Restrictions.Eq(COLUMN_VTP_PARAMETER_VALUES_VALUE_ID, valueId)); 
             return crit.List<VtpParameterValues>();
         }
 
@@ -494,11 +494,11 @@ namespace VTPortal.DAL.DAO
                         return;
                     }
                 }
-                VtpParameterText tmp = new VtpParameterText();
-                tmp.Language = GetLanguageById(session, langID);
-                tmp.Text = text;
-                tmp.VtpParameterValues = GetParameterValuesById(session, paramValueId);
-                SaveParameterText(loggedUserId, session, tmp);
+                VtpParameterText newText = new VtpParameterText();
+                newText.Language = GetLanguageById(session, langID);
+                newText.Text = text;
+                newText.VtpParameterValues = GetParameterValuesById(session, paramValueId);
+                SaveParameterText(loggedUserId, session, newText);
             }
         }
 

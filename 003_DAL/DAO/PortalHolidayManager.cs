@@ -266,9 +266,9 @@ namespace VTPortal.DAL.DAO
                 }
                 else
                 {
-                    IList<HwHoliday> dataTable = new List<HwHoliday>();
-                    dataTable.Add(entity);
-                    toReturn.Add(entity.OpusJogviszonyber.BerAzon, dataTable);
+                    IList<HwHoliday> holidays = new List<HwHoliday>();
+                    holidays.Add(entity);
+                    toReturn.Add(entity.OpusJogviszonyber.BerAzon, holidays);
                 }
             }
             return toReturn;
@@ -304,9 +304,9 @@ namespace VTPortal.DAL.DAO
                 }
                 else
                 {
-                    IList<OpusBerHianyzas> dataTable = new List<OpusBerHianyzas>();
-                    dataTable.Add(entity);
-                    toReturn.Add(entity.OpusJogviszonyber.BerAzon, dataTable);
+                    IList<OpusBerHianyzas> absences = new List<OpusBerHianyzas>();
+                    absences.Add(entity);
+                    toReturn.Add(entity.OpusJogviszonyber.BerAzon, absences);
                 }
             }
             return toReturn;
@@ -438,9 +438,9 @@ namespace VTPortal.DAL.DAO
                 }
                 else
                 {
-                    IList<OpusFolyJar> dataTable = new List<OpusFolyJar>();
-                    dataTable.Add(entity);
-                    toReturn.Add(entity.OpusJogviszonyber.BerAzon, dataTable);
+                    IList<OpusFolyJar> folyJars = new List<OpusFolyJar>();
+                    folyJars.Add(entity);
+                    toReturn.Add(entity.OpusJogviszonyber.BerAzon, folyJars);
                 }
             }
             return toReturn;
@@ -519,9 +519,9 @@ namespace VTPortal.DAL.DAO
                 }
                 else
                 {
-                    IList<HwAttendance> dataTable = new List<HwAttendance>();
-                    dataTable.Add(entity);
-                    toReturn.Add(entity.OpusJogviszonyber.BerAzon, dataTable);
+                    IList<HwAttendance> attendances = new List<HwAttendance>();
+                    attendances.Add(entity);
+                    toReturn.Add(entity.OpusJogviszonyber.BerAzon, attendances);
                 }
             }
             return toReturn;
@@ -682,9 +682,9 @@ namespace VTPortal.DAL.DAO
                 }
                 else
                 {
-                    IList<HwEntryMovement> dataTable = new List<HwEntryMovement>();
-                    dataTable.Add(entity);
-                    toReturn.Add(entity.OpusJogviszonyber.BerAzon, dataTable);
+                    IList<HwEntryMovement> movements = new List<HwEntryMovement>();
+                    movements.Add(entity);
+                    toReturn.Add(entity.OpusJogviszonyber.BerAzon, movements);
                 }
             }
             return toReturn;
@@ -697,25 +697,25 @@ namespace VTPortal.DAL.DAO
             {
                 if (attendance.HwAttendanceHourList != null && attendance.HwAttendanceHourList.Count > 0)
                 {
-                    int c1 = 0;
-                    int c2 = 0;
+                    int absenceHourCount = 0;
+                    int costCentreHourCount = 0;
                     foreach (HwAttendanceHour ah in attendance.HwAttendanceHourList)
                     {
                         if (ah.AttendanceHourTypeFlag == Convert.ToInt32(AttendanceHourTypeFlag.Absence))
                         {
-                            c1 += 1;
+                            absenceHourCount += 1;
                         }
                         else if (ah.AttendanceHourTypeFlag == Convert.ToInt32(AttendanceHourTypeFlag.CostCentre))
                         {
-                            c2 += 1;
+                            costCentreHourCount += 1;
                         }
                     }
 
-                    if (c1 == 0 && attendance.AbsenceType == "-1")
+                    if (absenceHourCount == 0 && attendance.AbsenceType == "-1")
                     {
                         attendance.AbsenceTypeFlag = Convert.ToInt32(AttendanceTypeFlag.OnlyWork);
                     }
-                    else if (c1 == 0 && attendance.AbsenceType != "-1")
+                    else if (absenceHourCount == 0 && attendance.AbsenceType != "-1")
                     {
                         if (isAbsenceWithAllowance)
                         {
@@ -731,11 +731,11 @@ namespace VTPortal.DAL.DAO
                         attendance.AbsenceTypeFlag = Convert.ToInt32(AttendanceTypeFlag.WorkAndAbsence);
                     }
 
-                    if (c2 == 0 && attendance.CostCentre == "0")
+                    if (costCentreHourCount == 0 && attendance.CostCentre == "0")
                     {
                         attendance.CostCentreTypeFlag = Convert.ToInt32(AttendanceTypeFlag.OnlyWork);
                     }
-                    else if (c2 == 0 && attendance.CostCentre != "0")
+                    else if (costCentreHourCount == 0 && attendance.CostCentre != "0")
                     {
                         attendance.CostCentreTypeFlag = Convert.ToInt32(AttendanceTypeFlag.OnlyAbsence);
                     }

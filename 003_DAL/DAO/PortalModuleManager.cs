@@ -150,16 +150,16 @@ namespace VTPortal.DAL.DAO
         /// Deletes a VtpUserGroupSearchColumn instance
         /// </summary>
         /// <param name="session">session to use with db</param>
-        /// <param name="ugl">The usergroupsearchcolumn instance that needs to be deleted</param>
+        /// <param name="ugs">The usergroupsearchcolumn instance that needs to be deleted</param>
         /// <param name="userId">The id of user whos deleting the usergroupsearchcolumn instance</param>
-        public static void DeleteUserGroupSearchColumn(String userId, ISession session, VtpUserGroupSearchColumn ugl)
+        public static void DeleteUserGroupSearchColumn(String userId, ISession session, VtpUserGroupSearchColumn ugs)
         {
             ITransaction transaction = session.BeginTransaction();
             try
             {
-                ugl.VtpUserGroup.VtpUserGroupSearchColumns.Remove(ugl);
-                EntityTrace.DumpData(userId, "Delete", ugl);
-                session.Delete(ugl);
+                ugs.VtpUserGroup.VtpUserGroupSearchColumns.Remove(ugs);
+                EntityTrace.DumpData(userId, "Delete", ugs);
+                session.Delete(ugs);
                 transaction.Commit();
             }
             catch

@@ -1320,14 +1320,14 @@ namespace VTPortal.DAL.DAO
                 {
                     using (var statelessSession = Configurator.CreateStatelessSession())
                     {
-                        ICriteria c2 = statelessSession.CreateCriteria<HwAttendance>();
+                        ICriteria attendanceCriteria = statelessSession.CreateCriteria<HwAttendance>();
 
-                        c2.Add(Restrictions.Eq("OpusJogviszonyber.BerAzon", singleCheckingInterval.Key));
+                        attendanceCriteria.Add(Restrictions.Eq("OpusJogviszonyber.BerAzon", singleCheckingInterval.Key));
 
-                        c2.Add(Restrictions.Between("Day", singleCheckingInterval.Value.StrDateFrom, singleCheckingInterval.Value.StrDateTo));
-                        c2.Add(Restrictions.Eq("Status", "0"));
+                        attendanceCriteria.Add(Restrictions.Between("Day", singleCheckingInterval.Value.StrDateFrom, singleCheckingInterval.Value.StrDateTo));
+                        attendanceCriteria.Add(Restrictions.Eq("Status", "0"));
 
-                        if (c2.List<HwAttendance>().Any())
+                        if (attendanceCriteria.List<HwAttendance>().Any())
                         {
                             usersWithoutFill.Add(singleCheckingInterval.Key);
                         }
@@ -1451,13 +1451,13 @@ namespace VTPortal.DAL.DAO
                 {
                     using (var statelessSession = Configurator.CreateStatelessSession())
                     {
-                        ICriteria c2 = statelessSession.CreateCriteria<HwAttendance>();
+                        ICriteria attendanceCriteria = statelessSession.CreateCriteria<HwAttendance>();
 
-                        c2.Add(Restrictions.Eq("OpusJogviszonyber.BerAzon", singleCheckingInterval.Key));
+                        attendanceCriteria.Add(Restrictions.Eq("OpusJogviszonyber.BerAzon", singleCheckingInterval.Key));
 
-                        c2.Add(Restrictions.Between("Day", singleCheckingInterval.Value.StrDateFrom, singleCheckingInterval.Value.StrDateTo));
+                        attendanceCriteria.Add(Restrictions.Between("Day", singleCheckingInterval.Value.StrDateFrom, singleCheckingInterval.Value.StrDateTo));
 
-                        List<HwAttendance> incorrectlyFinishedAttendanceList = c2.List<HwAttendance>()
+                        List<HwAttendance> incorrectlyFinishedAttendanceList = attendanceCriteria.List<HwAttendance>()
                             .Where(a => a.DayType == "MU" && a.WorkingHours == 0 &&
                                 (a.AbsenceType == "-1" || a.AbsenceType == " ")
                             )
@@ -2098,13 +2098,13 @@ namespace VTPortal.DAL.DAO
             if (LastPwdUsId == 0)
                 return (res);
 
-            AbstractCriterion pwdIdProperty = Expression.Not(Expression.Eq("Password", user.Password));
-            SimpleExpression lastIdProperty = Expression.Gt("PasswordHistoryId", LastPwdUsId);
+            AbstractCriterion otherPasswordCriterion = Expression.Not(Expression.Eq("Password", user.Password));
+            SimpleExpression laterHistoryCriterion = Expression.Gt("PasswordHistoryId", LastPwdUsId);
 
             res = session.CreateCriteria(typeof(VtpPasswordHistory))
                 .Add(Expression.Eq("User", user))
-                .Add(pwdIdProperty)
-                .Add(lastIdProperty)
+                .Add(otherPasswordCriterion)
+                .Add(laterHistoryCriterion)
                 .SetProjection(Projections.Count("PasswordHistoryId"))
                 .UniqueResult<int>();
             return (res);
@@ -2115,12 +2115,12 @@ namespace VTPortal.DAL.DAO
 
         public static OpusJogvtort GetJogvTort(ISession session, int berazon, string date)
         {
-            ICriteria basecrit2 = session.CreateCriteria<OpusJogvtort>()
+            ICriteria criteria = session.CreateCriteria<OpusJogvtort>()
                 .Add(Expression.Eq("BerAzon", berazon))
                 .Add(Expression.Eq("Torolt", "0"));
-            CriteriaHelper.GenerateOverlappingCriteria(basecrit2, typeof(OpusJogvtort), session, "Kezd", COLUMN_OPUS_JOGVTORT_VEGE, date, date);
+            CriteriaHelper.GenerateOverlappingCriteria(criteria, typeof(OpusJogvtort), session, "Kezd", COLUMN_OPUS_JOGVTORT_VEGE, date, date);
 
-            return basecrit2.UniqueResult<OpusJogvtort>();
+            return criteria.UniqueResult<OpusJogvtort>();
         }
         #endregion
     }

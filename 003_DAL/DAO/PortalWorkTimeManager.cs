@@ -102,7 +102,7 @@ namespace VTPortal.DAL.DAO
         {
             string[] jogcimek = new string[20];
 			string colName = "M3_JC";
-			int ii = 0;
+			int jogcimCount = 0;
 			IList frameAbsenceHours = PortalRightsManager.GetFrameAbsenceHours();
             if(frameAbsenceHours != null)
             {
@@ -110,8 +110,8 @@ namespace VTPortal.DAL.DAO
                 {
 					if (item.Csoport2.Trim() != string.Empty)
 					{
-						jogcimek[ii] = item.JogcimKod.Trim();
-                    ii++;
+						jogcimek[jogcimCount] = item.JogcimKod.Trim();
+                    jogcimCount++;
 						colName = item.Csoport3.Trim() + "_JC";
 					}
                 }

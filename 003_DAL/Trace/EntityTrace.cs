@@ -148,9 +148,9 @@ namespace VTPortal.DAL.Trace
                 if( m_Logger.IsInfoEnabled == false )
                     return;
 
-                string[] s = entity.GetType().ToString().Split( '.' );
+                string[] typeNameParts = entity.GetType().ToString().Split( '.' );
                 log4net.MDC.Set( "action", action + " : " );
-                log4net.MDC.Set( "className", s[ s.Length - 1 ] );
+                log4net.MDC.Set( "className", typeNameParts[ typeNameParts.Length - 1 ] );
                 m_Logger.Info( DumpObjectData( entity, level, htmlOutput ) );
                 log4net.MDC.Set( "className", "" );
                 log4net.MDC.Set( "action", "" );
