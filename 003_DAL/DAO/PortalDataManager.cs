@@ -725,7 +725,7 @@ namespace VTPortal.DAL.DAO
         /// <summary>
         /// Portál paraméter settings exportálása bináris formában
         /// </summary>
-        /// <param name="session">Aktív ihernate session objektum</param> 
+        /// <param name="session">Aktív NHibernate session objektum</param> 
         /// <param name="filename">A létrehozandó fájl neve</param>
         public static bool ExportParameters(NHibernate.ISession session, string filename)
         {
@@ -765,7 +765,7 @@ namespace VTPortal.DAL.DAO
         /// <summary>
         /// Portál paraméter settings exportálása xml forrmá
         /// </summary>
-        /// <param name="session">Aktív Nhibernate session objektum</param>
+        /// <param name="session">Aktív NHibernate session objektum</param>
         /// <param name="filename">A létrehozandó fájl neve</param> 
         public static bool ExportParametersIntoXml(NHibernate.ISession session, string filename)
         {
