@@ -47,7 +47,7 @@ namespace VTPortal.DAL.DALHelper
 
             if (string.IsNullOrWhiteSpace(endDate))
             {
-                endDate = "39991231";
+                endDate = Helper.END_OF_THE_TIME;
             }
 
             ICriteria crit;
@@ -89,7 +89,7 @@ namespace VTPortal.DAL.DALHelper
 
             if (string.IsNullOrWhiteSpace(endDate))
             {
-                endDate = "39991231";
+                endDate = Helper.END_OF_THE_TIME;
             }
 
             ICriteria crit;
@@ -150,7 +150,7 @@ namespace VTPortal.DAL.DALHelper
         {
             string
                 alDate = Helper.DateToString(startDate),
-                felDate = "39991231";
+                felDate = Helper.END_OF_THE_TIME;
 
             if (endDate.HasValue)
             {

@@ -82,8 +82,7 @@ namespace VTPortal.DAL.DAO
 
         public static IList<WpPlanFromPlan> GetFactPlanFromPlanList(ISession session, int factId, string date1, string date2)
         {
-            string date3 = "39991231";
-            if (date2.Trim() == "") date2 = date3;
+            if (date2.Trim() == "") date2 = Helper.END_OF_THE_TIME;
             ICriteria crit = session.CreateCriteria(typeof(WpPlanFromPlan));
             crit = crit.Add(Expression.And(Expression.Eq("WpPlan.Id", factId),
 

@@ -491,7 +491,7 @@ namespace VTPortal.DAL.DAO
                 .Add(Restrictions.Between("Day", date1, date2))
                 .Add(Restrictions.Eq("OpusJogviszonyber", opusJogviszonyber));
             if (!isTest)
-                criteria.Add(Restrictions.Eq("Transmitted", 0));
+                criteria.Add(Restrictions.Eq("Transmitted", (int)TransmittedEnum.NOT_TRANSMITTED));
             else
                 criteria.Add(Restrictions.Lt("Transmitted", 3));
 
@@ -538,7 +538,7 @@ namespace VTPortal.DAL.DAO
                 criteria.Add(Restrictions.Eq("Status", "1"));
 
             if (!isTest)
-                criteria.Add(Restrictions.Eq("Transmitted", 0));
+                criteria.Add(Restrictions.Eq("Transmitted", (int)TransmittedEnum.NOT_TRANSMITTED));
             else
                 criteria.Add(Restrictions.Lt("Transmitted", 3));
             
@@ -558,7 +558,7 @@ namespace VTPortal.DAL.DAO
                 criteria.Add(Restrictions.Eq("Status", "1"));
 
             if (!isTest)
-                criteria.Add(Restrictions.Eq("Transmitted", 0));
+                criteria.Add(Restrictions.Eq("Transmitted", (int)TransmittedEnum.NOT_TRANSMITTED));
             else
                 criteria.Add(Restrictions.Lt("Transmitted", 3));
 
@@ -603,7 +603,7 @@ namespace VTPortal.DAL.DAO
                 criteria.Add(Restrictions.Eq("Status", "1"));
 
             if (!isTest)
-                criteria.Add(Restrictions.Eq("Transmitted", 0));
+                criteria.Add(Restrictions.Eq("Transmitted", (int)TransmittedEnum.NOT_TRANSMITTED));
             else
                 criteria.Add(Restrictions.Lt("Transmitted", 3));
             if (egysegKod != "-1")
