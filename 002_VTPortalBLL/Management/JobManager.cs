@@ -301,7 +301,7 @@ namespace VTPortal.BLL.Management
                     OpusJogviszonyber jb= PortalDataManager.GetOpusJogviszonyberByBerazon(m_session, u.BerAzon);
                     if (!u.Generated)
                         continue;
-                    //737 We create emailes only for active employee 
+                    // We create e-mails only for active employees
                     if (jb.UtLedMnap != null
                     && jb.UtLedMnap.Trim().Equals(string.Empty) == false)
                     {
