@@ -873,23 +873,23 @@ namespace VTPortal.BLL.Management
             {
                 try
                 {
-                    foreach (var date in planValueOfUsers)
+                    foreach (var userPlanValues in planValueOfUsers)
                     {
-                        if (date.Value != null)
+                        if (userPlanValues.Value != null)
                         {
-                            int torzIndex = torzsszamList.IndexOf(date.Key.DisplayTorzssz);
+                            int torzIndex = torzsszamList.IndexOf(userPlanValues.Key.DisplayTorzssz);
                             DateTime currDate = startdate;
                             int cell_index = 3;
                             while (currDate <= enddate)
                             {
-                                if (!date.Value.ContainsKey(currDate))
+                                if (!userPlanValues.Value.ContainsKey(currDate))
                                 {
                                     currDate = currDate.AddDays(1);
                                     cell_index++;
                                     cell_index++;
                                     continue;
                                 }
-                                IList<PlanValue> pvs = date.Value[currDate];
+                                IList<PlanValue> pvs = userPlanValues.Value[currDate];
                                 if (pvs == null || pvs.Count() > 1 || pvs[0].Status == "1")
                                 {
                                     currDate = currDate.AddDays(1);
@@ -913,10 +913,10 @@ namespace VTPortal.BLL.Management
                                 else
                                 {
                                     curr_pv.DayType = DayTypeEnum.MU.ToString();
-                                    IList<RuleGroup> overtimeRuleGroupList = new List<RuleGroup>();
-                                    overtimeRuleGroupList = WpRuleManager.GetRuleGroupListByTypeAndPlanId(m_session, m_culture, RuleGroupTypeEnum.WorkTime, planIdList[date.Key.BerAzon][startdate]);
-                                    TemplateRule worktimeParam = WpPlanGenerationManager.GetSharedEnabled(overtimeRuleGroupList[0].RuleSettingsList, planIdList[date.Key.BerAzon][startdate]);
-                                    IList<RuleGroup> postConditionRuleGroupList = WpRuleManager.GetRuleGroupListByTypeAndPlanId(m_session, m_culture, RuleGroupTypeEnum.PostCondition, planIdList[date.Key.BerAzon][startdate]);
+                                    IList<RuleGroup> worktimeRuleGroupList = new List<RuleGroup>();
+                                    worktimeRuleGroupList = WpRuleManager.GetRuleGroupListByTypeAndPlanId(m_session, m_culture, RuleGroupTypeEnum.WorkTime, planIdList[userPlanValues.Key.BerAzon][startdate]);
+                                    TemplateRule worktimeParam = WpPlanGenerationManager.GetSharedEnabled(worktimeRuleGroupList[0].RuleSettingsList, planIdList[userPlanValues.Key.BerAzon][startdate]);
+                                    IList<RuleGroup> postConditionRuleGroupList = WpRuleManager.GetRuleGroupListByTypeAndPlanId(m_session, m_culture, RuleGroupTypeEnum.PostCondition, planIdList[userPlanValues.Key.BerAzon][startdate]);
                                     PlanGeneration.Parameters param = WpPlanGenerationManager.GeneratePlanParameters(postConditionRuleGroupList[0].RuleSettingsList, startdate, startdate.AddDays(1), startdate, startdate.AddDays(1));
                                     bool isFixedBaseHourDE = param.IsFixedBaseHourDE;
 

@@ -225,10 +225,10 @@ namespace VTPortal.BLL.Management
             , int pageSize, int pageNumber, bool constellationConnectionEnabled, IDictionary<string, AbsenceParameters> absenceParameters
             , string entCalc, string entApp, string entRefuse, bool isSummaryEnabled)
         {
-            DateTime timeStampBegin1 = new DateTime();
-            DateTime timeStampBegin2 = new DateTime();
+            DateTime start = new DateTime();
+            DateTime end = new DateTime();
 
-            return GetAttendanceByUser(usr, serarchParameters, parameters, pageSize, pageNumber, constellationConnectionEnabled, absenceParameters, entCalc, entApp, entRefuse, isSummaryEnabled, ref timeStampBegin1, ref timeStampBegin2);
+            return GetAttendanceByUser(usr, serarchParameters, parameters, pageSize, pageNumber, constellationConnectionEnabled, absenceParameters, entCalc, entApp, entRefuse, isSummaryEnabled, ref start, ref end);
         }
 
         public IList<Attendance> GetAttendanceByUser(Entities.User usr, SearchFilterParams serarchParameters, Entities.Parameter parameters

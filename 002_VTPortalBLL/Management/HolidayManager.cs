@@ -89,10 +89,10 @@ namespace VTPortal.BLL.Management
                 if (remainingInstantTimeModDateList.Contains(holidayHistory.ModDate))
                     continue;
 
-                DateTime modDate = Helper.StringToDate(holidayHistory.Day);
-                DateTime holidayDate = Helper.StringToDate(holidayHistory.ModDate).AddDays(dayOffset);
+                DateTime holidayDate = Helper.StringToDate(holidayHistory.Day);
+                DateTime modDateWithOffset = Helper.StringToDate(holidayHistory.ModDate).AddDays(dayOffset);
                 
-                if (holidayDate.CompareTo(modDate) >= 0)
+                if (modDateWithOffset.CompareTo(holidayDate) >= 0)
                 {
                     remainingInstantTimeModDateList.Add(holidayHistory.ModDate);
                 }
@@ -159,25 +159,25 @@ namespace VTPortal.BLL.Management
 
                     if (holidayLists != null)
                     {
-                        foreach (KeyValuePair<int, IDictionary<DateTime, Holiday>> asd in holidayLists)
+                        foreach (KeyValuePair<int, IDictionary<DateTime, Holiday>> berAzonHolidays in holidayLists)
                         {
-                            foreach (KeyValuePair<DateTime, Holiday> asf in asd.Value)
+                            foreach (KeyValuePair<DateTime, Holiday> dayHoliday in berAzonHolidays.Value)
                             {
-                                if (asf.Key < now)
+                                if (dayHoliday.Key < now)
                                 {
-                                    if (asf.Value.SzabadsagAllapot == SzabadsagAllapotokEnum.Jovahagyva ||
-                                        asf.Value.SzabadsagAllapot == SzabadsagAllapotokEnum.Felhasznalva ||
-                                        asf.Value.SzabadsagAllapot == SzabadsagAllapotokEnum.Lezarva)
+                                    if (dayHoliday.Value.SzabadsagAllapot == SzabadsagAllapotokEnum.Jovahagyva ||
+                                        dayHoliday.Value.SzabadsagAllapot == SzabadsagAllapotokEnum.Felhasznalva ||
+                                        dayHoliday.Value.SzabadsagAllapot == SzabadsagAllapotokEnum.Lezarva)
                                     {
                                         hs.UsedHolidayCount += 1;
                                     }
                                 }
                                 else
                                 {
-                                    if (asf.Value.SzabadsagAllapot == SzabadsagAllapotokEnum.Jovahagyva ||
-                                        asf.Value.SzabadsagAllapot == SzabadsagAllapotokEnum.Felhasznalva ||
-                                        asf.Value.SzabadsagAllapot == SzabadsagAllapotokEnum.Rogzitve ||
-                                        asf.Value.SzabadsagAllapot == SzabadsagAllapotokEnum.Leadva)
+                                    if (dayHoliday.Value.SzabadsagAllapot == SzabadsagAllapotokEnum.Jovahagyva ||
+                                        dayHoliday.Value.SzabadsagAllapot == SzabadsagAllapotokEnum.Felhasznalva ||
+                                        dayHoliday.Value.SzabadsagAllapot == SzabadsagAllapotokEnum.Rogzitve ||
+                                        dayHoliday.Value.SzabadsagAllapot == SzabadsagAllapotokEnum.Leadva)
                                     {
                                         
                                             hs.UsedHolidayCount += 1;

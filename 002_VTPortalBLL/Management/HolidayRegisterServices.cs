@@ -18,15 +18,15 @@ namespace VTPortal.BLL.Management
             if (holidayList == null) return;
             ParameterManager parameterManager = new ParameterManager(portalmanager);
 
-            int allHolidaysPerYearHU92410;
-            int allHolidaysPerYearHU92fixed;
+            int holidaysPerYear;
+            int requiredUsedHolidays;
             int allUsedHolidays;
             foreach (User usr in holidayList.Keys)
             {
                 foreach (int berAzon in holidayList[usr].Keys)
                 {
-                    allHolidaysPerYearHU92410 = usr.GetHolidayPerYearByBerAzon(berAzon, year);
-                    allHolidaysPerYearHU92fixed = (int)Math.Floor(Convert.ToDouble(allHolidaysPerYearHU92410) * eves);
+                    holidaysPerYear = usr.GetHolidayPerYearByBerAzon(berAzon, year);
+                    requiredUsedHolidays = (int)Math.Floor(Convert.ToDouble(holidaysPerYear) * eves);
                     allUsedHolidays = 0;
                     foreach (Holiday hol in holidayList[usr][berAzon].Values)
                     {
@@ -35,14 +35,14 @@ namespace VTPortal.BLL.Management
                             ++allUsedHolidays;
                         }
                     }
-                    if (allUsedHolidays < allHolidaysPerYearHU92fixed)
+                    if (allUsedHolidays < requiredUsedHolidays)
                     {
                         MessageData warningMessage = parameterManager.GetParametersMessageData(Enums.MailType.FigyelmeztetesSzabadsagOsszerendeles);
                         if (warningMessage != null)
                         {
                             bool enabled = ParameterManager.GetMessageIsEnabledByMessageData(warningMessage, loggedUser);
                             if (enabled)
-                                warningList.Add(string.Format(warningMessage.Text, allUsedHolidays, allHolidaysPerYearHU92fixed, usr.Torzs.Nev));
+                                warningList.Add(string.Format(warningMessage.Text, allUsedHolidays, requiredUsedHolidays, usr.Torzs.Nev));
                         }
                     }
                 }

@@ -684,8 +684,8 @@ namespace VTPortal.BLL.Management
                 if (fields.Length > 4)
                 {
                     //terminál valid?
-                    HwTerminal tmp = m_TerminalsList.FindLast(node=>{return node.TerminalCode.ToUpper()==fields[4].ToUpper() && ((node.ValidFrom==null || this.MozgasIdopontjaDT>=node.ValidFrom.Value) && (node.ValidTo==null || this.MozgasIdopontjaDT<=node.ValidTo.Value)) && node.Type==(int)TerminalTypeEnum.Edit;});
-                    if (tmp==null)
+                    HwTerminal validTerminal = m_TerminalsList.FindLast(node=>{return node.TerminalCode.ToUpper()==fields[4].ToUpper() && ((node.ValidFrom==null || this.MozgasIdopontjaDT>=node.ValidFrom.Value) && (node.ValidTo==null || this.MozgasIdopontjaDT<=node.ValidTo.Value)) && node.Type==(int)TerminalTypeEnum.Edit;});
+                    if (validTerminal==null)
                         m_valid=false;
                     PutTerminal(fields[4], fields.Length > 8 ? fields[8] : string.Empty);
                 }

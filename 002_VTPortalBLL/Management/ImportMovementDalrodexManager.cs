@@ -128,7 +128,7 @@ namespace VTPortal.BLL.Management
                 if (fields.Length > 4)
                 {
 
-                    var m_Terminal = m_TerminalsList.FindLast((node) => {
+                    var validTerminal = m_TerminalsList.FindLast((node) => {
                                                                    if (node.TerminalCode.ToUpper() == fields[4].ToUpper())
                                                                    {
                                                                        if ((node.ValidFrom == null || MozgasIdopontjaDT >= node.ValidFrom.Value))
@@ -144,7 +144,7 @@ namespace VTPortal.BLL.Management
 
 
 
-                    if (m_Terminal == null)
+                    if (validTerminal == null)
                         m_valid = false;
 
                     String terminalName = String.Empty;
@@ -194,18 +194,18 @@ namespace VTPortal.BLL.Management
             }
             private void PutDirection(string pDirection)
             {
-                MovementDirection m_direction;
+                MovementDirection direction;
 
-                m_PortalManager.GetMovementDirectionTypes().TryGetValue(pDirection, out m_direction);
+                m_PortalManager.GetMovementDirectionTypes().TryGetValue(pDirection, out direction);
 
-                if (m_direction.Direction == EntryMovementDirectionEnum.Belepes)
+                if (direction.Direction == EntryMovementDirectionEnum.Belepes)
                 {
                     m_MozgasTipusa = pDirection;
                     m_MozgasTipusaEnum = EntryMovementDirectionEnum.Belepes;
                 }
                 else
                 {
-                    if (m_direction.Direction == EntryMovementDirectionEnum.Kilepes)
+                    if (direction.Direction == EntryMovementDirectionEnum.Kilepes)
                     {
                         m_MozgasTipusa = pDirection;
                         m_MozgasTipusaEnum = EntryMovementDirectionEnum.Kilepes;
@@ -223,7 +223,7 @@ namespace VTPortal.BLL.Management
                 }
 
 
-                if (m_direction.Direction == EntryMovementDirectionEnum.Kilepes)
+                if (direction.Direction == EntryMovementDirectionEnum.Kilepes)
                     m_MozgasTipusaEnum = EntryMovementDirectionEnum.Kilepes;
             }
 
@@ -593,17 +593,17 @@ namespace VTPortal.BLL.Management
 
             DateTime movementDate = Convert.ToDateTime(record.MozgasIdopontja, culture);
 
-            OpusTorzsber m_torzsber = m_OpusTorzsber.FindLast(
+            OpusTorzsber torzsber = m_OpusTorzsber.FindLast(
                 node =>
                 node.HivSzszama.ToUpper() == record.DolgozoTorzsszama.ToUpper()
 
                 );
 
-            p_torzsber = m_torzsber;
+            p_torzsber = torzsber;
 
             HwEntryMovement movement = m_AddedMovements.FindLast(
                 node =>
-                node.OpusJogviszonyber.OpusTorzs.AzonK == m_torzsber.AzonK &&
+                node.OpusJogviszonyber.OpusTorzs.AzonK == torzsber.AzonK &&
                 node.Day == movementDate.ToString("yyyyMMdd")
                 );
 
@@ -611,14 +611,14 @@ namespace VTPortal.BLL.Management
             {
                 movement = m_MovementsList.FindLast(
                                 node =>
-                                node.OpusJogviszonyber.OpusTorzs.AzonK == m_torzsber.AzonK &&
+                                node.OpusJogviszonyber.OpusTorzs.AzonK == torzsber.AzonK &&
                                 node.Day == movementDate.ToString("yyyyMMdd")
                                 );
                 if (movement == null)
                     movement = m_AddedMovements
                                .FindLast(node =>
                                     (
-                                        node.OpusJogviszonyber.OpusTorzs.AzonK == m_torzsber.AzonK &&
+                                        node.OpusJogviszonyber.OpusTorzs.AzonK == torzsber.AzonK &&
                                         node.Day == movementDate.AddDays(-1).ToString("yyyyMMdd")
                                         )
                                     );
@@ -627,7 +627,7 @@ namespace VTPortal.BLL.Management
                                .FindLast(
                              node =>
                              (
-                                 node.OpusJogviszonyber.OpusTorzs.AzonK == m_torzsber.AzonK &&
+                                 node.OpusJogviszonyber.OpusTorzs.AzonK == torzsber.AzonK &&
                                  node.Day == movementDate.AddDays(-1).ToString("yyyyMMdd")
                                  )
                              );
@@ -677,7 +677,7 @@ namespace VTPortal.BLL.Management
 
                     logSW.WriteLine(GetText("IMM_FIRST_PHASE"));
                     int failedCount = 0;
-                    int validCount = 0;
+                    int emptyCount = 0;
                     List<ImportRecord> importedLines = new List<ImportRecord>();
 
                     for (int i = 0; i < lines.Length; i++)
@@ -685,7 +685,7 @@ namespace VTPortal.BLL.Management
                         if (String.IsNullOrWhiteSpace(lines[i]))
                         {
                             logSW.WriteLine(String.Format(GetText("IMM_EMPTY_LINE"), i + 1));
-                            validCount++;
+                            emptyCount++;
                         }
                         else
                         {
@@ -702,7 +702,7 @@ namespace VTPortal.BLL.Management
                         }
                     }
 
-                    logSW.WriteLine(String.Format(GetText("IMM_PROCESSED_LINES"), importedLines.Count, failedCount, validCount, lines.Length));
+                    logSW.WriteLine(String.Format(GetText("IMM_PROCESSED_LINES"), importedLines.Count, failedCount, emptyCount, lines.Length));
                     logSW.WriteLine(GetText("IMM_FIRST_PHASE"));
 
                     if (importedLines.Count > 0)
@@ -730,7 +730,7 @@ namespace VTPortal.BLL.Management
                             package.ReadingTime = Helper.TimeToString6(actDate);
                             package.FileName = fileNameOnly;
                             package.ProcessedRows = lines.Length;
-                            package.FailedRows = failedCount + validCount;
+                            package.FailedRows = failedCount + emptyCount;
                             package.SavedRows = importedLines.Count;
 
                             m_session.Save(package);
@@ -741,7 +741,7 @@ namespace VTPortal.BLL.Management
 
                                 bool incomplete = false;
 
-                                OpusTorzsber m_torzsber = m_OpusTorzsber.FindLast(node => node.HivSzszama.ToUpper() == record.DolgozoTorzsszama.ToUpper());
+                                OpusTorzsber torzsber = m_OpusTorzsber.FindLast(node => node.HivSzszama.ToUpper() == record.DolgozoTorzsszama.ToUpper());
 
 
                                 if (incompleteEnabled)
@@ -773,7 +773,7 @@ namespace VTPortal.BLL.Management
                                     {
 
 
-                                        lastMovement = m_MovementDetailsList.FindLast(node => node.HwEntryMovement.OpusJogviszonyber.OpusTorzs.AzonK == m_torzsber.AzonK);
+                                        lastMovement = m_MovementDetailsList.FindLast(node => node.HwEntryMovement.OpusJogviszonyber.OpusTorzs.AzonK == torzsber.AzonK);
 
                                         if (lastMovement != null)
                                         {
@@ -841,7 +841,7 @@ namespace VTPortal.BLL.Management
                     }
 
 
-                    if (importedLines.Count + validCount < lines.Length)
+                    if (importedLines.Count + emptyCount < lines.Length)
                         return ImportResultEnum.PartlyImported;
 
 

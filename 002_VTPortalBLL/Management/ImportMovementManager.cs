@@ -281,11 +281,11 @@ namespace VTPortal.BLL.Management
         private void Belepes(ImportRecord record, HwEntryPackage insertPackage, Boolean incomplete)
         {
             String nap = record.MozgasIdopontja.Substring(0, DATE_LENGTH);
-            HwEntryMovement score = FindPreviousMovement(record);
+            HwEntryMovement prevMovement = FindPreviousMovement(record);
             Boolean insertNewMovement = true;
-            if (score != null)
+            if (prevMovement != null)
             {
-                DateTime prevDate = Helper.StringToDateTime(score.Day + score.MoveIn);
+                DateTime prevDate = Helper.StringToDateTime(prevMovement.Day + prevMovement.MoveIn);
                 if (record.MozgasIdopontjaDT < prevDate.AddHours(MUSZAK_IDOKORLAT))
                 {
                     insertNewMovement = false;
@@ -309,7 +309,7 @@ namespace VTPortal.BLL.Management
             }
             else
             {
-                movement = score;
+                movement = prevMovement;
                 if (incomplete)
                 {
                     movement.Incomplete = true;
@@ -329,11 +329,11 @@ namespace VTPortal.BLL.Management
         private void Kilepes(ImportRecord record, HwEntryPackage insertPackage, Boolean incomplete)
         {
             String nap = record.MozgasIdopontja.Substring(0, DATE_LENGTH);
-            HwEntryMovement score = FindPreviousMovement(record);
+            HwEntryMovement prevMovement = FindPreviousMovement(record);
             Boolean insertNewMovement = true;
-            if (score != null)
+            if (prevMovement != null)
             {
-                DateTime prevDate = Helper.StringToDateTime(score.Day + score.MoveIn);
+                DateTime prevDate = Helper.StringToDateTime(prevMovement.Day + prevMovement.MoveIn);
                 if (record.MozgasIdopontjaDT < prevDate.AddHours(MUSZAK_IDOKORLAT))
                 {
                     insertNewMovement = false;
@@ -357,7 +357,7 @@ namespace VTPortal.BLL.Management
             }
             else
             {
-                movement = score;
+                movement = prevMovement;
                 movement.MoveOut = Helper.TimeToString6(record.MozgasIdopontjaDT);
                 if (incomplete)
                 {
@@ -378,24 +378,24 @@ namespace VTPortal.BLL.Management
         private HwEntryMovement FindPreviousMovement(ImportRecord record)
         {
             Int32 azonK = m_OpusTorzs.Find(node => (PortalPersonManager.GetOpusTorzsberById(m_session, node.AzonK)).HivSzszama.ToUpper() == record.DolgozoTorzsszama.ToUpper()).AzonK;
-            HwEntryMovement score = m_AddedMovements.FindLast(node => node.OpusJogviszonyber.OpusTorzs.AzonK == azonK
+            HwEntryMovement prevMovement = m_AddedMovements.FindLast(node => node.OpusJogviszonyber.OpusTorzs.AzonK == azonK
                 && node.Day == Helper.DateToString(record.MozgasIdopontjaDT));
-            if (score == null)
+            if (prevMovement == null)
             {
-                score = m_Movements.FindLast(node => node.OpusJogviszonyber.OpusTorzs.AzonK == azonK
+                prevMovement = m_Movements.FindLast(node => node.OpusJogviszonyber.OpusTorzs.AzonK == azonK
                     && node.Day == Helper.DateToString(record.MozgasIdopontjaDT));
-                if (score == null)
+                if (prevMovement == null)
                 {
-                    score = m_AddedMovements.FindLast(node => node.OpusJogviszonyber.OpusTorzs.AzonK == azonK
+                    prevMovement = m_AddedMovements.FindLast(node => node.OpusJogviszonyber.OpusTorzs.AzonK == azonK
                     && node.Day == Helper.DateToString(record.MozgasIdopontjaDT.Date.AddDays(-1)));
-                    if (score == null)
+                    if (prevMovement == null)
                     {
-                        score = m_Movements.FindLast(node => node.OpusJogviszonyber.OpusTorzs.AzonK == azonK
+                        prevMovement = m_Movements.FindLast(node => node.OpusJogviszonyber.OpusTorzs.AzonK == azonK
                         && node.Day == Helper.DateToString(record.MozgasIdopontjaDT.Date.AddDays(-1)));
                     }
                 }
             }
-            return score;
+            return prevMovement;
         }
         #endregion
         public ImportMovementManager(String logDir)

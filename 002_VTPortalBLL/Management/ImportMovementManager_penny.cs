@@ -121,12 +121,12 @@ namespace VTPortal.BLL.Management
                     if (terminal == null)
                         this.m_valid = false;
 
-                    string fieldName = string.Empty;
+                    string terminalName = string.Empty;
                     if (fields.Length > 8)
                     {
-                        fieldName = fields[8];
+                        terminalName = fields[8];
                     }
-                    PutTerminal(fields[4], fieldName);
+                    PutTerminal(fields[4], terminalName);
                 }
 
                 if (fields.Length > 5)
@@ -240,7 +240,7 @@ namespace VTPortal.BLL.Management
             }
 
             private void PutMovementDate(string date, string format) {
-                CultureInfo culture_huHU = new CultureInfo("en-US");
+                CultureInfo culture_enUS = new CultureInfo("en-US");
                 m_MozgasIdopontja = date;
                 if (String.IsNullOrWhiteSpace(m_MozgasIdopontja)) {
                     WriteError(GetText("IMM_EMPTY_FIELD"), GetText("IMM_MOZGAS_IDOPONTJA"), m_MozgasIdopontja);
@@ -251,7 +251,7 @@ namespace VTPortal.BLL.Management
                     WriteError(GetText("IMM_TOO_LONG_VALUE"), GetText("IMM_MOZGAS_IDOPONTJA"), m_MozgasIdopontja);
                     return;
                 }
-                if (!DateTime.TryParseExact(m_MozgasIdopontja, DATE_TIME_FORMAT, culture_huHU, DateTimeStyles.None, out m_MozgasIdopontjaDT))
+                if (!DateTime.TryParseExact(m_MozgasIdopontja, DATE_TIME_FORMAT, culture_enUS, DateTimeStyles.None, out m_MozgasIdopontjaDT))
                 {
                     WriteError(GetText("IMM_INVALID_FORMAT"), GetText("IMM_MOZGAS_IDOPONTJA"), m_MozgasIdopontja);
                     return;

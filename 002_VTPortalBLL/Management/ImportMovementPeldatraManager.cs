@@ -325,7 +325,7 @@ namespace VTPortal.BLL.Management
                             return ImportResultEnum.CRITICAL_ERROR;
                         }
 
-                        ITransaction tax = m_session.BeginTransaction();
+                        ITransaction transaction = m_session.BeginTransaction();
                         try
                         {
                             HwEntryPackage insertPackage = new HwEntryPackage();
@@ -378,11 +378,11 @@ namespace VTPortal.BLL.Management
                                     Kilepes(record, insertPackage, incomplete);
                                 }
                             }
-                            tax.Commit();
+                            transaction.Commit();
                         }
                         catch (Exception ex)
                         {
-                            tax.Rollback();
+                            transaction.Rollback();
 
                             sw.WriteLine(GetText("IMM_DATABASE_ERROR"));
                             sw.WriteLine(ex.Message);

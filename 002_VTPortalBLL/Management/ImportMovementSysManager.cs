@@ -253,14 +253,14 @@ namespace VTPortal.BLL.Management
 
             private bool PutDirection(String pDirection)// Belepes/Kilepes
             {
-                MovementDirection j;
-                this.m_PortalManager.GetMovementDirectionTypes().TryGetValue(pDirection, out j);
-                if (j.Direction == EntryMovementDirectionEnum.Belepes)
+                MovementDirection direction;
+                this.m_PortalManager.GetMovementDirectionTypes().TryGetValue(pDirection, out direction);
+                if (direction.Direction == EntryMovementDirectionEnum.Belepes)
                 {
                     m_MozgasTipusa = pDirection;
                     m_MozgasTipusaEnum = EntryMovementDirectionEnum.Belepes;
                 }
-                else if (j.Direction == EntryMovementDirectionEnum.Kilepes)
+                else if (direction.Direction == EntryMovementDirectionEnum.Kilepes)
                 {
                     m_MozgasTipusa = pDirection;
                     m_MozgasTipusaEnum = EntryMovementDirectionEnum.Kilepes;
@@ -271,7 +271,7 @@ namespace VTPortal.BLL.Management
                     this.m_MozgasTipusa = "";
                 }
                 if (string.IsNullOrWhiteSpace(this.m_MozgasTipusa)) return true;
-                if (j.Direction == EntryMovementDirectionEnum.Kilepes)
+                if (direction.Direction == EntryMovementDirectionEnum.Kilepes)
                     m_MozgasTipusaEnum = EntryMovementDirectionEnum.Kilepes;
                 return false;
             }
@@ -376,22 +376,22 @@ namespace VTPortal.BLL.Management
             {
                 if (prev_movement != null)
                 {
-                    DateTime previous_movement = record.MozgasIdopontjaDT;
+                    DateTime prevMovementTime = record.MozgasIdopontjaDT;
                     if (prev_movement.MoveIn.Trim() != "")
                     {
-                        previous_movement = DateTime.ParseExact(prev_movement.Day + prev_movement.MoveIn, DATE_TIME_FORMAT_DATABASE, CultureInfo.InvariantCulture, DateTimeStyles.None);
+                        prevMovementTime = DateTime.ParseExact(prev_movement.Day + prev_movement.MoveIn, DATE_TIME_FORMAT_DATABASE, CultureInfo.InvariantCulture, DateTimeStyles.None);
                     }
                     else
                     {
-                        previous_movement = Helper.StringToDate(prev_movement.Day);
+                        prevMovementTime = Helper.StringToDate(prev_movement.Day);
                         // nem egy nap
-                        if (previous_movement.Year != record.MozgasIdopontjaDT.Year && previous_movement.Month != record.MozgasIdopontjaDT.Month && previous_movement.Day != record.MozgasIdopontjaDT.Day)
+                        if (prevMovementTime.Year != record.MozgasIdopontjaDT.Year && prevMovementTime.Month != record.MozgasIdopontjaDT.Month && prevMovementTime.Day != record.MozgasIdopontjaDT.Day)
                         {
                             new_movement = true;
                             break2 = false;
                         }
                     }
-                    if (break2 && record.MozgasIdopontjaDT < previous_movement.AddHours(m_muszak_idokorlat))
+                    if (break2 && record.MozgasIdopontjaDT < prevMovementTime.AddHours(m_muszak_idokorlat))
                     {
                         new_movement = false;
                     }
@@ -463,17 +463,17 @@ namespace VTPortal.BLL.Management
                 if (prev_movement != null)
                 {
 
-                    DateTime previous_movement = prev_movement.Day != nap ? Helper.StringToDate(prev_movement.Day) : record.MozgasIdopontjaDT;
+                    DateTime prevMovementTime = prev_movement.Day != nap ? Helper.StringToDate(prev_movement.Day) : record.MozgasIdopontjaDT;
                     if (prev_movement.MoveIn.Trim() != "")
                     {
-                        previous_movement = DateTime.ParseExact(prev_movement.Day + prev_movement.MoveIn, DATE_TIME_FORMAT_DATABASE, CultureInfo.InvariantCulture, DateTimeStyles.None);
+                        prevMovementTime = DateTime.ParseExact(prev_movement.Day + prev_movement.MoveIn, DATE_TIME_FORMAT_DATABASE, CultureInfo.InvariantCulture, DateTimeStyles.None);
                         // ugyanazon a napon belepes kilepes - megh: periodusig, egyebkent ugyanazon a napon belepes kilepes es ujabb belepes -> uj mozgas rekord
-                        if (previous_movement.Year == record.MozgasIdopontjaDT.Year && previous_movement.Month == record.MozgasIdopontjaDT.Month && previous_movement.Day == record.MozgasIdopontjaDT.Day)
+                        if (prevMovementTime.Year == record.MozgasIdopontjaDT.Year && prevMovementTime.Month == record.MozgasIdopontjaDT.Month && prevMovementTime.Day == record.MozgasIdopontjaDT.Day)
                         {
                             new_movement = false;
                         }
                     }
-                    if (record.MozgasIdopontjaDT < previous_movement.AddHours(m_muszak_idokorlat))
+                    if (record.MozgasIdopontjaDT < prevMovementTime.AddHours(m_muszak_idokorlat))
                     {
                         new_movement = false;
                     }

@@ -567,13 +567,13 @@ namespace VTPortal.BLL.Management
             m_AddedMovements = new List<HwEntryMovement>();
             string fileNameOnly = Path.GetFileName(fileName).ToUpper();
 
-            DateTime d = DateTime.Now;
-            string logFile = string.Format(@"{0}\{1}_{2:yyyyMMddHHmmss}.log", m_logDir, fileNameOnly, d);
+            DateTime readingDateTime = DateTime.Now;
+            string logFile = string.Format(@"{0}\{1}_{2:yyyyMMddHHmmss}.log", m_logDir, fileNameOnly, readingDateTime);
             StreamWriter sw = null;
 
             try {
                 sw = new StreamWriter(logFile, false, Encoding.UTF8);
-                sw.WriteLine(string.Format(GetText("IMM_START_OF_PROCESS"), d));
+                sw.WriteLine(string.Format(GetText("IMM_START_OF_PROCESS"), readingDateTime));
                 sw.WriteLine(string.Format(GetText("IMM_NAME_OF_DATAFILE"), fileNameOnly));
 
                 // Throw back "File already imported" if the file name is in the log
@@ -635,8 +635,8 @@ namespace VTPortal.BLL.Management
                         try {
                             // Write a record in the package table
                             var package = new HwEntryPackage();
-                            package.ReadingDate = Helper.DateToString(d);
-                            package.ReadingTime = Helper.TimeToString6(d);
+                            package.ReadingDate = Helper.DateToString(readingDateTime);
+                            package.ReadingTime = Helper.TimeToString6(readingDateTime);
                             package.FileName = fileNameOnly;
                             package.ProcessedRows = lines.Length;
                             package.FailedRows = invalidLines + emptyLines;
@@ -653,19 +653,19 @@ namespace VTPortal.BLL.Management
                                 bool incomplete = false;
                                 if (incompleteEnabled)
                                 {
-                                    var movement = importRecords.FindLast(
+                                    var prevRecord = importRecords.FindLast(
                                         node =>
                                             node.DolgozoTorzsszama == record.DolgozoTorzsszama &&
                                             node.Index < record.Index
                                             );
-                                    if(null != movement)
+                                    if(null != prevRecord)
                                     {
 
-                                        if (record.MozgasTipusaEnum == movement.MozgasTipusaEnum)
+                                        if (record.MozgasTipusaEnum == prevRecord.MozgasTipusaEnum)
                                         {
-                                                if (record.MozgasIdopontjaDT.AddMinutes(-1 * m_double_entry_minutes).CompareTo(movement.MozgasIdopontjaDT) > 0 && record.Absence.Trim() == "" && movement.Absence.Trim() == "")
+                                                if (record.MozgasIdopontjaDT.AddMinutes(-1 * m_double_entry_minutes).CompareTo(prevRecord.MozgasIdopontjaDT) > 0 && record.Absence.Trim() == "" && prevRecord.Absence.Trim() == "")
                                                 {
-                                                    if (movement.MozgasIdopontjaDT.AddHours(muszak_idokorlat).CompareTo(record.MozgasIdopontjaDT) >= 0)
+                                                    if (prevRecord.MozgasIdopontjaDT.AddHours(muszak_idokorlat).CompareTo(record.MozgasIdopontjaDT) >= 0)
                                                     {
                                                         incomplete = true;
                                                     }

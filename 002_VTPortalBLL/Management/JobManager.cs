@@ -352,12 +352,12 @@ namespace VTPortal.BLL.Management
                 && attendanceByBerazon.ContainsKey(jb.BerAzon))
             {
 
-                string egyebOsszegSor = string.Empty;
+                string stringDateFrom = string.Empty;
                 string stringDateTo = string.Empty;
 
-                m_attendanceManager.SetAttendancePeriod(jb, dtStart, dtEnd, ref egyebOsszegSor, ref stringDateTo);
+                m_attendanceManager.SetAttendancePeriod(jb, dtStart, dtEnd, ref stringDateFrom, ref stringDateTo);
 
-                DateTime AttendanceStartDate = Helper.StringToDate(egyebOsszegSor);
+                DateTime AttendanceStartDate = Helper.StringToDate(stringDateFrom);
                 DateTime dtEndDate = Helper.StringToDate(stringDateTo);
 
                 TimeSpan ts = dtEndDate - AttendanceStartDate;
@@ -741,7 +741,7 @@ namespace VTPortal.BLL.Management
             Console.WriteLine(umfDirectory.FullName);
             if (!umfDirectory.Exists || umfDirectory.GetFiles().Length == 0)
                 return;
-            Dictionary<string, OpusJogviszonyber> TajJb = new Dictionary<string, OpusJogviszonyber>();
+            Dictionary<string, OpusJogviszonyber> torzsszamJogviszonyber = new Dictionary<string, OpusJogviszonyber>();
             string sDate = Helper.DateToString(DateTime.Now); ;
 
             IList<User> userList = pm.GetUserList(VTPortal.Enums.UserGenerated.Generated);
@@ -755,8 +755,8 @@ namespace VTPortal.BLL.Management
                         jb.Kilepes.CompareTo(sDate) >= 0))
                     {
 
-                        if (!TajJb.ContainsKey(user.DisplayTorzssz))
-                            TajJb.Add(user.DisplayTorzssz, jb);
+                        if (!torzsszamJogviszonyber.ContainsKey(user.DisplayTorzssz))
+                            torzsszamJogviszonyber.Add(user.DisplayTorzssz, jb);
                     }
                 }
             }
@@ -764,7 +764,7 @@ namespace VTPortal.BLL.Management
             
             foreach (FileInfo fi in umfDirectory.GetFiles())
             {
-                jm = new JobEntryMovement(m_session,TajJb, fi);
+                jm = new JobEntryMovement(m_session,torzsszamJogviszonyber, fi);
 
                 jm.RunSingleJob(m_loggedUserID);
             }

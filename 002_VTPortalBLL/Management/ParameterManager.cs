@@ -488,8 +488,8 @@ namespace VTPortal.BLL.Management
 
         internal T GetParameterActualValueByParameterName<T>(ParameterEnum parameterEnum)
         {
-            object retVal1 = null;
-            object retVal = "";
+            object value = null;
+            object defaultValue = "";
             ISession tmpSession = this.m_session;
 
             lock (lockObject)
@@ -502,7 +502,7 @@ namespace VTPortal.BLL.Management
 
                 if (m_parameterCache.ContainsKey(parameterEnum.ToString()))
                 {
-                    retVal1 = m_parameterCache[parameterEnum.ToString()];
+                    value = m_parameterCache[parameterEnum.ToString()];
                 }
                 else
                 {
@@ -510,8 +510,8 @@ namespace VTPortal.BLL.Management
                     int paramId = GetParameterIdByName(tmpSession, this.m_culture, parameterEnum.ToString());
                     if (paramId == -1)
                     {
-                        retVal1 = retVal;
-                        return (T)retVal1;
+                        value = defaultValue;
+                        return (T)value;
                     }
 
                     object[] lstVtpParameterValues = GetActualValue(tmpSession, this.m_culture, paramId);
@@ -520,20 +520,20 @@ namespace VTPortal.BLL.Management
                         ListItem li = lstVtpParameterValues[0] as ListItem;
                         if (li != null && li.Value != null)
                         {
-                            retVal1 = li.Value;
-                            m_parameterCache[parameterEnum.ToString()] = retVal1;
+                            value = li.Value;
+                            m_parameterCache[parameterEnum.ToString()] = value;
                         }
                     }
                 }
             }
 
-            if (retVal1 == null)
-                retVal1 = retVal;
+            if (value == null)
+                value = defaultValue;
 
             if (tmpSession != this.m_session)
                 tmpSession.Dispose();
 
-            return (T)retVal1;
+            return (T)value;
         }
 
         /// <summary>

@@ -241,21 +241,21 @@ namespace VTPortal.BLL.Management
             if(find.Count > 1)
                 throw new Exception("CloseReference: több rekord érekezett egy helyett");
 
-            var farm = find.First();
-            farm.Status = (double)PlannedHourDbStatusEnum.LoadedClosed;
-            farm.ModDate = Helper.DateToString(DateTime.Now);
-            farm.ModTime = Helper.TimeToString6(DateTime.Now);
-            farm.ModUserId = LoggedUser.UserId;
-            var farmDetails = farm.GetDalObject().WpEstimatedDailyReturns;
+            var header = find.First();
+            header.Status = (double)PlannedHourDbStatusEnum.LoadedClosed;
+            header.ModDate = Helper.DateToString(DateTime.Now);
+            header.ModTime = Helper.TimeToString6(DateTime.Now);
+            header.ModUserId = LoggedUser.UserId;
+            var details = header.GetDalObject().WpEstimatedDailyReturns;
 
-            foreach (WpEstimatedDailyReturns farmDetail in farmDetails)
+            foreach (WpEstimatedDailyReturns detail in details)
             {
-                farmDetail.ModDate = Helper.DateToString(DateTime.Now);
-                farmDetail.ModTime = Helper.TimeToString6(DateTime.Now);
-                farmDetail.ModUserId = LoggedUser.UserId;
+                detail.ModDate = Helper.DateToString(DateTime.Now);
+                detail.ModTime = Helper.TimeToString6(DateTime.Now);
+                detail.ModUserId = LoggedUser.UserId;
             }
 
-            farm.Save(m_session);
+            header.Save(m_session);
 
             return true;
         }
@@ -309,25 +309,25 @@ namespace VTPortal.BLL.Management
             if(find.Count > 1)
                 throw new Exception("CloseReference: több rekord érekezett egy helyett");
 
-            var farm = find.First();
-            farm.Status = (int)to;
-            farm.ModDate = Helper.DateToString(DateTime.Now);
-            farm.ModTime = Helper.TimeToString6(DateTime.Now);
-            farm.ModUserId = LoggedUser.UserId;
-            var farmDetails = farm.GetDalObject().WpEstimatedDailyReturns;
+            var header = find.First();
+            header.Status = (int)to;
+            header.ModDate = Helper.DateToString(DateTime.Now);
+            header.ModTime = Helper.TimeToString6(DateTime.Now);
+            header.ModUserId = LoggedUser.UserId;
+            var details = header.GetDalObject().WpEstimatedDailyReturns;
 
-            foreach (WpEstimatedDailyReturns farmDetail in farmDetails)
+            foreach (WpEstimatedDailyReturns detail in details)
             {
-                farmDetail.ModDate = Helper.DateToString(DateTime.Now);
-                farmDetail.ModTime = Helper.TimeToString6(DateTime.Now);
-                farmDetail.ModUserId = LoggedUser.UserId;
+                detail.ModDate = Helper.DateToString(DateTime.Now);
+                detail.ModTime = Helper.TimeToString6(DateTime.Now);
+                detail.ModUserId = LoggedUser.UserId;
             }
 
             ITransaction transaction = m_session.BeginTransaction();
 
             try
             {
-                farm.Save(m_session);
+                header.Save(m_session);
                 transaction.Commit();
             }
             catch

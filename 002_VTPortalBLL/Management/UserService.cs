@@ -7,19 +7,19 @@ namespace VTPortal.BLL.Management
     {
         public static void SetBerAzonIndex(string berazon, ref User usr)
         {
-            int idx = 0;
-            if (Int32.TryParse(berazon, out idx))
+            int parsedBerAzon = 0;
+            if (Int32.TryParse(berazon, out parsedBerAzon))
             {
-                int n = 0;
+                int index = 0;
                 foreach (int ba in usr.BerAzonList)
                 {
-                    if (ba == idx)
+                    if (ba == parsedBerAzon)
                     {
-                        usr.BerazonIndex = n;
+                        usr.BerazonIndex = index;
                         break;
                     }
 
-                    n++;
+                    index++;
                 }
             }
         }

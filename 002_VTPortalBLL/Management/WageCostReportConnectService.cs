@@ -642,9 +642,9 @@ namespace VTPortal.BLL.Management
             return val;                                        
         }
         
-        private static void AddValueToCsv(string jogcim, StringBuilder csv, bool last = false)
+        private static void AddValueToCsv(string value, StringBuilder csv, bool last = false)
         {
-            EscapeValue(jogcim, csv);
+            EscapeValue(value, csv);
             if (!last)
             {
                 csv.Append(';');

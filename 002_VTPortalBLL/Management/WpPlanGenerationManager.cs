@@ -842,20 +842,20 @@ namespace VTPortal.BLL.Management
             List<ShiftDetails> mychifts = GetShifts(worktimeParam, DEStart, DUStart, EJStart, DEEnd, DUEnd, EJEnd);
 
 
-            var mycf = mychifts.Where(w => start.Value._IsBetween(w.Start, w.End)).ToList();
+            var startShifts = mychifts.Where(w => start.Value._IsBetween(w.Start, w.End)).ToList();
             ShiftDetails firstShift = null;
-            if (!mycf._IsNullOrEmpty())
+            if (!startShifts._IsNullOrEmpty())
             {
-                firstShift = mycf.LastOrDefault();
+                firstShift = startShifts.LastOrDefault();
             }
 
             ShiftDetails secondShift = null;
-            var mycf2 = mychifts.Where(w => end.Value._IsBetween(w.Start, w.End)).ToList();
-            if (!mycf2._IsNullOrEmpty())
+            var endShifts = mychifts.Where(w => end.Value._IsBetween(w.Start, w.End)).ToList();
+            if (!endShifts._IsNullOrEmpty())
             {
-                secondShift = mycf2.FirstOrDefault();
+                secondShift = endShifts.FirstOrDefault();
 
-                if (mycf2.Contains(firstShift))
+                if (endShifts.Contains(firstShift))
                 {
                     secondShift = firstShift;
                 }

@@ -127,14 +127,14 @@ namespace VTPortal.BLL.Management
 
             int day_incrementator = 0;
             int week_incrementator = 0;
-            int n = 0;
-            int m = 0;
-            int o = 0;
-            int p = 0;
-            int r = 0;
-            int s = 0;
-            int t = 0;
-            int u = 0;
+            int twoWeekIndex = 0;
+            int workdayCount = 0;
+            int restDayPeriodIndex = 0;
+            int sundayWorkIndex = 0;
+            int restTimeIndex = 0;
+            int sundayRest48Index = 0;
+            int tooMuchMuIndex = 0;
+            int standbyOnRestDayIndex = 0;
 
             DateTime nightBegin = Helper.StringToDate("19000101");
             DateTime actual_period_end = Helper.StringToDateTime("19000101000000");
@@ -473,7 +473,7 @@ namespace VTPortal.BLL.Management
 
                         if (plan.LegalDayType == "MU" && plan.PlanDate != actual_day)
                         {
-                            m++;
+                            workdayCount++;
                         }
                         real_weekly_hours += plan.BaseHoursSum + plan.OvertimeSum + plan.CompensateSum;
                         real_weekly_base_hours += plan.BaseHoursSum;
@@ -500,7 +500,7 @@ namespace VTPortal.BLL.Management
                         {
                             if (day_incrementator < 7)
                             {
-                                workday_rate = m / 5.0;
+                                workday_rate = workdayCount / 5.0;
                             }
                             else
                             {
@@ -515,7 +515,7 @@ namespace VTPortal.BLL.Management
                             legal_weekly_hours = 0.0;
                             real_weekly_rest_days = 0;
                             legal_weekly_rest_days = 0;
-                            m = 0;
+                            workdayCount = 0;
                             day_incrementator = 0;
                         }
                     }
@@ -590,14 +590,14 @@ namespace VTPortal.BLL.Management
                             }
 
                             if (plan.DayType == "SZ" || plan.DayType == "PI" || plan.DayType == "SF" || plan.DayType == "PF")
-                                real_rest_day_transfer_2week[n]++;
+                                real_rest_day_transfer_2week[twoWeekIndex]++;
                             if (plan.LegalDayType == "SZ" || plan.LegalDayType == "PI" || plan.LegalDayType == "SF" || plan.LegalDayType == "PF")
-                                legal_rest_day_transfer_2week[n]++;
+                                legal_rest_day_transfer_2week[twoWeekIndex]++;
 
                             if (plan.PlanDate.DayOfWeek == DayOfWeek.Sunday && week_incrementator == 2)
                             {
                                 week_incrementator = 0;
-                                n++;
+                                twoWeekIndex++;
                             }
                         }
                         /********************************************************************/
@@ -609,14 +609,14 @@ namespace VTPortal.BLL.Management
                             }
 
                             if (plan.DayType == "SZ" || plan.DayType == "PI" || plan.DayType == "SF" || plan.DayType == "PF")
-                                real_rest_day_transfer_1month[o]+=1;
+                                real_rest_day_transfer_1month[restDayPeriodIndex]+=1;
                             if (plan.LegalDayType == "SZ" || plan.LegalDayType == "PI" || plan.LegalDayType == "SF" || plan.LegalDayType == "PF")
-                                legal_rest_day_transfer_1month[o]+=1;
+                                legal_rest_day_transfer_1month[restDayPeriodIndex]+=1;
 
                             if ((is_monthly_frame == true && actual_period_end.Month != plan.PlanDate.Month) || (is_monthly_frame == false && (actual_period_end.Day - 1 == plan.PlanDate.Day || (plan.PlanDate - actual_period_end).TotalDays > 30)))
                             {
                                 actual_period_end = plan.PlanDate;
-                                o++;
+                                restDayPeriodIndex++;
                             }
 
                         }
@@ -630,18 +630,18 @@ namespace VTPortal.BLL.Management
                             }
 
                             if (plan.DayType == "SZ" || plan.DayType == "PI" || plan.DayType == "SF" || plan.DayType == "PF")
-                                real_rest_day_transfer_2month[o]+=1;
+                                real_rest_day_transfer_2month[restDayPeriodIndex]+=1;
                             if (plan.LegalDayType == "SZ" || plan.LegalDayType == "PI" || plan.LegalDayType == "SF" || plan.LegalDayType == "PF")
-                                legal_rest_day_transfer_2month[o]+=1;
+                                legal_rest_day_transfer_2month[restDayPeriodIndex]+=1;
 
                             if ((is_monthly_frame == true && actual_period_end.Month != plan.PlanDate.Month) || (is_monthly_frame == false && actual_period_end.Day-1 == plan.PlanDate.Day && (plan.PlanDate-actual_period_end).TotalDays > 31))
                             {
                                 actual_period_end = plan.PlanDate;
-                                o++;
+                                restDayPeriodIndex++;
                             }else if ((plan.PlanDate - actual_period_end).TotalDays > 60)
                             {
                                 actual_period_end = plan.PlanDate;
-                                o++;
+                                restDayPeriodIndex++;
                             }
                         }
 
@@ -651,12 +651,12 @@ namespace VTPortal.BLL.Management
                             if (plan.PlanDate == ruleFrameBegin || work_onsunday_rest_time == null)
                             {
                                 work_onsunday_rest_time = System.Array.CreateInstance(typeof(DateTime), Convert.ToInt32(WFPeriodInDays));
-                                p = 0;
+                                sundayWorkIndex = 0;
                             }
                             if (plan.DayType == "MU" && plan.PlanDate.DayOfWeek == DayOfWeek.Sunday)
                             {
-                                work_onsunday_rest_time.SetValue(plan.PlanDate, p);
-                                p++;
+                                work_onsunday_rest_time.SetValue(plan.PlanDate, sundayWorkIndex);
+                                sundayWorkIndex++;
                             }
                         }
                         /********************************************************************/
@@ -665,7 +665,7 @@ namespace VTPortal.BLL.Management
                             if (plan.PlanDate == ruleFrameBegin || rest_time_hours == null)
                             {
                                 rest_time_hours = System.Array.CreateInstance(typeof(string), Convert.ToInt32(WFPeriodInDays),2);
-                                r = 0;
+                                restTimeIndex = 0;
                                 string yesterday = Helper.DateToString(plan.PlanDate.AddDays(-1));
                                 calculatedNight = Helper.StringToDateTime(yesterday + plan.FinishWork.Replace(":", "")+"00");
                             }
@@ -676,9 +676,9 @@ namespace VTPortal.BLL.Management
                                 {
                                     actual_work_start = Helper.StringToDateTime(plan.DateDisplay.Replace(".","") + plan.StartWork.Replace(":", "") + "00");
                                     elozo = (actual_work_start - calculatedNight).TotalHours;
-                                    rest_time_hours.SetValue(elozo.ToString(),r,0);
-                                    rest_time_hours.SetValue(Helper.DateToString(plan.PlanDate).ToString(),r,1);
-                                    r++;
+                                    rest_time_hours.SetValue(elozo.ToString(),restTimeIndex,0);
+                                    rest_time_hours.SetValue(Helper.DateToString(plan.PlanDate).ToString(),restTimeIndex,1);
+                                    restTimeIndex++;
                                 }
                             }
 
@@ -702,7 +702,7 @@ namespace VTPortal.BLL.Management
                         {
                             is_standby_on_rest = false;
                             one_sunday_rest48 = System.Array.CreateInstance(typeof(DateTime), Convert.ToInt32(WFPeriodInDays));
-                            s = 0;
+                            sundayRest48Index = 0;
                         }
                         if (plan.PlanDate.Day == 1)
                         {
@@ -719,14 +719,14 @@ namespace VTPortal.BLL.Management
                             {
                                 if (is_standby_on_rest == true)
                                 {
-                                    one_sunday_rest48.SetValue(Helper.StringToDate("00010101"),s);
+                                    one_sunday_rest48.SetValue(Helper.StringToDate("00010101"),sundayRest48Index);
                                 }
                                 else
                                 {
-                                    one_sunday_rest48.SetValue(plan.PlanDate, s);
+                                    one_sunday_rest48.SetValue(plan.PlanDate, sundayRest48Index);
                                 }
                                 is_standby_on_rest = false;
-                                s++;
+                                sundayRest48Index++;
                             }
                         }
 
@@ -772,9 +772,9 @@ namespace VTPortal.BLL.Management
                             {
                                 if (count_MU > 6)
                                 {
-                                    too_muchMU.SetValue(Helper.DateToString(plan.PlanDate.AddDays(-count_MU)), t, 0);
-                                    too_muchMU.SetValue(Helper.DateToString(plan.PlanDate), t, 1);
-                                    t++;
+                                    too_muchMU.SetValue(Helper.DateToString(plan.PlanDate.AddDays(-count_MU)), tooMuchMuIndex, 0);
+                                    too_muchMU.SetValue(Helper.DateToString(plan.PlanDate), tooMuchMuIndex, 1);
+                                    tooMuchMuIndex++;
                                     count_MU = 0;
                                 }
                             }
@@ -783,9 +783,9 @@ namespace VTPortal.BLL.Management
                         {
                             if (count_MU > 6)
                             {
-                                too_muchMU.SetValue(Helper.DateToString(plan.PlanDate.AddDays(-count_MU)), t, 0);
-                                too_muchMU.SetValue(Helper.DateToString(plan.PlanDate), t, 1);
-                                t++;
+                                too_muchMU.SetValue(Helper.DateToString(plan.PlanDate.AddDays(-count_MU)), tooMuchMuIndex, 0);
+                                too_muchMU.SetValue(Helper.DateToString(plan.PlanDate), tooMuchMuIndex, 1);
+                                tooMuchMuIndex++;
                             }
                             count_MU = 0;
                         }
@@ -804,9 +804,9 @@ namespace VTPortal.BLL.Management
                             {
                                 if (standby_onrestday > 4)
                                 {
-                                    standby_on_rest_day.SetValue(Helper.DateToString(nightBegin), u, 0);
-                                    standby_on_rest_day.SetValue(Helper.DateToString(plan.PlanDate), u, 1);
-                                    u++;
+                                    standby_on_rest_day.SetValue(Helper.DateToString(nightBegin), standbyOnRestDayIndex, 0);
+                                    standby_on_rest_day.SetValue(Helper.DateToString(plan.PlanDate), standbyOnRestDayIndex, 1);
+                                    standbyOnRestDayIndex++;
                                 }
                                 standby_onrestday = 0;
                             }

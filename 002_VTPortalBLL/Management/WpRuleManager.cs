@@ -93,10 +93,10 @@ namespace VTPortal.BLL.Management
         {
             IList<FramePeriod> list = new List<FramePeriod>();
 
-            IList<WpFramePeriod> ruleGroupList = PortalWpRuleManager.GetWorkframePeriodListByBerazon(session, legalRelationshipId);
-            foreach (WpFramePeriod ruleGroup in ruleGroupList)
+            IList<WpFramePeriod> framePeriodList = PortalWpRuleManager.GetWorkframePeriodListByBerazon(session, legalRelationshipId);
+            foreach (WpFramePeriod framePeriod in framePeriodList)
             {
-                list.Add(new FramePeriod(culture, ruleGroup));
+                list.Add(new FramePeriod(culture, framePeriod));
             }
             return list;
         }
@@ -106,9 +106,9 @@ namespace VTPortal.BLL.Management
             IList<FramePeriod> list = new List<FramePeriod>();
 
             IList<WpFramePeriod> accountigList = PortalWpRuleManager.GetAccountingPeriodListByBerazon(session, legalRelationshipId);
-            foreach (WpFramePeriod ruleGroup in accountigList)
+            foreach (WpFramePeriod framePeriod in accountigList)
             {
-                list.Add(new FramePeriod(culture, ruleGroup));
+                list.Add(new FramePeriod(culture, framePeriod));
             }
             return list;
         }
@@ -757,7 +757,7 @@ namespace VTPortal.BLL.Management
             IDictionary<DateTime, OpusNaptar> naptarList = PortalHolidayManager.GetNaptarListDict(session, Helper.DateToString(begin), Helper.DateToString(end));
 
             var holidayManager = new HolidayManager(session, culture);
-            var hiddenHolidaysByLegalRelationId = holidayManager.GetApprovedHolidayDictByBerAzonList(berAzonList, Helper.DateToString(begin), Helper.DateToString(end));
+            var approvedHolidaysByBerAzon = holidayManager.GetApprovedHolidayDictByBerAzonList(berAzonList, Helper.DateToString(begin), Helper.DateToString(end));
             //Refresh the begin and end date of the period.
             DateTime fromDate = begin;
             DateTime toDate = end;
@@ -774,8 +774,8 @@ namespace VTPortal.BLL.Management
                 }
 
                 IDictionary<DateTime, OpusNaptar> userNaptarList = naptarList;
-                IDictionary<DateTime, HwHoliday> userHiddenHolidayList = null;
-                hiddenHolidaysByLegalRelationId.TryGetValue(usr.BerAzon, out userHiddenHolidayList);
+                IDictionary<DateTime, HwHoliday> userApprovedHolidayList = null;
+                approvedHolidaysByBerAzon.TryGetValue(usr.BerAzon, out userApprovedHolidayList);
 
                 begin = fromDate;
                 end = toDate;
@@ -907,7 +907,7 @@ namespace VTPortal.BLL.Management
                     begin = begin.AddDays(1);
                 }
 
-                FillPlanValueUserNameAndSecondShared(resPlanValueListByDate, usr, userNaptarList, userHiddenHolidayList, holidayEntitlement, templatePlanValueList);
+                FillPlanValueUserNameAndSecondShared(resPlanValueListByDate, usr, userNaptarList, userApprovedHolidayList, holidayEntitlement, templatePlanValueList);
                 resPlanValueListByDateAndBerAzon.Add(usr, resPlanValueListByDate);
             }
 
@@ -1174,7 +1174,7 @@ namespace VTPortal.BLL.Management
             // Load the existing planvalue list by date and berazon
             IList<WpPlanValue> factWPPlanValueList;
             List<PlanValue> tempList;
-            int lastWpPlanIndex, wpPlanIndex;
+            int rowPlanId, groupPlanId;
             PlanValue tempPlanValue;
             foreach (int[] ids in berAzonCollection)
             {
@@ -1185,14 +1185,14 @@ namespace VTPortal.BLL.Management
                 }
 
                 tempList = new List<PlanValue>();
-                lastWpPlanIndex = 0;
-                wpPlanIndex = factWPPlanValueList[0].WpPlan.Id;
+                rowPlanId = 0;
+                groupPlanId = factWPPlanValueList[0].WpPlan.Id;
 
                 foreach (WpPlanValue wpPlanValue in factWPPlanValueList)
                 {
                     tempPlanValue = new PlanValue(culture, false, wpPlanValue);
-                    lastWpPlanIndex = wpPlanValue.WpPlan.Id;
-                    if (lastWpPlanIndex == wpPlanIndex)
+                    rowPlanId = wpPlanValue.WpPlan.Id;
+                    if (rowPlanId == groupPlanId)
                     {
                         tempList.Add(tempPlanValue);
                     }
@@ -1200,15 +1200,15 @@ namespace VTPortal.BLL.Management
                     {
                         try
                         {
-                            result.Add(PortalWpRuleManager.GetLegalRelationShilIdByPlanId(session, wpPlanIndex), tempList);
+                            result.Add(PortalWpRuleManager.GetLegalRelationShilIdByPlanId(session, groupPlanId), tempList);
                             tempList = new List<PlanValue>();
                             tempList.Add(tempPlanValue);
-                            wpPlanIndex = lastWpPlanIndex;
+                            groupPlanId = rowPlanId;
                         }
                         catch { }
                     }
                 }
-                result.Add(PortalWpRuleManager.GetLegalRelationShilIdByPlanId(session, lastWpPlanIndex), tempList);
+                result.Add(PortalWpRuleManager.GetLegalRelationShilIdByPlanId(session, rowPlanId), tempList);
             }
 
             return result;

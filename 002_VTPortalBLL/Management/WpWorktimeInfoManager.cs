@@ -68,7 +68,7 @@ namespace VTPortal.BLL.Management
             DateTime dFrameBegin, dFrameEnd;
             string pFrameBegin, pFrameEnd;
             WorktimeInfoProperties worktimeInfoProp;
-            double hourSum, asd, compensate;
+            double hourSum, transferableHours, compensate;
 
             foreach (VTPortal.BLL.Entities.User u in userList)
             {
@@ -146,9 +146,9 @@ namespace VTPortal.BLL.Management
                                 sumValue += d;
                             }
 
-                            asd = compensate - carried_hours > 0 ? compensate - carried_hours : 0;
+                            transferableHours = compensate - carried_hours > 0 ? compensate - carried_hours : 0;
                             
-                            if ((sumValue + asd) > fYearly_max && sumValue < fYearly_max)
+                            if ((sumValue + transferableHours) > fYearly_max && sumValue < fYearly_max)
                             {
                                 compensate = fYearly_max - sumValue + carried_hours;
                             }
@@ -1229,22 +1229,22 @@ namespace VTPortal.BLL.Management
                     {
                         accountingPeriodInfoProperties_temp.CompRow = rd;
 
-                        DateTime ddd_Date = DateTime.Now;
+                        DateTime compensationDate = DateTime.Now;
                         if (rd.ModDate.Trim() != "")
                         {
-                            ddd_Date = Helper.StringToDate(rd.ModDate);
+                            compensationDate = Helper.StringToDate(rd.ModDate);
                         }
-                        double ddd = 0;
+                        double compensatedHours = 0;
 
-                        ddd = rd.AccountRestDay100 + rd.AccountRestDay50 + rd.AccountWorkDay50;
+                        compensatedHours = rd.AccountRestDay100 + rd.AccountRestDay50 + rd.AccountWorkDay50;
 
                         VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties accountingCompensatePeriodProperties_temp = null; 
                                 
                         accountingCompensatePeriodProperties_temp = new VTPortal.BLL.Entities.Zalrefen.WorktimeInfo.AccountingCompensatePeriodProperties();
                         accountingCompensatePeriodProperties_temp.CompensateWeekNumber = 0;
-                        accountingCompensatePeriodProperties_temp.CompensateWeekHours = -ddd;
-                        accountingCompensatePeriodProperties_temp.CompensateWeekStartDate = ddd_Date;
-                        accountingCompensatePeriodProperties_temp.CompensateWeekEndDate = ddd_Date;
+                        accountingCompensatePeriodProperties_temp.CompensateWeekHours = -compensatedHours;
+                        accountingCompensatePeriodProperties_temp.CompensateWeekStartDate = compensationDate;
+                        accountingCompensatePeriodProperties_temp.CompensateWeekEndDate = compensationDate;
 
                         if (accountingPeriodInfoProperties_temp.CompensatePeriod == null)
                         {
@@ -1252,7 +1252,7 @@ namespace VTPortal.BLL.Management
                         }
 
                         accountingPeriodInfoProperties_temp.CompensatePeriod.Add(accountingCompensatePeriodProperties_temp);
-                        accountingPeriodInfoProperties_temp.WeeklyBalance -= ddd;
+                        accountingPeriodInfoProperties_temp.WeeklyBalance -= compensatedHours;
 
                         
                         double n = GetContractualWorkingHours(plan_rules, accountingPeriodInfoProperties_temp.WeekEndDate);
