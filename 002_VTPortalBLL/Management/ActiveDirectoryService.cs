@@ -86,8 +86,7 @@ namespace VTPortal.BLL.Management
             using (DirectoryEntry oRoot = new DirectoryEntry(objectDn))
             {
                 object rawValue = oRoot.Properties[attributeName].Value;
-                string value = rawValue == null ? null : rawValue.ToString();
-                return value;
+                return rawValue == null ? null : rawValue.ToString();
             }
         }
 
@@ -102,7 +101,7 @@ namespace VTPortal.BLL.Management
             }
             catch (DirectoryServicesCOMException e)
             {
-                ldapDomainName = e.Message.ToString();
+                ldapDomainName = e.Message;
             }
             return ldapDomainName;
         }

@@ -669,9 +669,7 @@ namespace VTPortal.BLL.Management
             {
                 double dt = 0.0;
                 double.TryParse(text, out dt);
-                var date = DateTime.FromOADate(dt);
-
-                return date;
+                return DateTime.FromOADate(dt);
             }
 
             return null;
@@ -715,8 +713,7 @@ namespace VTPortal.BLL.Management
             if (!double.TryParse(text, out oleDate))
                 return null;
 
-            var dateTime = DateTime.FromOADate(oleDate);
-            return dateTime;
+            return DateTime.FromOADate(oleDate);
         }
 
         #endregion

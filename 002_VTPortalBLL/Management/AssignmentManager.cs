@@ -26,9 +26,7 @@ namespace VTPortal.BLL.Management
         {
             HwAssignment dalAssignment = PortalAssignmentManager.CreateHwAssignment(name, description);
 
-            Assignment assignment = new Assignment(m_session, dalAssignment, m_culture);
-
-            return assignment;
+            return new Assignment(m_session, dalAssignment, m_culture);
         }
 
         public virtual AssignmentItem CreateAssignmentItem(Assignment assignment, string day, string day_type, string arrivingTime, string leavingTime)
@@ -37,9 +35,7 @@ namespace VTPortal.BLL.Management
 
             HwAssignmentItem dalAssignmentItem = PortalAssignmentManager.CreateHwAssignmentItem(dalAssignment, day, day_type, arrivingTime, leavingTime);
              
-            AssignmentItem assignmentItem = new AssignmentItem(m_session, dalAssignmentItem, m_culture);           
-            
-            return assignmentItem;
+            return new AssignmentItem(m_session, dalAssignmentItem, m_culture);
         }
 
         public virtual Assignment GetAssignmentByName(string assignmentName)
@@ -51,9 +47,7 @@ namespace VTPortal.BLL.Management
                 return null;
             }
 
-            Assignment assignment = new Assignment(m_session, dalAssignment, m_culture);        
-
-            return assignment;
+            return new Assignment(m_session, dalAssignment, m_culture);
         }
 
         public virtual void DeleteAssignmentItemListByAssignment(Assignment assignment)
@@ -125,8 +119,7 @@ namespace VTPortal.BLL.Management
             dalAssignment.ValidFrom = System.DateTime.Now.Year.ToString() + "0101";
             dalAssignment.ValidTo = string.Empty;
 
-            EntitlementAssignment entitlementAssignment = new EntitlementAssignment(m_session, dalAssignment, m_culture);
-            return entitlementAssignment;
+            return new EntitlementAssignment(m_session, dalAssignment, m_culture);
         }
     }
 }

@@ -53,8 +53,7 @@ namespace VTPortal.BLL.Management
             dao.ModDate = Helper.DateToString(DateTime.Now);
             dao.ModTime = Helper.TimeToString4(DateTime.Now);
 
-            Documents obj = new Documents(m_session, user, dao, m_culture);
-            return obj;
+            return new Documents(m_session, user, dao, m_culture);
             
         }
 

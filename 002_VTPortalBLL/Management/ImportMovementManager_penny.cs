@@ -288,7 +288,7 @@ namespace VTPortal.BLL.Management
                 
             }
             
-            return (crit.List<T>() as IList<T>);
+            return crit.List<T>();
         } 
         
         private void Belepes(ImportRecord record, HwEntryPackage insertPackage, Boolean incomplete) 

@@ -114,9 +114,7 @@ namespace VTPortal.BLL.Management
                     catch { }
                 }
             }
-            DateTime dt = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, hour, minutes, 0);
-
-            return dt;
+            return new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, hour, minutes, 0);
         }
 
         private DateTime GetDateByParameter(string parameter)
@@ -137,9 +135,7 @@ namespace VTPortal.BLL.Management
                     catch { }
                 }
             }
-            DateTime dt = new DateTime(DateTime.Now.Year, month, day);
-
-            return dt;
+            return new DateTime(DateTime.Now.Year, month, day);
         }
 
         private void InitializeParameters()
@@ -212,8 +208,7 @@ namespace VTPortal.BLL.Management
 
         protected IList<JobMail> CollectActiveMessages(EventLog eventLog)
         {
-            IList<JobMail> jobMalList = GetActiveMessages(eventLog);
-            return jobMalList;
+            return GetActiveMessages(eventLog);
         }
 
         public IList<JobMail> GetActiveMessages(EventLog eventLog)
@@ -687,14 +682,14 @@ namespace VTPortal.BLL.Management
 
         public JobMail DefineSystemMessage(string eMailAddress, string eMailSubject, string eMailMessage, MessageSendTpye messageSendTpye, int mailType)
         {
-            HwMessage newMail = PortalJobManager.CreateMessage(eMailAddress, eMailSubject, eMailMessage, (int)messageSendTpye, (int)MessageType.SystemMailToOther, (int)mailType, -1, string.Empty, string.Empty);
+            HwMessage newMail = PortalJobManager.CreateMessage(eMailAddress, eMailSubject, eMailMessage, (int)messageSendTpye, (int)MessageType.SystemMailToOther, mailType, -1, string.Empty, string.Empty);
             m_mailMessage.To.Clear();
             return new JobMail(newMail, m_session, m_smtpClient, m_mailMessage);
         }
 
         public JobMail DefineSystemMessageScheduled(string eMailAddress, string eMailSubject, string eMailMessage, MessageSendTpye messageSendTpye, int mailType)
         {
-            HwMessage newMail = PortalJobManager.CreateMessage(eMailAddress, eMailSubject, eMailMessage, (int)messageSendTpye, (int)MessageType.SystemMailToOtherScheduled, (int)mailType, -1, string.Empty, string.Empty);
+            HwMessage newMail = PortalJobManager.CreateMessage(eMailAddress, eMailSubject, eMailMessage, (int)messageSendTpye, (int)MessageType.SystemMailToOtherScheduled, mailType, -1, string.Empty, string.Empty);
             m_mailMessage.To.Clear();
             return new JobMail(newMail, m_session, m_smtpClient, m_mailMessage);
         }
@@ -725,11 +720,7 @@ namespace VTPortal.BLL.Management
 
         public virtual int GetMessageHistoryListCount(int userId, string date_from, string date_to)
         {
-            int message_count = 0;
-
-            message_count = PortalJobManager.GetMessageHistoryListCount(m_session, userId, date_from, date_to);
-
-            return message_count;
+            return PortalJobManager.GetMessageHistoryListCount(m_session, userId, date_from, date_to);
         }
         #endregion
 

@@ -56,7 +56,7 @@ namespace VTPortal.BLL.Management
 
         protected Dictionary<TordeNor.ExcelColumn, Type> ColumnTypes()
         {
-            var columns = new Dictionary<TordeNor.ExcelColumn, Type>
+            return new Dictionary<TordeNor.ExcelColumn, Type>
                 {
                     { TordeNor.ExcelColumn.Date, typeof(string) },
                     { TordeNor.ExcelColumn.Day, typeof(string) },
@@ -66,7 +66,6 @@ namespace VTPortal.BLL.Management
                     { TordeNor.ExcelColumn.CampaignFlag, typeof(int) },
                     { TordeNor.ExcelColumn.HolidaysFlag, typeof(int) },
                 };
-            return columns;
         }
 
         protected int ColPos(TordeNor.ExcelColumn col)
@@ -112,9 +111,7 @@ namespace VTPortal.BLL.Management
             var dao = new VTDAO.PlannedHourSalesInfrastructureService(m_session);
 
             IList<_WpEstimatedDailyReturns> estimatedDailyReturnsesHeader = dao.GetWpEstimatedDailyReturns(yearMonth);
-            bool result = estimatedDailyReturnsesHeader.Any();
-
-            return result;
+            return estimatedDailyReturnsesHeader.Any();
         }
 
         public PlannedHourDbStatusEnum IsAlreadySavedMonth(String yearMonth)
@@ -176,8 +173,7 @@ namespace VTPortal.BLL.Management
         public String ConvertDayToYearMonth(String fullDate)
         {
             string noDotDate = fullDate.Replace(".", "");
-            string yearMonth = noDotDate.Remove(6);
-            return yearMonth;
+            return noDotDate.Remove(6);
         }
 
         public int Delete(TordeNor gvExcel, String dimCode, PlannedHourDbStatusEnum? status)
@@ -218,9 +214,7 @@ namespace VTPortal.BLL.Management
 
             IList<_WpEstimatedReturns> headers = dao.GetEstimatedHeaderData(yearMonth, shopCode, status);
 
-            var result = headers.Select(wpEstimatedReturnse => new Entities.Zalrefen.WpEstimatedReturns(wpEstimatedReturnse)).ToList();
-
-            return result;
+            return headers.Select(wpEstimatedReturnse => new Entities.Zalrefen.WpEstimatedReturns(wpEstimatedReturnse)).ToList();
         }
 
         public String GetDayName(String textDate)
@@ -232,9 +226,7 @@ namespace VTPortal.BLL.Management
             }
             var date = Helper.StringToDate(textDate);
             var engDayName = date.DayOfWeek;
-            var day = m_culture.DateTimeFormat.DayNames[(int)engDayName];
-
-            return day;
+            return m_culture.DateTimeFormat.DayNames[(int)engDayName];
         }
 
         public static PlannedHourDbStatusEnum? ConvertDoubleToPlannedHourDbStatusEnum(double? status)
@@ -247,9 +239,7 @@ namespace VTPortal.BLL.Management
             double roundedValue = Math.Round(status);
             var value = (int)roundedValue;
 
-            var plannedHourDbStatusEnum = (PlannedHourDbStatusEnum)value;
-
-            return plannedHourDbStatusEnum;
+            return (PlannedHourDbStatusEnum)value;
         }
 
         public static PlannedHourDbStatusEnum ConvertStringToPlannedHourDbStatusEnum(String statusText)

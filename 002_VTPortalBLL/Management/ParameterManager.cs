@@ -270,7 +270,7 @@ namespace VTPortal.BLL.Management
                     filterItem.Parameter_id = item.ParameterId;
                     filterItem.Ertek = item.ControlName;
                     filterItem.Parameter_id = item.ParameterId;
-                    if (item.ControlType.ToUpper().ToString() == "TEXTBOXPASSWORD")
+                    if (item.ControlType.ToUpper() == "TEXTBOXPASSWORD")
                     {
                         filterItem.Type = FilterTypeEnum.TEXTBOXPASSWORD;
                     }

@@ -20,13 +20,11 @@ namespace VTPortal.BLL.Management {
         private static List<PermType> m_approvePermList = new List<PermType> { PermType.Approve, PermType.CustomApprove };
 
         public static PermType IntToEnum(int enumInt) {
-            var store = (PermType)enumInt;
-            return store;
+            return (PermType)enumInt;
         }
 
         public static PermType StringToEnum(string enumString) {
-            var myResult = (PermType)Enum.Parse(typeof(PermType), enumString);
-            return myResult;
+            return (PermType)Enum.Parse(typeof(PermType), enumString);
 
         }
 
@@ -34,24 +32,21 @@ namespace VTPortal.BLL.Management {
             var whatEnum = StringToEnum(what);
             var inWhichEnum = IntToEnum(inWhichInt);
 
-            var result = AddEnum(whatEnum, inWhichEnum);
-            return result;
+            return AddEnum(whatEnum, inWhichEnum);
         }
 
         public static string AddStringEnum(string what, string inWhich) {
             var whatEnum = StringToEnum(what);
             var inWhichEnum = StringToEnum(inWhich);
 
-            var result = AddEnum(whatEnum, inWhichEnum).ToString();
-            return result;
+            return AddEnum(whatEnum, inWhichEnum).ToString();
         }
 
         public static string RemoveStringEnum(string what, string inWhich) {
             var whatEnum = StringToEnum(what);
             var inWhichEnum = StringToEnum(inWhich);
 
-            var result = RemoveEnum(whatEnum, inWhichEnum).ToString();
-            return result;
+            return RemoveEnum(whatEnum, inWhichEnum).ToString();
         }
 
         public static bool IsIncludedStringEnum(string what, string inWhich) {

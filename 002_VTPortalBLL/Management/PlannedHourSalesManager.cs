@@ -345,22 +345,22 @@ namespace VTPortal.BLL.Management
             {
                 case PlannedHourDbStatusEnum.LoadedOpen:
                     return global::Resources.VTPortal.ResourceManager.GetString(
-                        "PLANNED_HOURS_SALES_STATUS_UNLOAD", (CultureInfo)m_culture);
+                        "PLANNED_HOURS_SALES_STATUS_UNLOAD", m_culture);
                 case PlannedHourDbStatusEnum.LoadedReOpened:
                     return global::Resources.VTPortal.ResourceManager.GetString(
-                        "PLANNED_HOURS_SALES_STATUS_REFOPEN", (CultureInfo)m_culture);
+                        "PLANNED_HOURS_SALES_STATUS_REFOPEN", m_culture);
                 case PlannedHourDbStatusEnum.LoadedClosed:
                     return global::Resources.VTPortal.ResourceManager.GetString(
-                        "PLANNED_HOURS_SALES_STATUS_REFCLOSED", (CultureInfo)m_culture);
+                        "PLANNED_HOURS_SALES_STATUS_REFCLOSED", m_culture);
                 case PlannedHourDbStatusEnum.LoadedAssignedToShop:
                     return global::Resources.VTPortal.ResourceManager.GetString(
-                        "PLANNED_HOURS_SALES_STATUS_ASSIGNED_TO_SHOP", (CultureInfo)m_culture);
+                        "PLANNED_HOURS_SALES_STATUS_ASSIGNED_TO_SHOP", m_culture);
                 case PlannedHourDbStatusEnum.LoadedShopClosed:
                     return global::Resources.VTPortal.ResourceManager.GetString(
-                        "PLANNED_HOURS_SALES_STATUS_SHOP_CLOSED", (CultureInfo)m_culture);
+                        "PLANNED_HOURS_SALES_STATUS_SHOP_CLOSED", m_culture);
                 default:
                     return global::Resources.VTPortal.ResourceManager.GetString(
-                        "PLANNED_HOURS_SALES_STATUS_ERROR", (CultureInfo)m_culture);
+                        "PLANNED_HOURS_SALES_STATUS_ERROR", m_culture);
             }
         }
 

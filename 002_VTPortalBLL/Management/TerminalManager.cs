@@ -25,8 +25,7 @@ namespace VTPortal.BLL.Management
         {
             HwTerminal terminal;
             terminal = PortalTerminalManager.CreateHwTerminal(code, description, validFrom, validTo, type, status);
-            Terminal returnValue = new Terminal(m_session, terminal, m_culture);
-            return returnValue;
+            return new Terminal(m_session, terminal, m_culture);
         }
         public virtual Terminal GetTerminalByCode(string code)
         {
@@ -36,8 +35,7 @@ namespace VTPortal.BLL.Management
             if (terminal == null)
                 return null;
 
-            Terminal returnValue = new Terminal(m_session, terminal, m_culture);
-            return returnValue;
+            return new Terminal(m_session, terminal, m_culture);
         }
         public virtual List<Terminal> GetTerminalList()
         {
@@ -54,8 +52,7 @@ namespace VTPortal.BLL.Management
         {
             HwTerminalOrgUnit terminalOrgUnit;
             terminalOrgUnit = PortalTerminalManager.CreateHwTerminalOrgUnit(terminal, egyseg, validFrom, validTo);
-            TerminalOrgUnit returnValue = new TerminalOrgUnit(m_session, terminalOrgUnit, m_culture);
-            return returnValue;
+            return new TerminalOrgUnit(m_session, terminalOrgUnit, m_culture);
         }
         public virtual List<TerminalOrgUnit> GetTerminalOrgUnitList()
         {

@@ -82,15 +82,13 @@ namespace VTPortal.BLL.Management
 		public List<User> GetLockedUserList(int userCanTry, PortalManager portalManager)
 		{
 			var users = this.LockedUsers(userCanTry);
-			var userList = this.GetLockedUserList(users, portalManager);
-			return userList;
+			return this.GetLockedUserList(users, portalManager);
 		}
 
 		private List<int> LockedUsers(int userCanTry)
 		{
 			var directDbAccessManager = new DirectDbAccessManager();
-			var users = directDbAccessManager.GetBlockedUsers(userCanTry);
-			return users;
+			return directDbAccessManager.GetBlockedUsers(userCanTry);
 		}
 
 		private List<User> GetLockedUserList(List<int> userIdList, PortalManager portalManager)
@@ -102,8 +100,7 @@ namespace VTPortal.BLL.Management
 		{
 			var user = PortalUserManager.GetUserActivityByUsername(unLockedUser, 1).Cast<VtpUserActivity>().Select(act =>
 			                                                	{
-			                                                		var pUser = portalManager.GetUserById(act.UserId);
-			                                                		return pUser;
+			                                                		return portalManager.GetUserById(act.UserId);
 			                                                	}).FirstOrDefault();
 			UserLogged(user, portalManager.LoggedUser);
 		}

@@ -638,8 +638,7 @@ namespace VTPortal.BLL.Management
                 bruttoValStr = brutto.ToString();
             }
 
-            Tuple<string, string, string> val = new Tuple<string,string,string>(jogcim, netVal, bruttoValStr);
-            return val;                                        
+            return new Tuple<string,string,string>(jogcim, netVal, bruttoValStr);
         }
         
         private static void AddValueToCsv(string value, StringBuilder csv, bool last = false)

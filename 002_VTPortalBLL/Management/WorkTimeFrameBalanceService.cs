@@ -34,9 +34,7 @@ namespace VTPortal.BLL.Management
 
                 IList <WorktimeInfoProperties> infoList = WpWorktimeInfoManager.GetWorktimeInfoByUserList(portalManager.ISession, vTpCultureInfo, userList, Helper.DateToString(periodStart), Helper.DateToString(periodEnd), factPlanValueList, new Dictionary<VTPortal.BLL.Entities.User, string>(), true, csusztatasJogcimList);
 
-                List<WorkTimeFrameBalance> rtnList = PrepareList(infoList);
-
-                return rtnList;
+                return PrepareList(infoList);
             }
         }
 

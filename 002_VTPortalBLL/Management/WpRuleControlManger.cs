@@ -169,7 +169,7 @@ namespace VTPortal.BLL.Management
                             true_start = dtEditPeriodStart.Value;
                         }
                         true_end = dtEditPeriodEnd.Value;
-                        if (plan_from_plan.ValidTo.ToString().Trim() != "" && Helper.StringToDate(plan_from_plan.ValidTo) < true_end)
+                        if (plan_from_plan.ValidTo.Trim() != "" && Helper.StringToDate(plan_from_plan.ValidTo) < true_end)
                         {
                             true_end = Helper.StringToDate(plan_from_plan.ValidTo);
                         }
@@ -677,7 +677,7 @@ namespace VTPortal.BLL.Management
                                     actual_work_start = Helper.StringToDateTime(plan.DateDisplay.Replace(".","") + plan.StartWork.Replace(":", "") + "00");
                                     elozo = (actual_work_start - calculatedNight).TotalHours;
                                     rest_time_hours.SetValue(elozo.ToString(),restTimeIndex,0);
-                                    rest_time_hours.SetValue(Helper.DateToString(plan.PlanDate).ToString(),restTimeIndex,1);
+                                    rest_time_hours.SetValue(Helper.DateToString(plan.PlanDate),restTimeIndex,1);
                                     restTimeIndex++;
                                 }
                             }
@@ -1724,7 +1724,7 @@ namespace VTPortal.BLL.Management
             {
                 plan_start_date = Helper.StringToDate(fperiod.ValidFrom);
                 plan_end_date = DateTime.Today;
-                if (fperiod.ValidTo.ToString().Trim() == "")
+                if (fperiod.ValidTo.Trim() == "")
                 {
                     plan_end_date = (DateTime)fperiod.WpPlanRuleGroup.ValidTo;
                 }
@@ -1840,7 +1840,7 @@ namespace VTPortal.BLL.Management
             {
                 plan_start_date = Helper.StringToDate(fperiod.ValidFrom);
                 plan_end_date = DateTime.Today;
-                if (fperiod.ValidTo.ToString().Trim() == "")
+                if (fperiod.ValidTo.Trim() == "")
                 {
                     plan_end_date = (DateTime)fperiod.WpPlanRuleGroup.ValidTo;
                 }

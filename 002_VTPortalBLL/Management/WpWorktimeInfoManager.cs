@@ -1669,7 +1669,7 @@ namespace VTPortal.BLL.Management
                     DateTime tmp_valid_from = Helper.StringToDate(r.ValidFrom);
                     DateTime tmp_valid_to = DateTime.Today; 
                     
-                    if (r.ValidTo.ToString().Trim() == "")
+                    if (r.ValidTo.Trim() == "")
                     {
                         tmp_valid_to = (DateTime)r.WpPlanRuleGroup.ValidTo; 
                     }
@@ -1779,7 +1779,7 @@ namespace VTPortal.BLL.Management
                 {
                     DateTime tmp_valid_from = Helper.StringToDate(r.ValidFrom);
 
-                    DateTime tmp_valid_to = r.ValidTo.ToString().Trim() == "" ? Helper.StringToDate("21001231") : Helper.StringToDate(r.ValidTo);
+                    DateTime tmp_valid_to = r.ValidTo.Trim() == "" ? Helper.StringToDate("21001231") : Helper.StringToDate(r.ValidTo);
 
                     //ha a számfejtési intervallum eleje a keretbe esik vagy 
                     if ((tmp_begin >= tmp_valid_from && tmp_begin <= tmp_valid_to) ||
