@@ -876,7 +876,7 @@ namespace VTPortal.BLL.Management
                         {
                             int torzIndex = torzsszamList.IndexOf(userPlanValues.Key.DisplayTorzssz);
                             DateTime currDate = startdate;
-                            int cell_index = 3;
+                            int cell_index = firstDateColumnId;
                             while (currDate <= enddate)
                             {
                                 if (!userPlanValues.Value.ContainsKey(currDate))

@@ -33,7 +33,7 @@ namespace VTPortal.BLL.Management
         /// <summary>
         /// Input fájl formátuma
         /// </summary>
-        private static readonly string DATE_FORMAT = DATE_TIME_FORMAT.Substring(0, 10);
+        private static readonly string DATE_FORMAT = DATE_TIME_FORMAT.Substring(0, DATE_LENGTH);
 
         /// <summary>
         /// A feldolgozott dátumsor hossza

@@ -350,7 +350,7 @@ namespace VTPortal.BLL.Management
 
         private const string DATE_TIME_FORMAT = "M/dd/yyyy H:mm:ss tt";
         private const string DATE_TIME_FORMAT_DATABASE = "yyyyMMddHHmmss";
-        private static readonly string DATE_FORMAT = DATE_TIME_FORMAT.Substring(0, 10);
+        private static readonly string DATE_FORMAT = DATE_TIME_FORMAT.Substring(0, DATE_LENGTH);
 
         private const int DATE_LENGTH = 10;
         private static ISession m_session;

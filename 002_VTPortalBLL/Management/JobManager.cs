@@ -372,7 +372,7 @@ namespace VTPortal.BLL.Management
                     {
                         if (att.DayType.ToUpper() == NapJellege.MU.ToString())
                         {
-                            if (att.AbsenceTypeFlag == 0 || att.AbsenceTypeFlag == 2)
+                            if (att.AbsenceTypeFlag == (int)AttendanceTypeFlag.None || att.AbsenceTypeFlag == (int)AttendanceTypeFlag.Hour)
                             {
                                 if (String.IsNullOrEmpty(att.ArrivingTime.Trim()) || String.IsNullOrEmpty(att.LeavingTime.Trim()))
                                 {

@@ -57,7 +57,7 @@ namespace VTPortal.BLL.Management
             var failedLoggingAttempts = 0;
             foreach (VtpUserActivity activity in userActivity)
             {
-                if(activity.Result == 1)
+                if(activity.Result == (int)LoggingStatus.Wrongpassword)
                 {
                     failedLoggingAttempts++;
                 }else
