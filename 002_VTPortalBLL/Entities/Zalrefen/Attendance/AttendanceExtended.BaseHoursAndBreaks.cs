@@ -398,7 +398,6 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                     worktimeBreak = ((summaryWorkTime - 360) < worktimeBreakAfter6) ? (summaryWorkTime - 360) : worktimeBreakAfter6;
                 }
             }
-            // NWT-334
             if (mainRow.IsKiCsusztatas)
             {
                 double baseHour = m_templateRule.BaseHour;

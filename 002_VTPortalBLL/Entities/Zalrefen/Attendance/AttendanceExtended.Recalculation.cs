@@ -73,21 +73,15 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                 //Polling
                 m_DefaultWorkTimeBreak,m_isPlanModify,
                 m_absenceRecordType,
-                //OPUS-5543
                 m_holidayEntitlement, m_incompleteEntryMovementEntitlement, 
                 m_absenceOnWeekendEnabled,
                 m_constellationConnectionEnabled,
                 m_absenceParameters, m_costCenter, m_unit, m_utk, m_plant, m_isCostCenterEditable,
-                //OPUS-6271
                 m_planValueList,
-                //OPUS-4040
                 m_overtimeParameters,
-                //OPUS-4586
                 m_standbyTypeList, m_dutyTypeList, m_absenceTypeList, m_allowanceParameters, m_compensateParameters,
                 m_baseHourPartitionEnabled, m_costCenterPartiotionEnabled, m_sharedEnabled,
-                //OPUS-5314
                 "","","","",
-                //OPUS-5771
                 m_attendanceDetailsType,
                 m_param,
                 m_shiftDetection,
@@ -157,7 +151,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                     }
                 }
 
-                //033066 - A tervezették ne módosíthatóak legyenek
+                //A tervezettek ne legyenek módosíthatóak
                 if (m_isPlanModify)
                 {
                     m_erkezesTervReadOnly = false;
@@ -169,7 +163,6 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                     m_tavozastervReadOnly = true;
                 }
 
-                //IR4530
                 if (m_napJellege != NapJellege.MU)
                 {
                     isChanged |= (ErkezesTerv != null);
@@ -253,13 +246,10 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
             m_isTervezettOraCached = false;
             m_isOvertimeCached = false;
             m_isEgyebJarandosagJogcimCached = false;
-            //OPUS-7092
             m_isTavozasExistCached = false;
             m_isErkezesExistCached = false;
-            //Devcom-1352
             m_isTavozasBeleptetoDisplayCached = false;
             m_isErkezesBeleptetoDisplayCached = false;
-            //DEVCOM-1280
             m_isEntryMovementDetailsDisplayCached = false;
             m_isApprovableExtendedCached = false;
         }
@@ -281,7 +271,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
             }
         }
         /// <summary>
-        /// OPUS-4586
+        /// Időszak egy jogcímhez (túlóra, pótlék vagy állás): jogcím, fajta, kezdet, vég és az órák száma.
         /// </summary>
         public class AllowancePeriod
         {
