@@ -459,11 +459,11 @@ namespace VTPortal.BLL.Entities
         private void CreateApprovedHolidayOnAssignment(ISession session, User usr, bool delete, int modUserId)
         {
             int daysAssignmentOpeningEnabled = WpRuleControlManager.GetDaysAssignmentOpeningEnabled(session, m_culture);
-            bool param = true;
-            DateTime firstPlanDay = DateTime.Now;
-            if ((new DateTime(firstPlanDay.Year, firstPlanDay.Month, firstPlanDay.Day)) > WpPlanGenerationManager.GetPrevMonday(Helper.StringToDate(m_hwHoli.Day)).AddDays(-1 * (daysAssignmentOpeningEnabled)))
+            bool approvedAssignmentChangeable = true;
+            DateTime now = DateTime.Now;
+            if ((new DateTime(now.Year, now.Month, now.Day)) > WpPlanGenerationManager.GetPrevMonday(Helper.StringToDate(m_hwHoli.Day)).AddDays(-1 * (daysAssignmentOpeningEnabled)))
                 {
-                param = false;
+                approvedAssignmentChangeable = false;
             }
             IDictionary<int, IDictionary<DateTime, int>> overtimeReserveAssignments = new Dictionary<int, IDictionary<DateTime, int>>();
             List<User> userList = new List<User>();
@@ -493,7 +493,7 @@ namespace VTPortal.BLL.Entities
                     if (n == 0)
                     {
                         if (planValue.Status == ((int)AssignmentStatusEnum.Open).ToString() ||
-                            (planValue.Status == ((int)AssignmentStatusEnum.Approved).ToString() && param != false))
+                            (planValue.Status == ((int)AssignmentStatusEnum.Approved).ToString() && approvedAssignmentChangeable != false))
                         {
                             planValue.WorkType = (int)PlanValueWorkTypeEnum.Work;
                             planValue.AbsenceType = m_holidayEntitlement;

@@ -262,7 +262,7 @@ namespace VTPortal.BLL.Entities
             }
             List<HolidayBlock> holidayBlockList = new List<HolidayBlock>();
             HolidayBlock block = new HolidayBlock();
-            foreach (int blockId in holidayList.Keys)
+            foreach (int berAzon in holidayList.Keys)
             {
                 if (block.HolidayBlockDays > 0)
                 {
@@ -270,7 +270,7 @@ namespace VTPortal.BLL.Entities
                     block = new HolidayBlock();
                 }
                 int c = 0;
-                IDictionary<DateTime, Holiday> unorderedHolidayList = holidayList[blockId];
+                IDictionary<DateTime, Holiday> unorderedHolidayList = holidayList[berAzon];
                 foreach (DateTime key in unorderedHolidayList.Keys)
                 {
                     c++;

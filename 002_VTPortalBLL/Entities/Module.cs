@@ -130,15 +130,15 @@ namespace VTPortal.BLL.Entities
             {
                 try
                 {
-                    string str = this.ModuleTexts[0].Text;
-                    foreach (ModuleText tmp in this.ModuleTexts)
+                    string defaultText = this.ModuleTexts[0].Text;
+                    foreach (ModuleText moduleText in this.ModuleTexts)
                     {
-                        if (tmp.CultureName.Trim().Equals(m_culture.TwoLetterISOLanguageName.Trim()))
+                        if (moduleText.CultureName.Trim().Equals(m_culture.TwoLetterISOLanguageName.Trim()))
                         {
-                            return tmp.Text;
+                            return moduleText.Text;
                         }
                     }
-                    return str;
+                    return defaultText;
                 }
                 catch
                 {

@@ -1714,9 +1714,9 @@ namespace VTPortal.BLL.Entities
             String value = ParameterManager.I.GetParameterActualValueByParameterName<string>(ParameterEnum.MIN_NUMBER_OF_PASSWORD_REUSE);
             if (StringHelper.IsNullOrEmpty(value))
                 return -1;
-            int num;
-            if (int.TryParse(value, out num))
-                return num;
+            int reuseCount;
+            if (int.TryParse(value, out reuseCount))
+                return reuseCount;
             return -1;
         }
 
@@ -1879,9 +1879,9 @@ namespace VTPortal.BLL.Entities
             String value = ParameterManager.I.GetParameterActualValueByParameterName<string>(ParameterEnum.USER_CAN_TRY);
             if (StringHelper.IsNullOrEmpty(value))
                 return 0;
-            int num;
-            if (int.TryParse(value, out num))
-                return num;
+            int tryCount;
+            if (int.TryParse(value, out tryCount))
+                return tryCount;
             return 0;
         }
     }

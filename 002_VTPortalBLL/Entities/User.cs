@@ -385,10 +385,10 @@ namespace VTPortal.BLL.Entities
         {
             get
             {
-                OpusTorzs temp = m_user.OpusTorzs;
-                if (m_torzs == null && temp != null)
+                OpusTorzs opusTorzs = m_user.OpusTorzs;
+                if (m_torzs == null && opusTorzs != null)
                 {
-                    m_torzs = new Torzs(m_session, temp);
+                    m_torzs = new Torzs(m_session, opusTorzs);
                 }
                 return m_torzs;
             }
@@ -1078,15 +1078,15 @@ namespace VTPortal.BLL.Entities
                 if (m_user.OpusTorzs != null)
                     if (m_user.OpusTorzs.OpusJogviszonyList != null && m_user.OpusTorzs.OpusJogviszonyList.Count > 0)
                     {
-                        OpusJogviszony temp = m_user.OpusTorzs.OpusJogviszonyList[0];
+                        OpusJogviszony latestJogviszony = m_user.OpusTorzs.OpusJogviszonyList[0];
                         foreach (OpusJogviszony jv in m_user.OpusTorzs.OpusJogviszonyList)
                         {
-                            if (jv.JogvTol.CompareTo(temp.JogvTol) > 0)
+                            if (jv.JogvTol.CompareTo(latestJogviszony.JogvTol) > 0)
                             {
-                                temp = jv;
+                                latestJogviszony = jv;
                             }
                         }
-                        return temp.BerAzon;
+                        return latestJogviszony.BerAzon;
                     }
                 return -1;
             }
@@ -1174,23 +1174,23 @@ namespace VTPortal.BLL.Entities
             DateTime today = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
             if (m_user.VtpUserUserGroupList != null && m_user.VtpUserUserGroupList.Count > 0)
             {
-                foreach (VtpUserUserGroup temp in m_user.VtpUserUserGroupList)
+                foreach (VtpUserUserGroup userUserGroup in m_user.VtpUserUserGroupList)
                 {
-                    DateTime from = Helper.StringToDate(temp.ValidFrom);
+                    DateTime from = Helper.StringToDate(userUserGroup.ValidFrom);
                     DateTime until = new DateTime();
 
-                    if (temp.ValidTo == null || temp.ValidTo.Trim() == "")
+                    if (userUserGroup.ValidTo == null || userUserGroup.ValidTo.Trim() == "")
                     {
                         until = today;
                     }
                     else
                     {
-                        until = Helper.StringToDate(temp.ValidTo);
+                        until = Helper.StringToDate(userUserGroup.ValidTo);
                     }
 
                     if (today.CompareTo(from) >= 0 && today.CompareTo(until) <= 0)
                     {
-                        return new UserGroup(m_session, temp.UserGroup, m_culture);
+                        return new UserGroup(m_session, userUserGroup.UserGroup, m_culture);
                     }
                 }
             }
@@ -1387,7 +1387,7 @@ namespace VTPortal.BLL.Entities
             return result;
         }
 
-        private HolidayUsingData GetHolidayUsingData(Dictionary<SzabadsagAllapotokEnum, int> remainsList, int berAzon, int yearlyHolidayCount)
+        private HolidayUsingData GetHolidayUsingData(Dictionary<SzabadsagAllapotokEnum, int> holidayCountByState, int berAzon, int yearlyHolidayCount)
         {
             HolidayUsingData result = new HolidayUsingData();
 
@@ -1399,31 +1399,31 @@ namespace VTPortal.BLL.Entities
 
             Int32 tempHolidayCount = 0;
 
-            remainsList.TryGetValue(SzabadsagAllapotokEnum.TERVEZETT, out tempHolidayCount);
+            holidayCountByState.TryGetValue(SzabadsagAllapotokEnum.TERVEZETT, out tempHolidayCount);
             result.PlannedByEmployeeUncheckedCount = tempHolidayCount.ToString();
             plannedHolidaySumma += tempHolidayCount;
 
-            remainsList.TryGetValue(SzabadsagAllapotokEnum.REOGZITETT, out tempHolidayCount);
+            holidayCountByState.TryGetValue(SzabadsagAllapotokEnum.REOGZITETT, out tempHolidayCount);
             result.PlannedByEmployeeApprovedCount = tempHolidayCount.ToString();
             plannedHolidaySumma += tempHolidayCount;
 
-            remainsList.TryGetValue(SzabadsagAllapotokEnum.BEOLVASOTT, out tempHolidayCount);
+            holidayCountByState.TryGetValue(SzabadsagAllapotokEnum.BEOLVASOTT, out tempHolidayCount);
             result.PlannedByEmployeeUsedCount = tempHolidayCount.ToString();
             usedHolidaySumma += tempHolidayCount;
 
-            remainsList.TryGetValue(SzabadsagAllapotokEnum.VEZETO_TERVEZETT, out tempHolidayCount);
+            holidayCountByState.TryGetValue(SzabadsagAllapotokEnum.VEZETO_TERVEZETT, out tempHolidayCount);
             result.PlannedByEmployerCount = tempHolidayCount.ToString();
             plannedHolidaySumma += tempHolidayCount;
 
-            remainsList.TryGetValue(SzabadsagAllapotokEnum.VEZETO_RÖGZITETT, out tempHolidayCount);
+            holidayCountByState.TryGetValue(SzabadsagAllapotokEnum.VEZETO_RÖGZITETT, out tempHolidayCount);
             result.PlannedByEmployerApprovedCount = tempHolidayCount.ToString();
             plannedHolidaySumma += tempHolidayCount;
 
-            remainsList.TryGetValue(SzabadsagAllapotokEnum.VEZETO_BEOLVASOTT, out tempHolidayCount);
+            holidayCountByState.TryGetValue(SzabadsagAllapotokEnum.VEZETO_BEOLVASOTT, out tempHolidayCount);
             result.PlannedByEmployerUsedCount = tempHolidayCount.ToString();
             usedHolidaySumma += tempHolidayCount;
 
-            remainsList.TryGetValue(SzabadsagAllapotokEnum.MÁR_BEOLVASOTT, out tempHolidayCount);
+            holidayCountByState.TryGetValue(SzabadsagAllapotokEnum.MÁR_BEOLVASOTT, out tempHolidayCount);
             result.NotPlannedUsedCount = tempHolidayCount.ToString();
             usedHolidaySumma += tempHolidayCount;
 

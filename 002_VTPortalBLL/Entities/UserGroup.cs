@@ -210,17 +210,17 @@ namespace VTPortal.BLL.Entities
         public int GetColumnIndexInList(ListTitleEnum listTitle, UserGroupListColumnEnum column)
         {
             string fullColumnName = listTitle.ToString() + column.ToString();
-            int columnName = 0;
-            if (m_columnIndexLidtlist.TryGetValue(fullColumnName, out columnName))
+            int columnIndex = 0;
+            if (m_columnIndexLidtlist.TryGetValue(fullColumnName, out columnIndex))
             {
-                return columnName;
+                return columnIndex;
             }
             else
             {
                 ICollection<string> columnListStr = GetColumnsForList(listTitle);
-                columnName = GetColumnIndexInList(column, columnListStr, GetColumnsNotDisplayedForList(listTitle, columnListStr));
-                m_columnIndexLidtlist.Add(fullColumnName, columnName);
-                return columnName;
+                columnIndex = GetColumnIndexInList(column, columnListStr, GetColumnsNotDisplayedForList(listTitle, columnListStr));
+                m_columnIndexLidtlist.Add(fullColumnName, columnIndex);
+                return columnIndex;
             }
         }
 

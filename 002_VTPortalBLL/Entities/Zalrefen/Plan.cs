@@ -230,10 +230,10 @@ namespace VTPortal.BLL.Entities.Zalrefen
                     }
                 }
 
-                WpPlanText rg = new WpPlanText(m_plan, (int)LanguageTypeEnum.Danish, value, 0);
+                WpPlanText planText = new WpPlanText(m_plan, (int)LanguageTypeEnum.Danish, value, 0);
                 if (m_plan.WpPlanTextList == null)
                     m_plan.WpPlanTextList = new List<WpPlanText>();
-                m_plan.WpPlanTextList.Add(rg);
+                m_plan.WpPlanTextList.Add(planText);
             }
         }
 

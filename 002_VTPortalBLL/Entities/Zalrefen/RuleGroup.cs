@@ -104,12 +104,12 @@ namespace VTPortal.BLL.Entities.Zalrefen
             {
                 if( m_ruleGroup!= null && this.m_ruleGroup.WpRulesGroupTextList!= null)
                 {
-                    foreach (WpRulesGroupText wdgt in this.m_ruleGroup.WpRulesGroupTextList)
+                    foreach (WpRulesGroupText groupText in this.m_ruleGroup.WpRulesGroupTextList)
                     {
 
-                        if (wdgt.LanguageId == (int)Enums.Language.HU)
+                        if (groupText.LanguageId == (int)Enums.Language.HU)
                         {
-                            return wdgt.Text;
+                            return groupText.Text;
                         }
                     }
                 }
@@ -121,12 +121,12 @@ namespace VTPortal.BLL.Entities.Zalrefen
             {
                 if (m_ruleGroup != null && this.m_ruleGroup.WpRulesGroupTextList != null)
                 {
-                    foreach (WpRulesGroupText rgt in this.m_ruleGroup.WpRulesGroupTextList)
+                    foreach (WpRulesGroupText groupText in this.m_ruleGroup.WpRulesGroupTextList)
                     {
 
-                        if (rgt.LanguageId == (int)Enums.Language.HU)
+                        if (groupText.LanguageId == (int)Enums.Language.HU)
                         {
-                            rgt.Text = value;
+                            groupText.Text = value;
                             return;
                         }
                     }

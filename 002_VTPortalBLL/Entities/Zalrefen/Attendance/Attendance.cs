@@ -278,7 +278,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                         if (paidpause > 0 || workingHour > 0)
                         {
                             paidpause = Math.Round(paidpause / 60, 2);
-                            AttendanceExtendedDetailsRow wp = m_currenAttendanceExtendedDetailsRowList.Where(m => m.Type == 1).ToList()[0];
+                            AttendanceExtendedDetailsRow baseHourRow = m_currenAttendanceExtendedDetailsRowList.Where(m => m.Type == 1).ToList()[0];
 
 
                             if (workingHour > 0)
@@ -305,27 +305,27 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                                     {
                                         m_currenAttendanceExtendedMainRowList[0].DayShift = m_currenAttendanceExtendedMainRowList[0].DayShift - paidTimes;
                                         m_currenAttendanceExtendedMainRowList[0].OvertimeDayShift += paidTimes;
-                                        wp.Value1 -= paidTimes;
+                                        baseHourRow.Value1 -= paidTimes;
                                     }
                                     else if (m_currenAttendanceExtendedMainRowList[0].OvertimeSwingShift >= (paidTimes * -1))
                                     {
                                         m_currenAttendanceExtendedMainRowList[0].SwingShift = m_currenAttendanceExtendedMainRowList[0].SwingShift - paidTimes;
                                         m_currenAttendanceExtendedMainRowList[0].OvertimeSwingShift += paidTimes;
-                                        wp.Value2 -= paidTimes;
+                                        baseHourRow.Value2 -= paidTimes;
                                     }
                                     else if (m_currenAttendanceExtendedMainRowList[0].OvertimeNightShift >= (paidTimes * -1))
                                     {
                                         m_currenAttendanceExtendedMainRowList[0].NightShift = m_currenAttendanceExtendedMainRowList[0].NightShift - paidTimes;
                                         m_currenAttendanceExtendedMainRowList[0].OvertimeNightShift += paidTimes;
-                                        wp.Value3 -= paidTimes;
+                                        baseHourRow.Value3 -= paidTimes;
                                     }
                                 }
                             }
                             else
                             {
                                 m_currenAttendanceExtendedMainRowList[0].DayShift += paidpause;
-                                wp.Value1 += paidpause;
-                                double overtimehour = wp.Value1 + wp.Value2 + wp.Value3;
+                                baseHourRow.Value1 += paidpause;
+                                double overtimehour = baseHourRow.Value1 + baseHourRow.Value2 + baseHourRow.Value3;
                                 if (overtimehour > m_param.DaylyWorkingHour && m_param.IsCalculateOvertime)
                                 {
                                     double workingTime = overtimehour - m_param.DaylyWorkingHour;
@@ -362,17 +362,17 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                                         }
                                     }
 
-                                    if (wp.Value1 >= recordedOvertimeStartTime)
+                                    if (baseHourRow.Value1 >= recordedOvertimeStartTime)
                                     {
-                                        wp.Value1 -= recordedOvertimeStartTime;
+                                        baseHourRow.Value1 -= recordedOvertimeStartTime;
                                     }
-                                    else if (wp.Value2 >= recordedOvertimeStartTime)
+                                    else if (baseHourRow.Value2 >= recordedOvertimeStartTime)
                                     {
-                                        wp.Value2 -= recordedOvertimeStartTime;
+                                        baseHourRow.Value2 -= recordedOvertimeStartTime;
                                     }
-                                    else if (wp.Value3 >= recordedOvertimeStartTime)
+                                    else if (baseHourRow.Value3 >= recordedOvertimeStartTime)
                                     {
-                                        wp.Value3 -= recordedOvertimeStartTime;
+                                        baseHourRow.Value3 -= recordedOvertimeStartTime;
                                     }
                                 }
                             }

@@ -350,8 +350,8 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                 {
                     if (m_currenAttendanceExtendedDetailsRowList.Count > 0)
                     {
-                        int max1 = m_currenAttendanceExtendedDetailsRowList.Count - 1;
-                        details.Id = m_currenAttendanceExtendedDetailsRowList[max1].Id + 1;
+                        int lastIndex = m_currenAttendanceExtendedDetailsRowList.Count - 1;
+                        details.Id = m_currenAttendanceExtendedDetailsRowList[lastIndex].Id + 1;
                     }
                     else
                     {
@@ -630,8 +630,8 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                     {
                         if (m_currenAttendanceExtendedDetailsRowList.Count > 0)
                         {
-                            int max1 = m_currenAttendanceExtendedDetailsRowList.Count - 1;
-                            details.Id = m_currenAttendanceExtendedDetailsRowList[max1].Id + 1;
+                            int lastIndex = m_currenAttendanceExtendedDetailsRowList.Count - 1;
+                            details.Id = m_currenAttendanceExtendedDetailsRowList[lastIndex].Id + 1;
                         }
                         else
                         {

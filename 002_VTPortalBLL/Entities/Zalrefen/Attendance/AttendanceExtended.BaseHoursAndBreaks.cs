@@ -28,8 +28,8 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                 {
                     if (m_currenAttendanceExtendedDetailsRowList.Count > 0)
                     {
-                        int count = m_currenAttendanceExtendedDetailsRowList.Count - 1;
-                        attendanceExtendedDetailsRow.Id = m_currenAttendanceExtendedDetailsRowList[count].Id + 1;
+                        int lastIndex = m_currenAttendanceExtendedDetailsRowList.Count - 1;
+                        attendanceExtendedDetailsRow.Id = m_currenAttendanceExtendedDetailsRowList[lastIndex].Id + 1;
                     }
                     else
                     {
@@ -139,8 +139,8 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                     {
                         if (m_currenAttendanceExtendedDetailsRowList.Count > 0)
                         {
-                            int count = m_currenAttendanceExtendedDetailsRowList.Count - 1;
-                            attendanceExtendedDetailsRow.Id = m_currenAttendanceExtendedDetailsRowList[count].Id + 1;
+                            int lastIndex = m_currenAttendanceExtendedDetailsRowList.Count - 1;
+                            attendanceExtendedDetailsRow.Id = m_currenAttendanceExtendedDetailsRowList[lastIndex].Id + 1;
                         }
                         else
                         {
@@ -185,8 +185,8 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
             {
                 if (m_currenAttendanceExtendedDetailsRowList.Count > 0)
                 {
-                    int count = m_currenAttendanceExtendedDetailsRowList.Count - 1;
-                    attendanceExtendedDetailsRow.Id = m_currenAttendanceExtendedDetailsRowList[count].Id + 1;
+                    int lastIndex = m_currenAttendanceExtendedDetailsRowList.Count - 1;
+                    attendanceExtendedDetailsRow.Id = m_currenAttendanceExtendedDetailsRowList[lastIndex].Id + 1;
                 }
                 else
                 {
@@ -291,8 +291,8 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                 {
                     if (m_currenAttendanceExtendedDetailsRowList.Count > 0)
                     {
-                        int count = m_currenAttendanceExtendedDetailsRowList.Count - 1;
-                        attendanceExtendedDetailsRow.Id = m_currenAttendanceExtendedDetailsRowList[count].Id + 1;
+                        int lastIndex = m_currenAttendanceExtendedDetailsRowList.Count - 1;
+                        attendanceExtendedDetailsRow.Id = m_currenAttendanceExtendedDetailsRowList[lastIndex].Id + 1;
                     }
                     else
                     {

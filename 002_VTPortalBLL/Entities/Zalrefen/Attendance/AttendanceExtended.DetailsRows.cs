@@ -19,14 +19,14 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
             m_currenAttendanceExtendedMainRowList = new List<AttendanceExtendedMainRow>();
             if (((m_hwAttendance.AbsenceTypeFlag == 1 && m_hwAttendance.AbsenceType == m_holidayEntitlement && m_hwAttendance.Status == ((int)AttendanceStatus.APPLIED).ToString()) || (m_hwAttendance.Transmitted >= 3 && ((m_hwAttendance.AbsenceType.Trim() != string.Empty) && m_hwAttendance.AbsenceType.Trim() != "-1"))))
             {
-                AttendanceExtendedMainRow ame = new AttendanceExtendedMainRow(new User(m_hwAttendance.OpusJogviszonyber.OpusTorzs.VtpUser, m_session, m_culture));
-                ame.PlanDate = Helper.StringToDate(m_hwAttendance.Day);
-                ame.AbsenceType = m_hwAttendance.AbsenceType;
-                ame.AbsenceHour = m_hwAttendance.AbsenceHours;
-                ame.DayType = m_hwAttendance.DayType;
-                ame.WorkType = PlanWorkTypeEnum.WORK;
-                ame.BreakDayShift = m_hwAttendance.WorktimeBreak;
-                m_currenAttendanceExtendedMainRowList.Add(ame);
+                AttendanceExtendedMainRow mainRow = new AttendanceExtendedMainRow(new User(m_hwAttendance.OpusJogviszonyber.OpusTorzs.VtpUser, m_session, m_culture));
+                mainRow.PlanDate = Helper.StringToDate(m_hwAttendance.Day);
+                mainRow.AbsenceType = m_hwAttendance.AbsenceType;
+                mainRow.AbsenceHour = m_hwAttendance.AbsenceHours;
+                mainRow.DayType = m_hwAttendance.DayType;
+                mainRow.WorkType = PlanWorkTypeEnum.WORK;
+                mainRow.BreakDayShift = m_hwAttendance.WorktimeBreak;
+                m_currenAttendanceExtendedMainRowList.Add(mainRow);
                 notApprovedAndCalculationNeeded = false;
             }
             else
@@ -141,13 +141,12 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
         {
             if (m_compensateParameters != null)
             {
-                foreach (OpusElofeldExt ian in m_OpusElofeldExt)
+                foreach (OpusElofeldExt elofeldExt in m_OpusElofeldExt)
                 {
-                    string ert = ian.GetType().GetProperty(m_compensateParameters.EntitlementType.ToUpper() + "_JC").GetValue(ian, null).ToString();
-                    if (ert == m_compensateParameters.DayType)
+                    string entitlementCode = elofeldExt.GetType().GetProperty(m_compensateParameters.EntitlementType.ToUpper() + "_JC").GetValue(elofeldExt, null).ToString();
+                    if (entitlementCode == m_compensateParameters.DayType)
                     {
-                        double val = (double)ian.GetType().GetProperty(m_compensateParameters.EntitlementType.ToUpper()).GetValue(ian, null);
-                        return val;
+                        return (double)elofeldExt.GetType().GetProperty(m_compensateParameters.EntitlementType.ToUpper()).GetValue(elofeldExt, null);
                     }
                 }
             }
@@ -165,20 +164,20 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                 {
                     if (m_baseHourPartitionEnabled && ((ext.A1 + ext.A2 + ext.A3) > 0))
                     {
-                        AttendanceExtendedDetailsRow oertr = new AttendanceExtendedDetailsRow();
-                        oertr.Value1 = ext.A1;
-                        oertr.Value2 = ext.A2;
-                        oertr.Value3 = ext.A3;
-                        oertr.AbsenceType = "";
-                        oertr.CostCenter = ext.Munkaszam;
-                        oertr.Unit = ext.EgysegKod;
-                        oertr.Plant = ext.UzemKod;
-                        oertr.Utk = ext.UtkKod;
-                        oertr.Type = 1;
-                        oertr.Id = id;
+                        AttendanceExtendedDetailsRow detailsRow = new AttendanceExtendedDetailsRow();
+                        detailsRow.Value1 = ext.A1;
+                        detailsRow.Value2 = ext.A2;
+                        detailsRow.Value3 = ext.A3;
+                        detailsRow.AbsenceType = "";
+                        detailsRow.CostCenter = ext.Munkaszam;
+                        detailsRow.Unit = ext.EgysegKod;
+                        detailsRow.Plant = ext.UzemKod;
+                        detailsRow.Utk = ext.UtkKod;
+                        detailsRow.Type = 1;
+                        detailsRow.Id = id;
                         id++;
-                        oertr.Id = id;
-                        m_currenAttendanceExtendedDetailsRowList.Add(oertr);
+                        detailsRow.Id = id;
+                        m_currenAttendanceExtendedDetailsRowList.Add(detailsRow);
                     }
 
 
@@ -204,31 +203,31 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
             {
                 if (((t1Enttype.Trim() != "" || t2Enttype.Trim() != "") || t3Enttype.Trim() != ""))
                 {
-                    AttendanceExtendedDetailsRow oertr = new AttendanceExtendedDetailsRow();
+                    AttendanceExtendedDetailsRow detailsRow = new AttendanceExtendedDetailsRow();
                     if ((t1 > 0))
                     {
-                        oertr.Value1 = t1;
-                        oertr.AbsenceType = t1Enttype;
+                        detailsRow.Value1 = t1;
+                        detailsRow.AbsenceType = t1Enttype;
                     }
                     if ((t2 > 0))
                     {
-                        oertr.Value2 = t2;
-                        oertr.AbsenceType = t2Enttype;
+                        detailsRow.Value2 = t2;
+                        detailsRow.AbsenceType = t2Enttype;
                     }
                     if ((t3 > 0))
                     {
-                        oertr.Value3 = t3;
-                        oertr.AbsenceType = t3Enttype;
+                        detailsRow.Value3 = t3;
+                        detailsRow.AbsenceType = t3Enttype;
                     }
-                    oertr.Type = 4;
-                    oertr.CostCenter = ext.Munkaszam;
-                    oertr.Unit = ext.EgysegKod;
-                    oertr.Plant = ext.UzemKod;
-                    oertr.Utk = ext.UtkKod;
-                    oertr.Id = id;
+                    detailsRow.Type = 4;
+                    detailsRow.CostCenter = ext.Munkaszam;
+                    detailsRow.Unit = ext.EgysegKod;
+                    detailsRow.Plant = ext.UzemKod;
+                    detailsRow.Utk = ext.UtkKod;
+                    detailsRow.Id = id;
                     id++;
-                    oertr.Id = id;
-                    m_currenAttendanceExtendedDetailsRowList.Add(oertr);
+                    detailsRow.Id = id;
+                    m_currenAttendanceExtendedDetailsRowList.Add(detailsRow);
 
                 }
             }
@@ -242,44 +241,44 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
 
             if ((t1 != 0))
             {
-                AttendanceExtendedDetailsRow oertr = new AttendanceExtendedDetailsRow();
-                oertr.Value1 = t1;
-                oertr.AbsenceType = t1Enttype;
-                oertr.CostCenter = ext.Munkaszam;
-                oertr.Plant = ext.UzemKod;
-                oertr.Utk = ext.UtkKod;
-                oertr.Unit = ext.EgysegKod;
-                oertr.Id = id;
+                AttendanceExtendedDetailsRow detailsRow = new AttendanceExtendedDetailsRow();
+                detailsRow.Value1 = t1;
+                detailsRow.AbsenceType = t1Enttype;
+                detailsRow.CostCenter = ext.Munkaszam;
+                detailsRow.Plant = ext.UzemKod;
+                detailsRow.Utk = ext.UtkKod;
+                detailsRow.Unit = ext.EgysegKod;
+                detailsRow.Id = id;
                 id = id + 1;
                 if (m_absenceTypeList.ContainsKey(t1Enttype))
                 {
-                    oertr.Type = 5;
+                    detailsRow.Type = 5;
                 }
                 else if (m_dutyTypeList.ContainsKey(t1Enttype))
                 {
-                    oertr.Type = 2;
+                    detailsRow.Type = 2;
                 }
                 else if (m_standbyTypeList.ContainsKey(t1Enttype))
                 {
-                    oertr.Type = 3;
+                    detailsRow.Type = 3;
                 }
                 else if (m_overtimeParameters.ContainsKey(t1Enttype))
-                    oertr.Type = 4;
+                    detailsRow.Type = 4;
 
                 if (m_allowanceParameters.ContainsKey(t1Enttype))
                 {
-                    oertr.Type = 6;
+                    detailsRow.Type = 6;
                 }
                 if (m_compensateParameters.DayType == t1Enttype)
                 {
-                    oertr.Type = 8;
+                    detailsRow.Type = 8;
                 }
                 if (entCalc == t1Enttype || entApp == t1Enttype || entRefuse == t1Enttype)
                 {
-                    oertr.Type = 7;
+                    detailsRow.Type = 7;
                 }
-                oertr.Id = id;
-                m_currenAttendanceExtendedDetailsRowList.Add(oertr);
+                detailsRow.Id = id;
+                m_currenAttendanceExtendedDetailsRowList.Add(detailsRow);
             }
         }
 
@@ -426,43 +425,43 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
             {
                 if (pv.WorkType != (int)PlanWorkTypeEnum.SZABI)
                 {
-                    AttendanceExtendedDetailsRow oertr = new AttendanceExtendedDetailsRow();
-                    oertr.CostCenter = m_costCenter;
-                    oertr.Unit = m_unit;
-                    oertr.Utk = m_utk;
-                    oertr.Plant = m_plant;
+                    AttendanceExtendedDetailsRow detailsRow = new AttendanceExtendedDetailsRow();
+                    detailsRow.CostCenter = m_costCenter;
+                    detailsRow.Unit = m_unit;
+                    detailsRow.Utk = m_utk;
+                    detailsRow.Plant = m_plant;
                     if (Parameter.IsNegyesBontasTransferVisible())
                     {
                         if (!string.IsNullOrEmpty(pv.Munkaszam) && pv.Munkaszam.Trim() != string.Empty)
                         {  //Ha tervből negyes bontást fog atadni
-                            oertr.CostCenter = pv.Munkaszam;
+                            detailsRow.CostCenter = pv.Munkaszam;
                         }
                         if (!string.IsNullOrEmpty(pv.UnitCode) && pv.UnitCode.Trim() != string.Empty)
                         {
-                            oertr.Unit = pv.UnitCode;
+                            detailsRow.Unit = pv.UnitCode;
                         }
                         if (!string.IsNullOrEmpty(pv.UtkCode) && pv.UtkCode.Trim() != string.Empty)
                         {
-                            oertr.Utk = pv.UtkCode;
+                            detailsRow.Utk = pv.UtkCode;
                         }
 
                         if (!string.IsNullOrEmpty(pv.PlantCode) && pv.PlantCode.Trim() != string.Empty)
                         {
-                            oertr.Plant = pv.PlantCode;
+                            detailsRow.Plant = pv.PlantCode;
                         }
                     }
-                    oertr.AbsenceType = "";
-                    oertr.Id = id;
+                    detailsRow.AbsenceType = "";
+                    detailsRow.Id = id;
                     switch ((PlanWorkTypeEnum)pv.WorkType)
                     {
                         case PlanWorkTypeEnum.WORK:
                         case PlanWorkTypeEnum.MISSION:
-                            oertr.Type = 1;
-                            oertr.Value1 = pv.DayShift;
-                            oertr.Value2 = pv.SwingShift;
-                            oertr.Value3 = pv.NightShift;
-                            oertr.AbsenceType = pv.AbsenceType;
-                            m_currenAttendanceExtendedDetailsRowList.Add(oertr);
+                            detailsRow.Type = 1;
+                            detailsRow.Value1 = pv.DayShift;
+                            detailsRow.Value2 = pv.SwingShift;
+                            detailsRow.Value3 = pv.NightShift;
+                            detailsRow.AbsenceType = pv.AbsenceType;
+                            m_currenAttendanceExtendedDetailsRowList.Add(detailsRow);
                             id++;
                             if (this.SetOvertimeDetailsRow(pv, ref id))
                             {
@@ -474,22 +473,22 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                             }
                             continue;
                         case PlanWorkTypeEnum.STANDBY:
-                            oertr.Type = 2;
-                            oertr.Value1 = Math.Round(Helper.GetDiffHours(Helper.StringToTime(pv.StartWork), Helper.StringToTime(pv.FinishWork)));
-                            oertr.AbsenceType = pv.AbsenceType;
+                            detailsRow.Type = 2;
+                            detailsRow.Value1 = Math.Round(Helper.GetDiffHours(Helper.StringToTime(pv.StartWork), Helper.StringToTime(pv.FinishWork)));
+                            detailsRow.AbsenceType = pv.AbsenceType;
                             break;
                         case PlanWorkTypeEnum.INSTANTLABORING:
-                            oertr.Type = 3;
-                            oertr.Value1 = Math.Round(Helper.GetDiffHours(Helper.StringToTime(pv.StartWork), Helper.StringToTime(pv.FinishWork)));
-                            oertr.AbsenceType = pv.AbsenceType;
+                            detailsRow.Type = 3;
+                            detailsRow.Value1 = Math.Round(Helper.GetDiffHours(Helper.StringToTime(pv.StartWork), Helper.StringToTime(pv.FinishWork)));
+                            detailsRow.AbsenceType = pv.AbsenceType;
                             break;
 
                         case PlanWorkTypeEnum.ABSENCE:
-                            oertr.Type = 5;
-                            oertr.Value1 = Math.Round(Helper.GetDiffHours(Helper.StringToTime(pv.StartWork), Helper.StringToTime(pv.FinishWork)));
+                            detailsRow.Type = 5;
+                            detailsRow.Value1 = Math.Round(Helper.GetDiffHours(Helper.StringToTime(pv.StartWork), Helper.StringToTime(pv.FinishWork)));
                             break;
                     }
-                    m_currenAttendanceExtendedDetailsRowList.Add(oertr);
+                    m_currenAttendanceExtendedDetailsRowList.Add(detailsRow);
                     id++;
                 }
             }

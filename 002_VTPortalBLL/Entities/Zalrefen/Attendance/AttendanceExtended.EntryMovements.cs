@@ -94,10 +94,10 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
             {
                 var movementDirectionTypeDictionary = PortalManager.GetMovementDirectionTypes(m_session, m_culture);
                 var prevDateTime = new DateTime();
-                var prevDir = "";
+                var movementTime = "";
                 foreach (var details in m_entryMovementDetailsList)
                 {
-                    prevDir = details.CheckDate.Value.Hour.ToString().PadLeft(2, '0') + details.CheckDate.Value.Minute.ToString().ToString().PadLeft(2, '0');
+                    movementTime = details.CheckDate.Value.Hour.ToString().PadLeft(2, '0') + details.CheckDate.Value.Minute.ToString().ToString().PadLeft(2, '0');
                     // Ha csak Ki/Be-Leptetest szenvedtem, akkor kihagyom, hogy belepteteskor ne hozzon letre uj sort
                     var index = m_entryMovementDetailsList.IndexOf(details) + 1;
                     if (index < m_entryMovementDetailsList.Count)
@@ -143,7 +143,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                         {
                             if (movementDirectionTypeDictionary.ContainsKey(details.DirectionType) && movementDirectionTypeDictionary[details.DirectionType].MovementEvent == MovementDirection.KI_MKSZUNET)
                             {
-                                if (prevDir.Trim() != "" && mainRow.FinishWork.Trim() != "" && prevDir != mainRow.FinishWork)
+                                if (movementTime.Trim() != "" && mainRow.FinishWork.Trim() != "" && movementTime != mainRow.FinishWork)
                                     mainRow.IsFinishMovementWorktimeBreak = false;
                                 else
                                     mainRow.IsFinishMovementWorktimeBreak = true;
@@ -433,11 +433,11 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                 }
             }
 
-            var is168hoursOfUninterruptedNMUAfterHungaryRust = m_currenAttendanceExtendedMainRowList.Count > 0 &&
+            var isInFIPFPeriod168 = m_currenAttendanceExtendedMainRowList.Count > 0 &&
                 Helper.StringToTime(m_currenAttendanceExtendedMainRowList[0].StartWork).CompareTo(Helper.StringToTime(m_templateRule.HourDivisionStartEJ)) >= 0 && m_FIPFSF_168POTLEK24List != null && m_FIPFSF_168POTLEK24List.Count > 0 
                 && ((IsSFFIPF(m_currenAttendanceExtendedMainRowList[0].DayType.ToString()) && m_nextDayType == DayTypeEnum.Set.ToString()) || (m_currenAttendanceExtendedMainRowList[0].DayType == DayTypeEnum.Set.ToString() 
                 && IsSFFIPF(m_nextDayType)));
-            if (!is168hoursOfUninterruptedNMUAfterHungaryRust)
+            if (!isInFIPFPeriod168)
             {
                 if (!is168hoursOfUninterruptedNMUAfterMU)
                 {
@@ -459,12 +459,12 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                 HandleExtraAllowance();
             }
 
-            if (!is168hoursOfUninterruptedNMUAfterHungaryRust || m_currenAttendanceExtendedMainRowList[0].PlanDate.AddDays(1).DayOfWeek == DayOfWeek.Sunday)
+            if (!isInFIPFPeriod168 || m_currenAttendanceExtendedMainRowList[0].PlanDate.AddDays(1).DayOfWeek == DayOfWeek.Sunday)
             {
                 HandleShiftAllowanceDetectionDetailsRow();
             }
 
-            if (is168hoursOfUninterruptedNMUAfterHungaryRust)
+            if (isInFIPFPeriod168)
             {
                 HandleFIPFSF_168ALLOWANCE24(m_FIPFSF_168POTLEK24List[0]);
             }

@@ -52,27 +52,27 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
 
                     foreach (var keyValue in keyValues)
                     {
-                        var att = new AttendanceExtendedDetailsRow();
-                        att.Id = 1;
+                        var allowanceRow = new AttendanceExtendedDetailsRow();
+                        allowanceRow.Id = 1;
                         if (m_currenAttendanceExtendedDetailsRowList.Count > 0)
                         {
                             var lastIndex = m_currenAttendanceExtendedDetailsRowList.Count - 1;
-                            att.Id = m_currenAttendanceExtendedDetailsRowList[lastIndex].Id + 1;
+                            allowanceRow.Id = m_currenAttendanceExtendedDetailsRowList[lastIndex].Id + 1;
                         }
-                        att.CostCenter = this.CostCenter;
-                        att.Unit = this.EgysegKod;
-                        att.Utk = this.UtkKod;
-                        att.Plant = this.UzemKod;
-                        att.IsNew = true;
-                        att.Type = 6;
-                        att.Value2 = 0.0;
-                        att.Value3 = 0.0;
-                        att.AbsenceType = keyValue.Key;
-                        att.Value1 = keyValue.Value[0].Ertek;
+                        allowanceRow.CostCenter = this.CostCenter;
+                        allowanceRow.Unit = this.EgysegKod;
+                        allowanceRow.Utk = this.UtkKod;
+                        allowanceRow.Plant = this.UzemKod;
+                        allowanceRow.IsNew = true;
+                        allowanceRow.Type = 6;
+                        allowanceRow.Value2 = 0.0;
+                        allowanceRow.Value3 = 0.0;
+                        allowanceRow.AbsenceType = keyValue.Key;
+                        allowanceRow.Value1 = keyValue.Value[0].Ertek;
 
-                        if (att.Value1 > 0.0)
+                        if (allowanceRow.Value1 > 0.0)
                         {
-                            m_currenAttendanceExtendedDetailsRowList.Add(att);
+                            m_currenAttendanceExtendedDetailsRowList.Add(allowanceRow);
                         }
                     }
                     break;

@@ -51,8 +51,8 @@ namespace VTPortal.BLL.Entities.Zalrefen.Rounding
                 double roundedHour = 0;
                 if (!string.IsNullOrWhiteSpace(itemParts2[1]))
                 {
-                    string roWheelHourString = ReplaceDecimalSeparator(itemParts2[1].Replace(" ",""));
-                    double.TryParse(roWheelHourString, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out roundedHour);
+                    string roundedHourString = ReplaceDecimalSeparator(itemParts2[1].Replace(" ",""));
+                    double.TryParse(roundedHourString, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out roundedHour);
                 }
                 item.RoundHour = roundedHour;
                 list.Add(item);
