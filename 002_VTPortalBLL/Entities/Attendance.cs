@@ -141,7 +141,7 @@ namespace VTPortal.BLL.Entities
         {
             m_planValue = planValue;
             m_isPeremidoTuloraCalculate = isPeremidoTulora;
-            m_peremidoTuloraLimit = Convert.ToDouble(peremidoTuloraLimit);
+            m_peremidoTuloraLimit = peremidoTuloraLimit;
             m_delegationDisplay = delegationDisplay;
             m_isCostCenterEditable = isCostCenterEditable;
             m_absenceParameters = absenceParameters;
@@ -714,7 +714,7 @@ namespace VTPortal.BLL.Entities
                 m_hwAttendance.CostCentre = m_costCenter != null ? m_costCenter : " ";
                 m_hwAttendance.Plant = m_hwAttendance.OpusJogviszonyber.UzemKod;
 
-                m_hwAttendance.WorktimeFrame = Convert.ToInt32(userGroup.Shift).ToString();
+                m_hwAttendance.WorktimeFrame = userGroup.Shift.ToString();
 
                 if (m_erkezes != null)
                 {
@@ -839,7 +839,7 @@ namespace VTPortal.BLL.Entities
 
             if (userGroup.Shift == 1)
             {
-                m_hwAttendance.WorktimeFrame = Convert.ToInt32(userGroup.Shift).ToString();
+                m_hwAttendance.WorktimeFrame = userGroup.Shift.ToString();
             }
             saveRequired = saveRequired || (m_hwAttendance.WorktimeFrame != keret);
 

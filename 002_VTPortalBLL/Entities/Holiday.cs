@@ -447,7 +447,7 @@ namespace VTPortal.BLL.Entities
                                 item.Transmitted = (int)TransmittedEnum.YesCleared;
                             }
                             PortalHolidayManager.SaveAttendance(this.ModUserId + "", session, item, false);
-                            IList<OpusElofeldExt> elofeldExt = PortalHolidayManager.GetElofeldExt(session, Convert.ToInt32(item.AttendanceId));
+                            IList<OpusElofeldExt> elofeldExt = PortalHolidayManager.GetElofeldExt(session, item.AttendanceId);
                             this.DeleteElofeldExt(elofeldExt);
                             break;
                         }

@@ -32,11 +32,7 @@ namespace VTPortal.BLL.Entities
 
         public double GetEvesSzabadsagSzazalekByDate(DateTime date)
         {
-            var retValue = -1d;
-
-            retValue = (double)date.Month / 12;
-
-            return retValue;
+            return (double)date.Month / 12;
         }
 
         public Boolean IsPeremidoAutTulora()
@@ -698,8 +694,7 @@ namespace VTPortal.BLL.Entities
 
         public String GetPasswordRegExp()
         {
-            String regexp = ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.PASSWORD_REGEXP);
-            return regexp;
+            return ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.PASSWORD_REGEXP);
         }
 
         public String GetHolidayEntitlement()
@@ -885,9 +880,7 @@ namespace VTPortal.BLL.Entities
         {
             try
             {
-                String value = ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.ATTENDANCE_PRINT_LIST_SUB_TITLE);
-
-                return value;
+                return ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.ATTENDANCE_PRINT_LIST_SUB_TITLE);
             }
             catch
             {
@@ -917,8 +910,7 @@ namespace VTPortal.BLL.Entities
         {
             try
             {
-                String value = ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.ATTENDANCE_PRINT_LIST_FOOTER);
-                return value;
+                return ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.ATTENDANCE_PRINT_LIST_FOOTER);
             }
             catch
             {
@@ -930,8 +922,7 @@ namespace VTPortal.BLL.Entities
         {
             try
             {
-                String actualValue = ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.ATTENDANCE_PRINT_LIST_INFO);
-                return actualValue;
+                return ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.ATTENDANCE_PRINT_LIST_INFO);
             }
             catch
             {
@@ -943,8 +934,7 @@ namespace VTPortal.BLL.Entities
         {
             try
             {
-                String actualValue = ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.PLAN_COPY_DAY);
-                return actualValue;
+                return ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.PLAN_COPY_DAY);
             }
             catch
             {
@@ -1069,8 +1059,7 @@ namespace VTPortal.BLL.Entities
         {
             try
             {
-                String value = ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.EMAIL_SMTP_SERVER);
-                return value;
+                return ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.EMAIL_SMTP_SERVER);
             }
             catch
             {
@@ -1081,8 +1070,7 @@ namespace VTPortal.BLL.Entities
         {
             try
             {
-                String value = ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.EMAIL_SMTP_USER);
-                return value;
+                return ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.EMAIL_SMTP_USER);
             }
             catch
             {
@@ -1093,8 +1081,7 @@ namespace VTPortal.BLL.Entities
         {
             try
             {
-                String value = ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.EMAIL_SMTP_PWD);
-                return value;
+                return ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.EMAIL_SMTP_PWD);
             }
             catch
             {
@@ -1109,19 +1096,15 @@ namespace VTPortal.BLL.Entities
 
         public IList<String> GetUtkozoHianyzas()
         {
-            IList<String> hianyzasList = new List<String>();
-
             String hianyzas = ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.ATTENDANCE_COLLIDING_ABSENCES);
-            hianyzasList = hianyzas.Split(',');
-            return hianyzasList;
+            return hianyzas.Split(',');
         }
 
         public String GetMailSystemSubject()
         {
             try
             {
-                String subject = ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.EMAIL_SUBJECT);
-                return subject;
+                return ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.EMAIL_SUBJECT);
             }
             catch
             {
@@ -1137,9 +1120,7 @@ namespace VTPortal.BLL.Entities
 
                 ParameterValue rootValue = ParameterManager.I.GetParameterValueByParameterId(id);
 
-                DateTime d = Helper.StringToDateTime(rootValue.Value);
-
-                return d;
+                return Helper.StringToDateTime(rootValue.Value);
 
             }
             catch
@@ -1265,9 +1246,7 @@ namespace VTPortal.BLL.Entities
         private static ListItem GetListItemByBersatatuszEnum(BerStatusz berStatusz)
         {
             string rText = Resources.VTPortal.ResourceManager.GetString(berStatusz.ToString());
-            ListItem _item = new ListItem(rText, ((int)berStatusz).ToString());
-
-            return _item;
+            return new ListItem(rText, ((int)berStatusz).ToString());
         }
 
         public Int32 GetAutoDeleteDocumentsOlderThan()
@@ -1299,8 +1278,7 @@ namespace VTPortal.BLL.Entities
 
         public String GetApplicationClosedMessage()
         {
-            string valueOnly = ParameterManager.I.GetParameterActualValueByParameterName<string>(ParameterEnum.APP_CLOSED_MSG);
-            return valueOnly;
+            return ParameterManager.I.GetParameterActualValueByParameterName<string>(ParameterEnum.APP_CLOSED_MSG);
         }
         #region ListItem Generátorok
 
@@ -1371,8 +1349,7 @@ namespace VTPortal.BLL.Entities
         {
             try
             {
-                String dimensionCode = ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.ORGUNIT_DIMENSION_CODE_TO_OPUS);
-                return dimensionCode;
+                return ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.ORGUNIT_DIMENSION_CODE_TO_OPUS);
             }
             catch
             {
@@ -1383,8 +1360,7 @@ namespace VTPortal.BLL.Entities
         {
             try
             {
-                String dimensionCode = ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.UTK_DIMENSION_CODE_TO_OPUS);
-                return dimensionCode;
+                return ParameterManager.I.GetParameterActualValueByParameterName<String>(ParameterEnum.UTK_DIMENSION_CODE_TO_OPUS);
             }
             catch
             {

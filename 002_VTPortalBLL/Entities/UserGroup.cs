@@ -368,8 +368,7 @@ namespace VTPortal.BLL.Entities
         public int GetColumnIndexInSearch(SearchTypeEnum listTitle, UserGroupSearchColumnEnum column)
         {
             ICollection<string> columnListStr = GetColumnsForSearch(listTitle);
-            int columnName = GetColumnIndexInSearch(column, columnListStr, GetColumnsNotDisplayedForSearch(listTitle, columnListStr));
-            return columnName;
+            return GetColumnIndexInSearch(column, columnListStr, GetColumnsNotDisplayedForSearch(listTitle, columnListStr));
         }
 
         public int GetColumnIndexInSearch(UserGroupSearchColumnEnum column, ICollection<string> columns, ICollection<string> columnsNotDisplayed)

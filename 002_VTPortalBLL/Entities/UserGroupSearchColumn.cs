@@ -821,7 +821,7 @@ namespace VTPortal.BLL.Entities
             {
                 if (m_searchColumn.SearchColumns.Trim() == "")
                     return StartupAttendanceSearchColumns.Keys;
-                return ((string)m_searchColumn.SearchColumns).Split(',');
+                return m_searchColumn.SearchColumns.Split(',');
             }
             set
             {

@@ -700,7 +700,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
         {
             if (m_shiftDetection != null)
             {
-                string s = chkDate.Year.ToString() + "." + chkDate.Month.ToString().PadLeft(2, '0') + "." + chkDate.Day.ToString().ToString().PadLeft(2, '0') + " ";
+                string s = chkDate.Year.ToString() + "." + chkDate.Month.ToString().PadLeft(2, '0') + "." + chkDate.Day.ToString().PadLeft(2, '0') + " ";
                 DateTime startBefore = new DateTime();
                 DateTime startAfter = new DateTime();
                 WorktimeParameters worktimeParameterDE = (WorktimeParameters)m_param.WorktimeParameterList["DE"];
@@ -749,7 +749,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
         {
             if (m_shiftDetection != null)
             {
-                string s = chkDate.Year.ToString() + "." + chkDate.Month.ToString().PadLeft(2, '0') + "." + chkDate.Day.ToString().ToString().PadLeft(2, '0') + " ";
+                string s = chkDate.Year.ToString() + "." + chkDate.Month.ToString().PadLeft(2, '0') + "." + chkDate.Day.ToString().PadLeft(2, '0') + " ";
                 DateTime finishBefore = new DateTime();
                 DateTime finishAfter = new DateTime();
                 WorktimeParameters worktimeParameterDE = (WorktimeParameters)m_param.WorktimeParameterList["DE"];

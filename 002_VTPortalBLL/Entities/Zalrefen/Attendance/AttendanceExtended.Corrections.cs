@@ -745,7 +745,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                     {
                         if (opusElofeldExt.CreateCorrection)
                         {
-                            VTPortal.DAL.Entities.OpusElofeldExt elofeldExt1 = CreateOpusElofeldExt(opusElofeldExt, 0, targyho, (double)-1.0, "I",
+                            VTPortal.DAL.Entities.OpusElofeldExt elofeldExt1 = CreateOpusElofeldExt(opusElofeldExt, 0, targyho, -1.0, "I",
                                                                  (int)OpusElofeldExtTipus.NEGATIV_JAVITAS, new VTPortal.DAL.Entities.OpusElofeldElfogad());
                             elofeldExt1.AttendanceId = m_hwAttendance.AttendanceId;
                             elofeldExt1.BerAzon = m_hwAttendance.OpusJogviszonyber.BerAzon;
@@ -773,7 +773,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                             }
                         }
                         i++;
-                        VTPortal.DAL.Entities.OpusElofeldExt elofeldExt2 = CreateOpusElofeldExt(opusElofeldExt, 0, targyho, (double)1.0, "I",
+                        VTPortal.DAL.Entities.OpusElofeldExt elofeldExt2 = CreateOpusElofeldExt(opusElofeldExt, 0, targyho, 1.0, "I",
                                                      (int)OpusElofeldExtTipus.POZITIV_JAVITAS, new VTPortal.DAL.Entities.OpusElofeldElfogad());
                         elofeldExt2.AttendanceId = m_hwAttendance.AttendanceId;
                         elofeldExt2.BerAzon = m_hwAttendance.OpusJogviszonyber.BerAzon;

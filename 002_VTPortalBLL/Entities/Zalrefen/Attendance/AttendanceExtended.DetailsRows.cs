@@ -103,8 +103,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                                 currentRow.NightShift = nm3;
                             }
                         }
-                        double cDayShift = GetCompensateHours();
-                        currentRow.CompensateDayShift = cDayShift;
+                        currentRow.CompensateDayShift = GetCompensateHours();
                         m_currenAttendanceExtendedMainRowList.Add(currentRow);
 
                     }
@@ -584,7 +583,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                 this.m_hwAttendance.AbsenceType = this.m_hianyzas.ToString();
                 this.m_hwAttendance.CostCentre = this.m_costCenter == null ? " " : this.m_costCenter;
                 m_hwAttendance.Plant = m_hwAttendance.OpusJogviszonyber.UzemKod;
-                this.m_hwAttendance.WorktimeFrame = Convert.ToInt32(userGroup.Shift).ToString();
+                this.m_hwAttendance.WorktimeFrame = userGroup.Shift.ToString();
                 if (this.m_erkezes.HasValue)
                 {
                     this.m_hwAttendance.ArrivingTime = Helper.TimeToString6(this.m_erkezes.Value);

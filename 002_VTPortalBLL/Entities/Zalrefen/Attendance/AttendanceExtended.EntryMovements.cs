@@ -97,7 +97,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                 var movementTime = "";
                 foreach (var details in m_entryMovementDetailsList)
                 {
-                    movementTime = details.CheckDate.Value.Hour.ToString().PadLeft(2, '0') + details.CheckDate.Value.Minute.ToString().ToString().PadLeft(2, '0');
+                    movementTime = details.CheckDate.Value.Hour.ToString().PadLeft(2, '0') + details.CheckDate.Value.Minute.ToString().PadLeft(2, '0');
                     // Ha csak Ki/Be-Leptetest szenvedtem, akkor kihagyom, hogy belepteteskor ne hozzon letre uj sort
                     var index = m_entryMovementDetailsList.IndexOf(details) + 1;
                     if (index < m_entryMovementDetailsList.Count)

@@ -623,7 +623,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                         }
                         if (worktime < 0.5)
                         {
-                            worktime = (double)0.5;
+                            worktime = 0.5;
                         }
                         attendanceExtendedMainRowList[i].WorktimeBreakByMovement =
                             (worktime + worktimeBreakHour + worktimeBreakHour2) * 60;

@@ -188,7 +188,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
             {
                 if (m_opusFolyJar == null)
                     return 0;
-                return System.Convert.ToDouble(m_opusFolyJar.Ertek);
+                return m_opusFolyJar.Ertek;
             }
         }
 

@@ -100,8 +100,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.RuleControl
         {
             get 
             {
-                double d = (m_APEnd.Value - m_APBegin.Value).TotalDays + 1;
-                return d;
+                return (m_APEnd.Value - m_APBegin.Value).TotalDays + 1;
             }
         }
 

@@ -70,8 +70,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.RuleControl
         {
             get
             {
-                PlanWorkTypeEnum val = (PlanWorkTypeEnum)Enum.Parse(typeof(PlanWorkTypeEnum), m_work_type.ToString());
-                return val;
+                return (PlanWorkTypeEnum)Enum.Parse(typeof(PlanWorkTypeEnum), m_work_type.ToString());
             }
         }
         public virtual int WorkType
@@ -84,8 +83,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.RuleControl
         {
             get
             {
-                ShiftTypeEnum val = (ShiftTypeEnum)Enum.Parse(typeof(ShiftTypeEnum), m_shift_type.ToString());
-                return val;
+                return (ShiftTypeEnum)Enum.Parse(typeof(ShiftTypeEnum), m_shift_type.ToString());
             }
         }
 
@@ -99,8 +97,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.RuleControl
         {
             get
             {
-                DayTypeEnum val = (DayTypeEnum)Enum.Parse(typeof(DayTypeEnum), m_day_type.ToString());
-                return val;
+                return (DayTypeEnum)Enum.Parse(typeof(DayTypeEnum), m_day_type.ToString());
             }
         }
 
@@ -114,8 +111,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.RuleControl
         {
             get
             {
-                DayTypeEnum val = (DayTypeEnum)Enum.Parse(typeof(DayTypeEnum), m_legal_day_type.ToString());
-                return val;
+                return (DayTypeEnum)Enum.Parse(typeof(DayTypeEnum), m_legal_day_type.ToString());
             }
         }
         public virtual string LegalDayType
