@@ -211,7 +211,7 @@ namespace VTPortal.BLL.Entities.Zalrefen
             m_planValue.PlanDate = Helper.DateToString(planDate);
             m_planValue.DayType = dayTypeEnum.ToString();
             m_planValue.ShiftType = 0;
-            m_planValue.WorkType = 1;
+            m_planValue.WorkType = (int)PlanWorkTypeEnum.WORK_TIME;
             m_planValue.AbsenceType = " ";
             m_planValue.StartWork = " ";
             m_planValue.FinishWork = " ";

@@ -510,7 +510,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
             {
                 foreach (PlanValue pv in m_planValueList)
                 {
-                    if (pv.WorkType == 1)
+                    if (pv.WorkType == (int)PlanWorkTypeEnum.WORK_TIME)
                         return Math.Round(pv.DayShift + pv.SwingShift + pv.NightShift, 2);
                 }
             }

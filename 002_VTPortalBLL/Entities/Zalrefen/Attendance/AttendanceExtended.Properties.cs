@@ -34,7 +34,7 @@ namespace VTPortal.BLL.Entities.Zalrefen.Attendance
                             {
                                 foreach (PlanValue planValue in m_planValueList)
                                 {
-                                    if(planValue.WorkType == 1 || planValue.WorkType == 6)
+                                    if(planValue.WorkType == (int)PlanWorkTypeEnum.WORK_TIME || planValue.WorkType == (int)PlanWorkTypeEnum.SHARED)
                                         if (planValue.Status == "1")
                                             m_tavozasTervDisplayCache = m_tavozasTervDisplayCache + planValue.FinishWorkDisplay + "\n";
                                 }
