@@ -416,7 +416,6 @@ namespace VTPortal.BLL.Management
                 }
                 HttpRuntime.Cache.Insert("VTP_cacheParSettings", settings);
             }
-            cacheParSettings = settings;
             return settings;
         }
 
