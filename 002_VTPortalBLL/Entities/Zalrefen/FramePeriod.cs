@@ -104,7 +104,7 @@ namespace VTPortal.BLL.Entities.Zalrefen
             get
             {
                 if (m_wpFramePeriod.WpRuleGroup != null)
-                    return m_wpFramePeriod.WpRuleGroup.WpRulesGroupTextList.SingleOrDefault<WpRulesGroupText>(x => x.LanguageId == (int)LanguageTypeEnum.Danish).Text;
+                    return m_wpFramePeriod.WpRuleGroup.WpRulesGroupTextList.SingleOrDefault<WpRulesGroupText>(x => x.LanguageId == (int)LanguageTypeEnum.Danish)?.Text ?? string.Empty;
                 else
                     return string.Empty;
             }
