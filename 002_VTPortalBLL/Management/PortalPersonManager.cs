@@ -56,6 +56,7 @@ namespace VTPortal.BLL.Management
             user.VtpUserGroup = userGroup;
             user.OpusTorzs = torzs;
             user.Generated = true;
+            user.ChangePassAtNextLogin = 1;
             session.Save(user);
             return true;
         }

@@ -213,6 +213,7 @@ namespace VTPortal.Tests.Bll
                 VtpUser user = PortalUserManager.GetUserByTorzsszam(read, "U0004");
                 Assert.Equal("U Kiss Ubul", user.Username);
                 Assert.Equal(Helper.EncryptPassword("19850312"), user.Password);
+                Assert.Equal(1, user.ChangePassAtNextLogin);
                 Assert.Equal(group.UserGroupId, user.VtpUserGroup.UserGroupId);
                 Assert.Equal("U Kiss Ubul Péter", PortalPersonManager.GetOpusTorzsById(read, torzs.AzonK).Nev);
                 Assert.Equal("u.kiss.peter@example.hu", PortalPersonManager.GetOpusTorzsberById(read, torzs.AzonK).EMail);
