@@ -21,6 +21,7 @@ namespace VTPortal.Tests
         {
             Assert.Equal(new TimeSpan(7, 5, 0), Helper.StringToTime("7:05").TimeOfDay);
             Assert.Equal("0730", Helper.FractionalHoursToString(7.5m));
+            Assert.Equal(2.5, VTPortal.BLL.Management.StringCleaner.RoundDoubleTwoDigits(2.5));
             Assert.True(Helper.IsStringATime("23:59"));
             Assert.False(Helper.IsStringATime("25:61"));
             Assert.Null(Helper.HHmmStringToDateTime("x1:00"));

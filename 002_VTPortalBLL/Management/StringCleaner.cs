@@ -128,17 +128,17 @@ namespace VTPortal.BLL.Management
             return str.Replace(decimalSeparator, invariantDecimalSeparator);
         }
 
-        public static int RoundDoubleWithDigits ( this double val, int digits = 0)
+        public static double RoundDoubleWithDigits ( this double val, int digits = 0)
         {
-            return (int) Math.Round(val, digits, MidpointRounding.AwayFromZero);
+            return Math.Round(val, digits, MidpointRounding.AwayFromZero);
         }
         
         public static int RoundDouble (this double val)
         {
-            return val.RoundDoubleWithDigits(0);
+            return (int) val.RoundDoubleWithDigits(0);
         }
         
-        public static int RoundDoubleTwoDigits (this double val){
+        public static double RoundDoubleTwoDigits (this double val){
             return val.RoundDoubleWithDigits(2);
         }
 
