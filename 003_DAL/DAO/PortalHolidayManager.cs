@@ -478,7 +478,10 @@ namespace VTPortal.DAL.DAO
                 .Add(Restrictions.Between("Day", date1, date2))
                 .Add(Restrictions.Eq("OpusJogviszonyber", opusJogviszonyber));
 
-            return criteria.List<HwAttendance>();
+            IList<HwAttendance> attendanceList = criteria.List<HwAttendance>();
+            if (createNewSession)
+                session.Close();
+            return attendanceList;
         }
 
 
