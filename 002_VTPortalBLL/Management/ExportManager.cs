@@ -868,6 +868,10 @@ namespace VTPortal.BLL.Management
                 {
                     CreateAllowanceExportFile(fileAllowance1.FileName, allowancList1);
                 }
+                if (allowancList2.Count > 0)
+                {
+                    CreateAllowanceExportFile(fileAllowance2.FileName, allowancList2);
+                }
                 if (overtimeList.Count > 0)
                 {
                     CreateAllowanceExportFile(fileOvertime.FileName, overtimeList);
@@ -875,6 +879,10 @@ namespace VTPortal.BLL.Management
                 if (shiftWorkList.Count > 0)
                 {
                     CreateAllowanceExportFile(fileShiftWork.FileName, shiftWorkList);
+                }
+                if (sundayWorkList.Count > 0)
+                {
+                    CreateSundayWorkExportFile(fileSundayWork.FileName, sundayWorkList);
                 }
 
                 if (frameLossHoursByPI.Count > 0)
@@ -887,7 +895,7 @@ namespace VTPortal.BLL.Management
                     CreateAllowanceExportFile(fileAllowance1.FileName, frameOverHours);
                 }
                 int absenceCount = absenceExportItemList.Count;
-                int allowanceCount = allowancList1.Count + overtimeList.Count + shiftWorkList.Count;
+                int allowanceCount = allowancList1.Count + allowancList2.Count + overtimeList.Count + shiftWorkList.Count + sundayWorkList.Count;
 
                 String exportMsg = "";
                 if (allowanceCount + absenceCount > 0)

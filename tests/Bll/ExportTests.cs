@@ -28,21 +28,46 @@ namespace VTPortal.Tests.Bll
         public void TbAndPayrollExportsWriteTheAbsenceFileAndRefuseAnExistingOne()
         {
             WriteCode("EXPORT_HIANYZAS", "E11", "", "");
+            WriteCode("EXPORT_ELTERES", "A0902", "", "");
+            WriteCode("EXPORT_VAS_POTLEK", "E_V", "", "");
             int tbBerAzon = NewEmployee("E0001", "E00000001", "1").Item1;
-            NewEmployee("E0002", "E00000002", "1");
             PortalManager pm = new PortalManager();
+            // The approved difference from the plan: one row only (AttendanceTests writes the same).
+            if (pm.GetElteresJovahagyottJogcimFromKodoloJ().Key == "-1")
+            {
+                WriteCode("BEOSZT_ELT_MV_JOVA", "A0902", "T1", "");
+            }
+            // Payroll: two employees who worked 8 hours on Sunday 3 March, 2 of them an approved difference (T1).
+            foreach (string n in new[] { "2", "7" })
+            {
+                int berAzon = NewEmployee("E000" + n, "E0000000" + n, "1").Item1;
+                using (ISession session = Configurator.CreateSession())
+                using (ITransaction tx = session.BeginTransaction())
+                {
+                    HwAttendance sunday = new HwAttendance { OpusJogviszonyber = session.Get<OpusJogviszonyber>(berAzon), Day = "20240303", DayType = "MU", AbsenceType = " ", WorkingHours = 8, Status = "1", ModDate = "20240307", ModTime = "080000" };
+                    session.Save(sunday);
+                    session.Save(new OpusElofeldExt { AttendanceId = sunday.AttendanceId, BerAzon = berAzon, Nap = sunday.Day, Jelleg = "MU", A1 = 8, T1 = 2, T1_JC = "A0902", EgysegKod = "E01", Torolt = "0" });
+                    tx.Commit();
+                }
+            }
             ExportManager em = new ExportManager();
 
             string tbFolder = NewFolder("E_tb");
             string tbMessage = Export(em, pm, "E0001", tbFolder, ExportTypeEnum.Tarsadalombiztositas);
             string payrollFolder = NewFolder("E_payroll");
-            Export(em, pm, "E0002", payrollFolder, ExportTypeEnum.Szamfejtes);
+            string payrollMessage = Export(em, pm, "E0002,E0007", payrollFolder, ExportTypeEnum.Szamfejtes);
 
             // TB: one row a day; payroll: the days of one absence joined.
             string tbFile = Path.Combine(tbFolder, Parameter.GetAbsenceExportFileName());
             Assert.StartsWith(Text("EXPORT_SUCCESFULL", pm.Culture), tbMessage);
             Assert.Equal("E00000001;1;E11;2024.03.04;2024.03.04\r\nE00000001;1;E11;2024.03.05;2024.03.05\r\n", File.ReadAllText(tbFile));
-            Assert.Equal("E00000002;1;E11;2024.03.04;2024.03.05\r\n", File.ReadAllText(Path.Combine(payrollFolder, Parameter.GetAbsenceExportFileName())));
+            Assert.Equal(new[] { "E00000002;1;E11;2024.03.04;2024.03.05", "E00000007;1;E11;2024.03.04;2024.03.05" },
+                File.ReadAllLines(Path.Combine(payrollFolder, Parameter.GetAbsenceExportFileName())).OrderBy(l => l));
+            // Payroll: the difference (to the period) and the Sunday work rows, counted in the message.
+            string allowanceFile = Path.Combine(payrollFolder, Parameter.GetAllowanceExportFileName());
+            Assert.Equal(new[] { "E00000002;1;A0902;2;;;2024.03.01;2024.03.31;;;;;;;;", "E00000002;1;E_V;;;8;2024.03.03;2024.03.03;;;;;;;;",
+                "E00000007;1;A0902;2;;;2024.03.01;2024.03.31;;;;;;;;", "E00000007;1;E_V;;;8;2024.03.03;2024.03.03;;;;;;;;" }, File.ReadAllLines(allowanceFile).OrderBy(l => l));
+            Assert.Contains("\r\n" + allowanceFile + " (4) ", payrollMessage);
             using (ISession session = Configurator.CreateSession())
             {
                 Assert.All(PortalHolidayManager.GetAttendanceListByJogviszonyber(session, session.Get<OpusJogviszonyber>(tbBerAzon), 0, From, To, false),
@@ -130,7 +155,7 @@ namespace VTPortal.Tests.Bll
 
         private static string Export(ExportManager em, PortalManager pm, string torzsszam, string folder, ExportTypeEnum type)
         {
-            IList<User> users = pm.GetUserListByTorzsszamList(pm.ISession, pm.Culture, new List<string> { torzsszam }).ToList();
+            IList<User> users = pm.GetUserListByTorzsszamList(pm.ISession, pm.Culture, torzsszam.Split(',').ToList()).ToList();
             return em.Export(users, pm, From, To, folder, pm.GetAllowanceJogcimkkodFromKodoloJ(), users[0].UserId, pm.GetElteresJovahagyottJogcimFromKodoloJ(),
                 pm.GetOvertimeJogcimkkodFromKodoloJ(), false, type, null, pm.GetHianyzasOraJogcimkodFromKodoloJ());
         }
