@@ -2,6 +2,7 @@ using System;
 
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 using VTPortal.DAL;
 using VTPortal.DAL.Entities;
@@ -63,7 +64,7 @@ namespace VTPortal.BLL.Management
             
             foreach (User user in userList)
             {
-                IList<HwDocuments> daoList = PortalDocumentManager.GetDocumentsList(m_session, user.GetDalUser(), Convert.ToInt32(parameters.SelectedEv), Convert.ToInt32(parameters.SelectedTargyhonaptol), Convert.ToInt32(parameters.SelectedTargyhonapig),  (DocumentsDownloadedStatusEnum)parameters.SelectedDocumentsDownloadStatus, pageNumber, pageSize);
+                IList<HwDocuments> daoList = PortalDocumentManager.GetDocumentsList(m_session, user.GetDalUser(), Convert.ToInt32(parameters.SelectedEv), Convert.ToInt32(parameters.SelectedTargyhonaptol), Convert.ToInt32(parameters.SelectedTargyhonapig),  (DocumentsDownloadedStatusEnum)parameters.SelectedDocumentsDownloadStatus, 0, 0);
                 if (daoList.Count > 0)
                 {
                     foreach (HwDocuments dao in daoList)
@@ -71,6 +72,10 @@ namespace VTPortal.BLL.Management
                         list.Add(new Documents(m_session, user, dao, m_culture));
                     }
                 }
+            }
+            if (pageSize > 0 && pageNumber > 0)
+            {
+                list = list.Skip(pageSize * (pageNumber - 1)).Take(pageSize).ToList();
             }
             return list;
         }

@@ -74,6 +74,9 @@ namespace VTPortal.Tests.Bll
                 VtpUserGroup group = new VtpUserGroup { Description = "Csoport E0101" };
                 session.Save(group);
                 session.Save(new VtpUser { Username = "E0101", OpusTorzs = torzs, VtpUserGroup = group });
+                OpusTorzs torzs2 = new OpusTorzs { Torzssz = "E0102", Nev = "Teszt E0102", Taj = "E00000102", SzulIdo = "19800101" };
+                session.Save(torzs2);
+                session.Save(new VtpUser { Username = "E0102", OpusTorzs = torzs2, VtpUserGroup = group });
                 tx.Commit();
             }
             PortalManager pm = new PortalManager();
@@ -86,6 +89,9 @@ namespace VTPortal.Tests.Bll
             Documents old = dm.CreateDocuments(users[0], "202401", "E_berjegyzek_202401.pdf", "Bérjegyzék", 1, users[0].UserId);
             old.GetDalObject().ModDate = "20200131";
             dm.SaveDocuments(old, DocumentsModTypeEnum.UPLOAD);
+            User second = pm.GetUserListByTorzsszamList(pm.ISession, pm.Culture, new List<string> { "E0102" }).Single();
+            dm.SaveDocuments(dm.CreateDocuments(second, "202402", "E0102_berjegyzek_202402.pdf", "Bérjegyzék", 1, second.UserId), DocumentsModTypeEnum.UPLOAD);
+            dm.SaveDocuments(dm.CreateDocuments(second, "202403", "E0102_berjegyzek_202403.pdf", "Bérjegyzék", 1, second.UserId), DocumentsModTypeEnum.UPLOAD);
 
             // The search panel's filter: year 2024, January to December, nothing else chosen.
             SearchFilterParams filter = new SearchFilterParams { SelectedEv = "2024", SelectedTargyhonaptol = "1", SelectedTargyhonapig = "12" };
@@ -98,6 +104,13 @@ namespace VTPortal.Tests.Bll
             Assert.Equal(2, dm2.GetDocumentsByUserListCount(nextUsers, filter));
             // Page 1 of two documents a page: both.
             Assert.Equal(2, dm2.GetDocumentsByUserList(nextUsers, filter, 2, 1).Count);
+            // Two users with two documents each, three a page: three on page 1, and the two pages hold the four counted.
+            IList<User> bothUsers = next.GetUserListByTorzsszamList(next.ISession, next.Culture, new List<string> { "E0101", "E0102" }).ToList();
+            Assert.Equal(4, dm2.GetDocumentsByUserListCount(bothUsers, filter));
+            IList<Documents> page1 = dm2.GetDocumentsByUserList(bothUsers, filter, 3, 1);
+            Assert.Equal(3, page1.Count);
+            Assert.Equal(dm2.GetDocumentsByUserList(bothUsers, filter, 0, 0).Select(d => d.Filename).OrderBy(f => f),
+                page1.Concat(dm2.GetDocumentsByUserList(bothUsers, filter, 3, 2)).Select(d => d.Filename).OrderBy(f => f));
 
             // Documents older than a year are deleted, and the deletion is logged.
             dm2.DeleteDocumentsOlderThan(12);
