@@ -575,7 +575,7 @@ namespace VTPortal.BLL.Management
             }
             else
             {
-                isAllMailAddressValid = false;
+                isAllMailAddressValid = usr.VezetoList.Count > 0;
             }
             foreach (User recepient in usr.VezetoList)
             {
@@ -603,10 +603,6 @@ namespace VTPortal.BLL.Management
                             isAllMailAddressValid = false;
                         }
                     }
-                }
-                else
-                {
-                    isAllMailAddressValid = false;
                 }
             }
             return (isAllMailAddressValid);

@@ -174,6 +174,33 @@ namespace VTPortal.Tests.Bll
         }
 
         [Fact]
+        public void OvertimeRequestIsMailedToTheLeaders()
+        {
+            // The overtime asked goes to both leaders of the employee by mail; they have no assistants, he has no project manager.
+            Fixture.Parameter(ParameterEnum.EMAIL_SMTP_SERVER, "127.0.0.1:2525");
+            Fixture.Parameter(ParameterEnum.SEND_EMAIL_EVERY_MESSAGE, "1");
+            Fixture.MessageTemplate(MailType.RequestOvertime, "L", "Kért túlóra: <%holidaylines%>");
+            var pm = new PortalManager();
+            User user = Employee(pm, "H0011", "h.farkas", 24);
+            User leader1 = Employee(pm, "H0012", "h.vezeto1", 24);
+            User leader2 = Employee(pm, "H0013", "h.vezeto2", 24);
+            Save(new OhVezetoDolgozo { VezUserId = leader1.UserId, DolgUserId = user.UserId, ErvKezd = "20200101", ErvVege = " " },
+                 new OhVezetoDolgozo { VezUserId = leader2.UserId, DolgUserId = user.UserId, ErvKezd = "20200101", ErvVege = " " });
+            pm.LoggedUser = user;
+            Holiday holiday = new HolidayManager(pm).GetHolidayLists(Months(4, 4), user)[user.BerAzon][new DateTime(Year, 4, 17)];
+            holiday.SzabadsagAllapot = SzabadsagAllapotokEnum.Tulora;
+
+            DateTime start = DateTime.UtcNow.AddSeconds(-1);
+            var jobManager = new JobManager(pm);
+            jobManager.HolidaysForMessagingInit();
+            jobManager.HolidaysForMessagingSort(holiday);
+
+            Assert.Equal(MessageResult.OkMailAndPhone, jobManager.HolidaysForMessagingSend(user, user));
+            Assert.Contains("Kért túlóra: <br/><b>2031.04.17</b>", Assert.Single(Fixture.MailsTo("h.vezeto1@example.hu", start)));
+            Assert.Single(Fixture.MailsTo("h.vezeto2@example.hu", start));
+        }
+
+        [Fact]
         public void HolidayDecisionWithoutMessageTextIsNotSent()
         {
             // Mistake: the message of a refusal has no text.
