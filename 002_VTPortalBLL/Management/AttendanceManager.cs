@@ -2122,7 +2122,7 @@ namespace VTPortal.BLL.Management
                         IDictionary<DateTime, string> costCenterDict = new Dictionary<DateTime, string>();
                         IDictionary<DateTime, string> plantDict = new Dictionary<DateTime, string>();
 
-                        GetAttendanceDataForApprove(attListByBerAzon[usr.BerAzon], usr.OpusJogviszonyber, usr, strDatum1, strDatum2, dateStart, dateEnd, ref mkrendDict, ref attDict, ref costCenterDict, ref plantDict);
+                        GetAttendanceDataForApprove(attListByBerAzon.ContainsKey(usr.BerAzon) ? attListByBerAzon[usr.BerAzon] : null, usr.OpusJogviszonyber, usr, strDatum1, strDatum2, dateStart, dateEnd, ref mkrendDict, ref attDict, ref costCenterDict, ref plantDict);
 
                         int approvedCount = 0;
                         int notApprovedCount = 0;
