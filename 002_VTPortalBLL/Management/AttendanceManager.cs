@@ -253,7 +253,7 @@ namespace VTPortal.BLL.Management
                 }
                 else
                 {
-                    timeStampEnd = new DateTime(Convert.ToInt32(serarchParameters.SelectedEv), Convert.ToInt32(serarchParameters.SelectedTargyhonapig), 1);
+                    timeStampEnd = new DateTime(Convert.ToInt32(serarchParameters.SelectedEv), Convert.ToInt32(serarchParameters.SelectedTargyhonapig), 1).AddMonths(1);
                 }
 
                 if (parameters != null)
@@ -310,7 +310,7 @@ namespace VTPortal.BLL.Management
             }
             else
             {
-                end = new DateTime(Convert.ToInt32(serarchParameters.SelectedEv), Convert.ToInt32(serarchParameters.SelectedTargyhonapig), 1);
+                end = new DateTime(Convert.ToInt32(serarchParameters.SelectedEv), Convert.ToInt32(serarchParameters.SelectedTargyhonapig), 1).AddMonths(1);
             }
 
             if (parameters != null)
