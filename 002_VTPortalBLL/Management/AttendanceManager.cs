@@ -18,7 +18,7 @@ namespace VTPortal.BLL.Management
     public class AttendanceManager : ManagerBase
     {
         private PortalManager m_pm;
-        private int isAttendanceCorrection;
+        private int isAttendanceCorrection = -1;
 
         public PortalManager PortalManager
         {
@@ -238,13 +238,12 @@ namespace VTPortal.BLL.Management
             DateTime timeStampBegin = new DateTime();
             DateTime timeStampEnd = new DateTime();
             bool planGenerated = false;
+            isAttendanceCorrection = serarchParameters.SelectedAttendanceCorrection;
             if (serarchParameters.SelectedEv.Trim() != string.Empty && serarchParameters.SelectedTargyhonaptol.Trim() != string.Empty)
             {
                 timeStampBegin = new DateTime(Convert.ToInt32(serarchParameters.SelectedEv), serarchParameters.SelectedTargyhonaptol.Trim() == string.Empty ? 1 : Convert.ToInt32(serarchParameters.SelectedTargyhonaptol), 1);
                 timeStampBegin = timeStampBegin.AddDays(0);
                 timeStampEnd = new DateTime();
-
-                isAttendanceCorrection = serarchParameters.SelectedAttendanceCorrection;
 
                 if (serarchParameters.SelectedTargyhonapig.Trim() == string.Empty ||
                     serarchParameters.SelectedTargyhonapig.Trim() == serarchParameters.SelectedTargyhonaptol.Trim())
