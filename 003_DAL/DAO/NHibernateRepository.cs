@@ -62,7 +62,8 @@ namespace VTPortal.DAL.DAO
                 }
                 finally
                 {
-                    nsession.Flush();
+                    if (transaction.WasCommitted)
+                        nsession.Flush();
                 }
                 return resultValue;
             }
@@ -91,7 +92,8 @@ namespace VTPortal.DAL.DAO
                 }
                 finally
                 {
-                    nsession.Flush();
+                    if (transaction.WasCommitted)
+                        nsession.Flush();
                 }
             }
         }
@@ -115,7 +117,8 @@ namespace VTPortal.DAL.DAO
                 }
                 finally
                 {
-                    nsession.Flush();
+                    if (transaction.WasCommitted)
+                        nsession.Flush();
                 }
             }
         }
@@ -143,7 +146,8 @@ namespace VTPortal.DAL.DAO
                 }
                 finally
                 {
-                    nsession.Flush();
+                    if (transaction.WasCommitted)
+                        nsession.Flush();
                 }
             }
         }

@@ -48,6 +48,13 @@ namespace VTPortal.Tests.Dal
                 repository.Delete("7", session, read);
                 Assert.Null(repository.Get(session, message.MessageId));
             }
+            // An address longer than its column fails at commit: that error is the one the caller gets.
+            using (ISession session = Configurator.CreateSession())
+            {
+                var refused = new HwMessage { EmailAddress = new string('a', 60) + "@example.hu", EmailSubject = "Szabadság", EmailMessage = "Jóváhagyva" };
+                var error = Assert.Throws<NHibernate.Exceptions.GenericADOException>(() => repository.Save("7", session, refused, true));
+                Assert.Contains("HW_MESSAGE", error.Message);
+            }
             log4net.LogManager.Shutdown();
             string log = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VTPortal.log"));
             Assert.Contains("[7] HwMessage SaveOrUpdate", log);
