@@ -8,8 +8,8 @@ namespace VTPortal.DAL.Entities.Mappings
         {
             Table("VTP_PARAMETER_VALUES");
             LazyLoad();
-            // Increment: the DAE map of this table keeps a plain (Assigned) integer key; new rows come with id 0.
-            Id(x => x.ValueId).GeneratedBy.Increment().UnsavedValue(0).Column("VALUE_ID");
+            // Native: new rows come with id 0 and take their id from the database; the DAE map of this table keeps a plain (Assigned) integer key.
+            Id(x => x.ValueId).GeneratedBy.Native().UnsavedValue(0).Column("VALUE_ID");
             References(x => x.VtpParameter).Column("PARAMETER_ID");
             Map(x => x.ValueType).Column("VALUE_TYPE").Length(20);
             Map(x => x.Value).Column("VALUE").Length(250);

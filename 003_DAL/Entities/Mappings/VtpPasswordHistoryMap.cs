@@ -8,8 +8,8 @@ namespace VTPortal.DAL.Entities.Mappings
         {
             Table("VTP_PASSWORD_HISTORY");
             LazyLoad();
-            // Increment: the DAE map of this table keeps a plain (Assigned) integer key; new rows come with id 0.
-            Id(x => x.PasswordHistoryId).GeneratedBy.Increment().UnsavedValue(0).Column("PASSWORD_HISTORY_ID");
+            // Native: new rows come with id 0 and take their id from the database; the DAE map of this table keeps a plain (Assigned) integer key.
+            Id(x => x.PasswordHistoryId).GeneratedBy.Native().UnsavedValue(0).Column("PASSWORD_HISTORY_ID");
             References(x => x.User).Column("USER_ID");
             Map(x => x.DateStart).Column("DATE_START").Length(8);
             // PortalUserManager.SavePasswordHistory writes Helper.DateTimeToString (yyyyMMddHHmmss, 14 chars) here.

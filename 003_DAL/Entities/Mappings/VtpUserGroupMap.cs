@@ -8,8 +8,8 @@ namespace VTPortal.DAL.Entities.Mappings
         {
             Table("VTP_USER_GROUP");
             LazyLoad();
-            // Increment: the DAE map of this table keeps a plain (Assigned) integer key; new rows come with id 0.
-            Id(x => x.UserGroupId).GeneratedBy.Increment().UnsavedValue(0).Column("USER_GROUP_ID");
+            // Native: new rows come with id 0 and take their id from the database; the DAE map of this table keeps a plain (Assigned) integer key.
+            Id(x => x.UserGroupId).GeneratedBy.Native().UnsavedValue(0).Column("USER_GROUP_ID");
             Map(x => x.Description).Column("DESCRIPTION").Length(1073741823);
             Map(x => x.Administrator).Column("ADMINISTRATOR");
             Map(x => x.StartTime).Column("START_TIME").Length(6);

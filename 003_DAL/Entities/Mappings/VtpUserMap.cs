@@ -8,8 +8,8 @@ namespace VTPortal.DAL.Entities.Mappings
         {
             Table("VTP_USER");
             LazyLoad();
-            // Increment: the DAE map of this table keeps a plain (Assigned) integer key; new rows come with id 0.
-            Id(x => x.UserId).GeneratedBy.Increment().UnsavedValue(0).Column("USER_ID");
+            // Native: new rows come with id 0 and take their id from the database; the DAE map of this table keeps a plain (Assigned) integer key.
+            Id(x => x.UserId).GeneratedBy.Native().UnsavedValue(0).Column("USER_ID");
             Map(x => x.Username).Column("USERNAME").Length(50);
             Map(x => x.Password).Column("PASSWORD").Length(50);
             Map(x => x.Generated).Column("GENERATED");
