@@ -1550,7 +1550,7 @@ namespace VTPortal.BLL.Management
                 if (sundayWorkParam.EntitlementList != null && sundayWorkParam.EntitlementList.Count > 0 && (int)workDay.DayOfWeek == 0)
                 {
                     string keyStringDay = keyString + "_" + sundayWorkParam.EntitlementList[0] + "_" + item.Nap;
-                    double value = Math.Round(item.A1 + item.A2 + item.A3 + item.Munkaszunet / 60, 2);
+                    double value = Math.Round(item.A1 + item.A2 + item.A3 + item.Munkaszunet / 60.0, 2);
                     if (value > 0)
                     {
                         if (sundayWorkList.ContainsKey(keyStringDay))
@@ -1574,7 +1574,7 @@ namespace VTPortal.BLL.Management
                 DateTime workDay = Helper.StringToDate(item.Nap);
                 if (sundayWorkParam.EntitlementList != null && sundayWorkParam.EntitlementList.Count > 0 && (int)workDay.DayOfWeek == 0)
                 {
-                    double value = Math.Round(item.A1 + item.A2 + item.A3 + item.T1 + item.T2 + item.T3 + item.Munkaszunet / 60, 2);
+                    double value = Math.Round(item.A1 + item.A2 + item.A3 + item.T1 + item.T2 + item.T3 + item.Munkaszunet / 60.0, 2);
                     if (value > 0)
                     {
                         if (sundayWorkList.ContainsKey(keyString))

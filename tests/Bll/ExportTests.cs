@@ -37,7 +37,7 @@ namespace VTPortal.Tests.Bll
             {
                 WriteCode("BEOSZT_ELT_MV_JOVA", "A0902", "T1", "");
             }
-            // Payroll: two employees who worked 8 hours on Sunday 3 March, 2 of them an approved difference (T1).
+            // Payroll: two employees who worked 8 hours and a half-hour break on Sunday 3 March, 2 of the hours an approved difference (T1).
             foreach (string n in new[] { "2", "7" })
             {
                 int berAzon = NewEmployee("E000" + n, "E0000000" + n, "1").Item1;
@@ -46,7 +46,7 @@ namespace VTPortal.Tests.Bll
                 {
                     HwAttendance sunday = new HwAttendance { OpusJogviszonyber = session.Get<OpusJogviszonyber>(berAzon), Day = "20240303", DayType = "MU", AbsenceType = " ", WorkingHours = 8, Status = "1", ModDate = "20240307", ModTime = "080000" };
                     session.Save(sunday);
-                    session.Save(new OpusElofeldExt { AttendanceId = sunday.AttendanceId, BerAzon = berAzon, Nap = sunday.Day, Jelleg = "MU", A1 = 8, T1 = 2, T1_JC = "A0902", EgysegKod = "E01", Torolt = "0" });
+                    session.Save(new OpusElofeldExt { AttendanceId = sunday.AttendanceId, BerAzon = berAzon, Nap = sunday.Day, Jelleg = "MU", A1 = 8, T1 = 2, T1_JC = "A0902", Munkaszunet = 30, EgysegKod = "E01", Torolt = "0" });
                     tx.Commit();
                 }
             }
@@ -65,8 +65,8 @@ namespace VTPortal.Tests.Bll
                 File.ReadAllLines(Path.Combine(payrollFolder, Parameter.GetAbsenceExportFileName())).OrderBy(l => l));
             // Payroll: the difference (to the period) and the Sunday work rows, counted in the message.
             string allowanceFile = Path.Combine(payrollFolder, Parameter.GetAllowanceExportFileName());
-            Assert.Equal(new[] { "E00000002;1;A0902;2;;;2024.03.01;2024.03.31;;;;;;;;", "E00000002;1;E_V;;;8;2024.03.03;2024.03.03;;;;;;;;",
-                "E00000007;1;A0902;2;;;2024.03.01;2024.03.31;;;;;;;;", "E00000007;1;E_V;;;8;2024.03.03;2024.03.03;;;;;;;;" }, File.ReadAllLines(allowanceFile).OrderBy(l => l));
+            Assert.Equal(new[] { "E00000002;1;A0902;2;;;2024.03.01;2024.03.31;;;;;;;;", "E00000002;1;E_V;;;8.5;2024.03.03;2024.03.03;;;;;;;;",
+                "E00000007;1;A0902;2;;;2024.03.01;2024.03.31;;;;;;;;", "E00000007;1;E_V;;;8.5;2024.03.03;2024.03.03;;;;;;;;" }, File.ReadAllLines(allowanceFile).OrderBy(l => l));
             Assert.Contains("\r\n" + allowanceFile + " (4) ", payrollMessage);
             using (ISession session = Configurator.CreateSession())
             {
